@@ -1,0 +1,13 @@
+using NORSANEX;
+using NORSANEX.Diagnostics;
+using NORSANEX.Errors;
+
+namespace DiskAid.Test.Obbevik {
+public class ConfigTest {
+	/// <summary>
+	/// Constructing this class has no effect; it holds no state.
+	/// </summary>
+	public ConfigTest() {
+	}
+}
+}
