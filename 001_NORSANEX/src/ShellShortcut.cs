@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
 using NORSANEX.Debugging;
-using NORSANEX.Globalization;
 
 namespace NORSANEX {
 	/// <summary>

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Reflection;
+using NORSANEX.Extensions;
 
 
 

@@ -34,7 +34,7 @@ namespace NORSANEX.IPC {
         }
 
         private void _Log(LoggingLevel level,object source,params Object[] arguments) {
-            DateTime now = DateTime.Now;
+            System.DateTime now = System.DateTime.Now;
             // Levels are ordered Error < Warning < Log; anything above LogLevel is dropped.
             if(level > this.LogLevel) { return; }
 

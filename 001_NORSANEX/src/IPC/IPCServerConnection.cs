@@ -103,10 +103,12 @@ namespace NORSANEX.IPC {
             // Store info
             PipeName = pipeName;
 
-			// Create the pipe security
+			// Create the pipe security (Windows only: other systems have no pipe ACL)
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT) {
 			_PipeSecurity = new PipeSecurity();
 			_PipeSecurity.AddAccessRule(new PipeAccessRule(new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null), PipeAccessRights.ReadWrite, AccessControlType.Allow));
 			_PipeSecurity.AddAccessRule(new PipeAccessRule(WindowsIdentity.GetCurrent().Owner, PipeAccessRights.FullControl, AccessControlType.Allow));
+			}
 			Logger.Log("IPCServiceServer Instance '" + pipeName + "' created and ready to start.");
 		}
         public static IPCServerConnection CreateServerConnection(string pipeName, IIPCServerEventHandler serverEventHandler) {

@@ -387,7 +387,7 @@ namespace NORSANEX.IPC
 						IPCStreamStatus	progressStatus;
 						try
 						{
-							if ((progressStatus = progressDelegate(response.DataStream, chunk)) != IPCStreamStatus.EndOfStream)
+							if ((progressStatus = response.DataStream.Status = progressDelegate(response.DataStream, chunk)) != IPCStreamStatus.Continue)
 							{
 								error	= new IPCError(IPCErrorCode.IPCGeneralErrorNotImplemented, $"IPCStreamStatus: {progressStatus} is not implemented for now...");
 							}
@@ -425,7 +425,7 @@ namespace NORSANEX.IPC
 			IPCStreamProgressDelegate			chunkDownloadDelegate	= null;
 
 			// response is not a 200 OK (or null), we do not expect a data stream for now
-			if (response.Status != IPCResponseStatus.OK)
+			if (response.Status != IPCResponseStatus.ACK)
 			{
 				return true;
 			}
@@ -481,7 +481,7 @@ namespace NORSANEX.IPC
 				try
 				{
 					IPCStreamStatus		progressStatus;
-					if ((progressStatus = progressDelegate(downStream, chunk)) != IPCStreamStatus.EndOfStream)
+					if ((progressStatus = downStream.Status = progressDelegate(downStream, chunk)) != IPCStreamStatus.Continue)
 					{
 						error	= new IPCError(IPCErrorCode.IPCGeneralErrorNotImplemented, $"IPCStreamStatus: {progressStatus} is not implemented for now...");
 					}

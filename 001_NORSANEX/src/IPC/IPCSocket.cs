@@ -160,7 +160,7 @@ public class IPCSocket {
 			}
 
 			//!! must be done !!
-			PipeStream.WaitForPipeDrain();
+			_WaitForPipeDrain();
 		}
 		catch (Exception e)
 		{
@@ -218,12 +218,24 @@ public class IPCSocket {
 		return true;
 	}
 
+	/// <summary>
+	/// Only Windows pipes can wait for the other end to read; elsewhere the written data is
+	/// flushed.
+	/// </summary>
+	private void _WaitForPipeDrain()
+	{
+		if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+			PipeStream.WaitForPipeDrain();
+		else
+			PipeStream.Flush();
+	}
+
 	private bool _SendSerializedObject(object o, ref IPCError error)
 	{
 		try
 		{
 			_BinaryFormatter.Serialize(PipeStream, o);
-			PipeStream.WaitForPipeDrain();
+			_WaitForPipeDrain();
 			return true;
 		}
 		catch (Exception e)

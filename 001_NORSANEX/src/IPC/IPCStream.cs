@@ -24,6 +24,10 @@ namespace NORSANEX.IPC
 		public long		ContentLength { get; protected set; }
 		public long		Position { get { return _Position; } }
 		public bool		IsAtEnd { get; protected set; }
+		/// <summary>
+		/// What the progress delegate answered for the last chunk transferred.
+		/// </summary>
+		public IPCStreamStatus	Status { get; internal set; }
 		#endregion
 
 		#region Constructors

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using IMXAML = System.Windows.Markup;
 
-using LocalizationManager = NORSANEX.Globalization.LocalizationManager;
 
 using NORSANEX.CSharp.Windows.Input;
 using NORSANEX.Debugging;

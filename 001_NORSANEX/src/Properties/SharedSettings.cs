@@ -143,13 +143,13 @@ namespace NORSANEX.Properties
 
         /// <summary>
         /// A name present in both lists (every synchronized setting) resolves according to
-        /// SearchOrder; any value other than LocalSettingsFirst searches shared first.
+        /// SearchOrder; any value other than SettingsFirst searches shared first.
         /// </summary>
         private bool _TryGet<T>(string name, out T value)
         {
             switch (SearchOrder)
             {
-                case SharedSettingsSearchOrder.LocalSettingsFirst:
+                case SharedSettingsSearchOrder.SettingsFirst:
                     if (_LocalSettingsPropertyNames.Contains(name))
                         return _TryGetLocalSetting<T>(name, out value);
                     else if (_SharedSettingsPropertyNames.Contains(name))

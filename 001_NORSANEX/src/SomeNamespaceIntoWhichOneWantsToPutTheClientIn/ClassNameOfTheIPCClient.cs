@@ -64,7 +64,7 @@ namespace SomeNamespaceIntoWhichOneWantsToPutTheClientIn
 
             // The query string is what the server matches on to recognise this request, so both
             // sides must use the same text.
-            request = IPCRequest.CreatePostRequest("ExampleOfPredefinedRequest", greatings, out error);
+            request = IPCRequest.CreatePostRequest("ExampleOfPredefinedRequest", greatings, ref error);
 
             // Sent asynchronously; the outcome arrives through OnIPCResponse or OnIPCClientError,
             // and the optional handler sees state changes.

@@ -84,7 +84,7 @@ namespace SomeNamespaceIntoWhichOneWantsToPutTheServerIn
             IPCError error = null;
             // The acknowledgement echoes the request text so the client can see which request it
             // answers.
-            IPCResponse response = IPCResponse.AckResponse($"Server did receive the request: {request}", out error);
+            IPCResponse response = IPCResponse.AckResponse($"Server did receive the request: {request}", ref error);
             // Extra header entries travel with the response and show up in the client's log of the
             // header.
             response.Header["Time"] = "Now ;-)...";

@@ -10,11 +10,9 @@ using NORSANEX.CSharp.Windows.Documents;
 using NORSANEX.Debugging;
 using NORSANEX.Events;
 using NORSANEX.Helpers;
-using NORSANEX.OldTools;
 
-using DradaRen;
 
-using TraitGeneratorNET;
+using NORSANEX.Extensions;
 
 namespace NORSANEX.Traits
 {

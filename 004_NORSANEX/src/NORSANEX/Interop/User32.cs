@@ -90,7 +90,34 @@ namespace NORSANEX.Interop
         public const UInt32 MF_ENABLED = 0x00000000;
         public const UInt32 MF_GRAYED = 0x00000001;
 
-        [DllImport("user32.dll")]
+        [DllImport("user32.dll", EntryPoint = "ShowWindow")]
         public static extern bool _ShowWindow(IntPtr hwnd, Int32 nCmdShow);
+
+        [DllImport("user32.dll")]
+        public static extern bool IsWindowEnabled(IntPtr hWnd);
+
+        [DllImport("user32.dll")]
+        public static extern bool SetProcessDPIAware();
+
+        [DllImport("user32.dll")]
+        private static extern bool SetForegroundWindow(IntPtr hWnd);
+
+        private const Int32 SW_RESTORE = 9;
+
+        /// <summary>
+        /// Restores the main window of each running process of that name and brings it to the
+        /// front.
+        /// </summary>
+        public static void BringWindowToFront(string processName)
+        {
+            foreach (var process in System.Diagnostics.Process.GetProcessesByName(processName))
+            {
+                IntPtr hWnd = process.MainWindowHandle;
+                if (hWnd == IntPtr.Zero)
+                    continue;
+                _ShowWindow(hWnd, SW_RESTORE);
+                SetForegroundWindow(hWnd);
+            }
+        }
     }
 }

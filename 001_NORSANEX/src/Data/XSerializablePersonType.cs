@@ -1,0 +1,8 @@
+namespace NORSANEX.Data
+{
+    public enum XSerializablePersonType
+    {
+        Visitor,
+        Theacher
+    }
+}

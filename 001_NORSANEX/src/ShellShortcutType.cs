@@ -1,0 +1,9 @@
+namespace NORSANEX {
+	/// <summary>
+	/// A shell shortcut is a .lnk link or a .url internet shortcut.
+	/// </summary>
+	public enum ShellShortcutType {
+		Link,
+		Url
+	}
+}
