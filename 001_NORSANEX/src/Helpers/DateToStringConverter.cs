@@ -35,7 +35,7 @@ namespace NORSANEX.Helpers {
 				return "n/a";
 			}
 
-			DateTime date = (DateTime)value;
+			System.DateTime date = (System.DateTime)value;
 
 			// If we have a custom format, return it...
 			if(CustomFormat != null && CustomFormat != "") return date.ToString(CustomFormat, cultureInfo);

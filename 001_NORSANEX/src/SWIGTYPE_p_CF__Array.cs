@@ -1,0 +1,23 @@
+namespace NORSANEX {
+
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary> An opaque native pointer passed through SWIG. </summary>
+public class SWIGTYPE_p_CF__Array {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_CF__Array(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_CF__Array() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_CF__Array obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}

@@ -1,0 +1,105 @@
+namespace NORSANEX {
+
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// A native map from shortcut names to shortcuts.
+/// </summary>
+public class String_Shortcut_ObjectMap : ObjectMapBase<string, Shortcut> , IDisposable {
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+
+  internal String_Shortcut_ObjectMap(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(String_Shortcut_ObjectMap obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  ~String_Shortcut_ObjectMap() {
+    Dispose();
+  }
+
+  public virtual void Dispose() {
+    lock(this) {
+      if(swigCPtr.Handle != IntPtr.Zero) {
+        if(swigCMemOwn) {
+          swigCMemOwn = false;
+          NORSANEXToolKitPINVOKE.delete_String_Shortcut_ObjectMap(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+      GC.SuppressFinalize(this);
+    }
+  }
+
+  public String_Shortcut_ObjectMap() : this(NORSANEXToolKitPINVOKE.new_String_Shortcut_ObjectMap__SWIG_0(), true) {
+  }
+
+  public String_Shortcut_ObjectMap(String_Shortcut_ObjectMap objectMap) : this(NORSANEXToolKitPINVOKE.new_String_Shortcut_ObjectMap__SWIG_1(String_Shortcut_ObjectMap.getCPtr(objectMap)), true) {
+    if (NORSANEXToolKitPINVOKE.SWIGPendingException.Pending) throw NORSANEXToolKitPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  /// <summary>
+  /// Both key and value lists are new vectors owned by the caller.
+  /// </summary>
+  public String_Vector allKeys() {
+    String_Vector ret = new String_Vector(NORSANEXToolKitPINVOKE.String_Shortcut_ObjectMap_allKeys(swigCPtr), true);
+    return ret;
+  }
+
+  public Shortcut_ObjectVector allValues() {
+    Shortcut_ObjectVector ret = new Shortcut_ObjectVector(NORSANEXToolKitPINVOKE.String_Shortcut_ObjectMap_allValues(swigCPtr), true);
+    return ret;
+  }
+
+  public ulong count() {
+    ulong ret = NORSANEXToolKitPINVOKE.String_Shortcut_ObjectMap_count(swigCPtr);
+    return ret;
+  }
+
+  public bool keyExists(string key) {
+    bool ret = NORSANEXToolKitPINVOKE.String_Shortcut_ObjectMap_keyExists(swigCPtr, key);
+    if (NORSANEXToolKitPINVOKE.SWIGPendingException.Pending) throw NORSANEXToolKitPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  /// <summary>
+  /// A missing key yields null. The shortcut returned is borrowed from the map.
+  /// </summary>
+  protected Shortcut _objectForKey(string key) {
+    IntPtr cPtr = NORSANEXToolKitPINVOKE.String_Shortcut_ObjectMap__objectForKey(swigCPtr, key);
+    Shortcut ret = (cPtr == IntPtr.Zero) ? null : new Shortcut(cPtr, false);
+    if (NORSANEXToolKitPINVOKE.SWIGPendingException.Pending) throw NORSANEXToolKitPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  /// <summary>
+  /// Writing to a key can throw when the native side rejects it; the exception surfaces after the
+  /// call.
+  /// </summary>
+  public void setObjectForKey(Shortcut arg0, string key) {
+    NORSANEXToolKitPINVOKE.String_Shortcut_ObjectMap_setObjectForKey(swigCPtr, Shortcut.getCPtr(arg0), key);
+    if (NORSANEXToolKitPINVOKE.SWIGPendingException.Pending) throw NORSANEXToolKitPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void removeObjectForKey(string key) {
+    NORSANEXToolKitPINVOKE.String_Shortcut_ObjectMap_removeObjectForKey(swigCPtr, key);
+    if (NORSANEXToolKitPINVOKE.SWIGPendingException.Pending) throw NORSANEXToolKitPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void removeObjectsForKeys(String_Vector keys) {
+    NORSANEXToolKitPINVOKE.String_Shortcut_ObjectMap_removeObjectsForKeys(swigCPtr, String_Vector.getCPtr(keys));
+    if (NORSANEXToolKitPINVOKE.SWIGPendingException.Pending) throw NORSANEXToolKitPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public void removeAllObjects() {
+    NORSANEXToolKitPINVOKE.String_Shortcut_ObjectMap_removeAllObjects(swigCPtr);
+  }
+
+}
+
+}

@@ -1,0 +1,148 @@
+// Part of the stand-in for the native device toolkit (see NORSANEXToolKitPINVOKE.cs): the
+// notification center, its observers and notifications, and the boxed values notifications carry.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+
+namespace NORSANEX.Native
+{
+    internal class Observer : NObject
+    {
+        /// <summary>
+        /// The managed observer's handleNotification, connected by the director.
+        /// </summary>
+        public NORSANEX.Observer.SwigDelegateObserver_3 HandleNotification;
+
+        public void handleNotification(Notification notification) { }
+    }
+
+    internal class Notification : NObject
+    {
+        public Notification() : this("") { }
+        public Notification(string name) : this(name, null) { }
+        public Notification(string name, object sender) : this(name, sender, new Map()) { }
+
+        public Notification(string name, object sender, Map infos)
+        {
+            Set("name", name);
+            Set("sender", sender);
+            Set("infos", infos ?? new Map());
+        }
+
+        public Map Infos { get { return (Map)Get("infos"); } }
+    }
+
+    internal class NumberObject : NObject
+    {
+        private readonly IConvertible _Value;
+
+        public NumberObject() : this(0) { }
+        public NumberObject(IConvertible value) { _Value = value; }
+
+        public sbyte int8Value() { return Convert.ToSByte(_Value); }
+        public short int16Value() { return Convert.ToInt16(_Value); }
+        public int int32Value() { return Convert.ToInt32(_Value); }
+        public long int64Value() { return Convert.ToInt64(_Value); }
+        public byte unsignedInt8Value() { return Convert.ToByte(_Value); }
+        public ushort unsignedInt16Value() { return Convert.ToUInt16(_Value); }
+        public uint unsignedInt32Value() { return Convert.ToUInt32(_Value); }
+        public ulong unsignedInt64Value() { return Convert.ToUInt64(_Value); }
+        public double float64Value() { return Convert.ToDouble(_Value); }
+    }
+
+    internal class StringObject : NObject
+    {
+        public StringObject() : this("") { }
+        public StringObject(string value) { Set("value", value); }
+    }
+
+    internal class NotificationCenter : NObject
+    {
+        private static readonly NotificationCenter _Default = new NotificationCenter();
+        private readonly List<KeyValuePair<string, Observer>> _Observers = new List<KeyValuePair<string, Observer>>();
+        private bool _Stopped;
+
+        public static NotificationCenter defaultCenter() { return _Default; }
+
+        public void addObserver(Observer observer, string name)
+        {
+            lock (_Observers)
+                _Observers.Add(new KeyValuePair<string, Observer>(name, observer));
+        }
+
+        public void removeObserver(Observer observer, string name)
+        {
+            lock (_Observers)
+                _Observers.RemoveAll(o => o.Key == name && o.Value == observer);
+        }
+
+        /// <summary>
+        /// Hands the notification to each observer of its name, on the calling thread.
+        /// </summary>
+        public void postNotification(Notification notification)
+        {
+            List<Observer> observers;
+            string name = notification.Text("name");
+            lock (_Observers)
+            {
+                if (_Stopped)
+                    return;
+                observers = _Observers.Where(o => o.Key == name).Select(o => o.Value).Distinct().ToList();
+            }
+            IntPtr handle = Runtime.Ref(notification);
+            foreach (var observer in observers)
+            {
+                var handler = observer.HandleNotification;
+                if (handler == null)
+                    continue;
+                try
+                {
+                    handler(handle);
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine("[NotificationCenter] " + name + ": " + e);
+                }
+            }
+        }
+
+        public void stop()
+        {
+            lock (_Observers)
+                _Stopped = true;
+        }
+
+        /// <summary>
+        /// Posts a notification of that name; each info value is boxed as the toolkit boxes it
+        /// (numbers and strings in their objects).
+        /// </summary>
+        public static void Post(string name, object sender, params object[] keysAndValues)
+        {
+            var infos = new Map();
+            for (int i = 0; i + 1 < keysAndValues.Length; i += 2)
+                infos.Items[keysAndValues[i]] = Box(keysAndValues[i + 1]);
+            _Default.postNotification(new Notification(name, sender, infos));
+        }
+
+        public static object Box(object value)
+        {
+            if (value is string)
+                return new StringObject((string)value);
+            if (value is Enum)
+                return new NumberObject(Convert.ToInt64(value));
+            if (value is IConvertible && !(value is NObject))
+                return new NumberObject((IConvertible)value);
+            return value;
+        }
+    }
+
+    internal class DeletePool : NObject
+    {
+        private static readonly DeletePool _Instance = new DeletePool();
+
+        public static DeletePool getInstance() { return _Instance; }
+
+        public void stop() { }
+    }
+}
