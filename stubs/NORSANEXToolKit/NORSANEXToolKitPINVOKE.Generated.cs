@@ -724,8 +724,7 @@ namespace NORSANEX
     public static void delete_DeviceManager(HandleRef self) { Runtime.Free(self); }
 
     // Error
-    public static int Error_ErrorCodeSuccess_get() { return 1; }
-    public static int Error_ErrorCodeUnknown_get() { return 2; }
+    public static int Error_ErrorCodeUnknown_get() { return 1; }
     public static string Error_ErrorDomain_get() { return "Error.ErrorDomain"; }
     public static int Error_code(HandleRef self) { return Runtime.Call<int>(self, "code"); }
     public static string Error_domain(HandleRef self) { return Runtime.Call<string>(self, "domain"); }
@@ -1553,7 +1552,6 @@ namespace NORSANEX
     public static string AFCErrorString(int a0) { return Runtime.Static<string>("NORSANEXToolKit", "AFCErrorString", a0); }
     public static int APPLE_2001_TIMESTAMP_get() { return 1; }
     public static string APPLE_DB_FILENAME_get() { return "APPLE_DB_FILENAME"; }
-    public static string APP_DOCUMENTS_FOLDER_get() { return "APP_DOCUMENTS_FOLDER"; }
     public static string AppsDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "AppsDataSet"); }
     public static string AppsSection() { return Runtime.Static<string>("NORSANEXToolKit", "AppsSection"); }
     public static string AudioBooksDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "AudioBooksDataSet"); }
@@ -1639,11 +1637,8 @@ namespace NORSANEX
     public static int OPERATION_PAUSE_INTERVAL_IN_MICRO_SECONDS_get() { return 6; }
     public static int OPERATION_PROCESS_TIMEOUT_get() { return 7; }
     public static string PASSWORD_DCIM_get() { return "PASSWORD_DCIM"; }
-    public static string PASSWORD_FILEAPP_PRO_get() { return "PASSWORD_FILEAPP_PRO"; }
-    public static string PASSWORD_FILEAPP_get() { return "PASSWORD_FILEAPP"; }
     public static string PASSWORD_ICLOUD_APPS_get() { return "PASSWORD_ICLOUD_APPS"; }
     public static string PASSWORD_PHOTOSTREAM_get() { return "PASSWORD_PHOTOSTREAM"; }
-    public static string PASSWORD_PHOTOS_get() { return "PASSWORD_PHOTOS"; }
     public static string PASSWORD_USBKEY_get() { return "PASSWORD_USBKEY"; }
     public static string Phone() { return Runtime.Static<string>("NORSANEXToolKit", "Phone"); }
     public static string PhotosDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "PhotosDataSet"); }
@@ -1651,9 +1646,6 @@ namespace NORSANEX
     public static string PhotosSection() { return Runtime.Static<string>("NORSANEXToolKit", "PhotosSection"); }
     public static string PlaylistDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "PlaylistDataSet"); }
     public static string PodcastsDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "PodcastsDataSet"); }
-    public static string SCHEME_ICLOUD_get() { return "SCHEME_ICLOUD"; }
-    public static string SCHEME_LOCAL_get() { return "SCHEME_LOCAL"; }
-    public static string SCHEME_MOBILE_get() { return "SCHEME_MOBILE"; }
     public static string SEPCIAL_ITEM_ENCRYPTED_FILES_PATH_get() { return "SEPCIAL_ITEM_ENCRYPTED_FILES_PATH"; }
     public static string SEPCIAL_ITEM_GEOJSON_PATH_get() { return "SEPCIAL_ITEM_GEOJSON_PATH"; }
     public static string SEPCIAL_ITEM_INBOX_ITEM_PATH_get() { return "SEPCIAL_ITEM_INBOX_ITEM_PATH"; }
@@ -1680,18 +1672,7 @@ namespace NORSANEX
     public static string SQLITE_WAL_get() { return "SQLITE_WAL"; }
     public static string ShortcutsSection() { return Runtime.Static<string>("NORSANEXToolKit", "ShortcutsSection"); }
     public static string StorageSection() { return Runtime.Static<string>("NORSANEXToolKit", "StorageSection"); }
-    public static int TRIAL_MODE_MAX_CALLHISTORY_COPY_get() { return 8; }
-    public static int TRIAL_MODE_MAX_CONTACTS_COPY_get() { return 9; }
-    public static int TRIAL_MODE_MAX_MEDIA_COPY_get() { return 10; }
-    public static int TRIAL_MODE_MAX_MESSAGES_COPY_get() { return 11; }
-    public static int TRIAL_MODE_MAX_NOTES_COPY_get() { return 12; }
-    public static int TRIAL_MODE_MAX_PHOTOS_COPY_get() { return 13; }
-    public static int TRIAL_MODE_MAX_VOICEMAIL_COPY_get() { return 14; }
-    public static int TRIAL_MODE_MAX_VOICEMEMOS_COPY_get() { return 15; }
     public static string TVShowsDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "TVShowsDataSet"); }
-    public static string USERNAME_APPS_get() { return "USERNAME_APPS"; }
-    public static string USERNAME_MEDIA_get() { return "USERNAME_MEDIA"; }
-    public static string USERNAME_ROOT_get() { return "USERNAME_ROOT"; }
     public static string VideoDataSection() { return Runtime.Static<string>("NORSANEXToolKit", "VideoDataSection"); }
     public static string VoiceMailsDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "VoiceMailsDataSet"); }
     public static string VoiceMemosDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "VoiceMemosDataSet"); }
@@ -1902,7 +1883,6 @@ namespace NORSANEX
     public static IntPtr new_Observer() { return Runtime.New("Observer"); }
 
     // Operation
-    public static int Operation_ErrorCodeCanceled_get() { return 1; }
     public static string Operation_ErrorDomain_get() { return "Operation.ErrorDomain"; }
     public static string Operation_NotificationInfoKeyMessage_get() { return "Operation.NotificationInfoKeyMessage"; }
     public static string Operation_NotificationInfoKeyOperation_get() { return "Operation.NotificationInfoKeyOperation"; }
@@ -2593,7 +2573,7 @@ namespace NORSANEX
     public static IntPtr String_Object_Map_allKeys(HandleRef self) { return Runtime.CallPtr(self, true, "allKeys"); }
     public static ulong String_Object_Map_count(HandleRef self) { return Runtime.Call<ulong>(self, "count"); }
     public static bool String_Object_Map_keyExists(HandleRef self, string a0) { return Runtime.Call<bool>(self, "keyExists", a0); }
-    public static void String_Object_Map_removeAllObjects(HandleRef self) { Runtime.CallVoid(self, "removeAllObjects"); }
+    public static void String_Object_Map_removeAllObjects(HandleRef a0) { Runtime.StaticVoid("String_Object_Map", "removeAllObjects", a0); }
     public static void String_Object_Map_removeObjectForKey(HandleRef self, string a0) { Runtime.CallVoid(self, "removeObjectForKey", a0); }
     public static void String_Object_Map_removeObjectsForKeys(HandleRef self, HandleRef a0) { Runtime.CallVoid(self, "removeObjectsForKeys", a0); }
     public static void String_Object_Map_setObjectForKey(HandleRef self, HandleRef a0, string a1) { Runtime.CallVoid(self, "setObjectForKey", a0, a1); }

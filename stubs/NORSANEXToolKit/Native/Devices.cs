@@ -1,0 +1,214 @@
+// Part of the stand-in for the native device toolkit (see NORSANEXToolKitPINVOKE.cs): the device
+// manager and the one stand-in device. The device is attached when the environment variable
+// NORSANEX_DEVICE_DIR names a folder: that folder is its file system, its file "device.txt"
+// (lines "name=value", names as the device's getters: name, udid, model, productType,
+// productVersion, serialNumber, totalDiskSpace...) gives its information, and its free space is
+// the free space of the disk that holds the folder.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+
+namespace NORSANEX.Native
+{
+    internal class DeviceManager : NObject
+    {
+        public const string DeviceFolderVariable = "NORSANEX_DEVICE_DIR";
+
+        private static readonly DeviceManager _Instance = new DeviceManager();
+        private readonly Dictionary<string, iOSDevice> _Devices = new Dictionary<string, iOSDevice>(StringComparer.OrdinalIgnoreCase);
+        private readonly NObject _OperationManager = new NObject("OperationManager");
+
+        public static DeviceManager getInstance() { return _Instance; }
+
+        /// <summary>
+        /// The attached device of that UDID, whatever the case of its letters.
+        /// </summary>
+        public static iOSDevice DeviceWithUDID(string udid)
+        {
+            lock (_Instance._Devices)
+            {
+                iOSDevice device;
+                return udid != null && _Instance._Devices.TryGetValue(udid, out device) ? device : null;
+            }
+        }
+
+        public Map devices()
+        {
+            var map = new Map();
+            lock (_Devices)
+            {
+                foreach (var device in _Devices.Values)
+                    map.Items[device.udid()] = device;
+            }
+            return map;
+        }
+
+        /// <summary>
+        /// Attaches the device of the folder NORSANEX_DEVICE_DIR names, if not yet, and announces
+        /// it to the observers of NotificationDeviceAvailable.
+        /// </summary>
+        public void startNotifications()
+        {
+            string folder = Environment.GetEnvironmentVariable(DeviceFolderVariable);
+            if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder))
+                return;
+
+            iOSDevice device;
+            lock (_Devices)
+            {
+                device = _Devices.Values.FirstOrDefault(d => d.Folder == Path.GetFullPath(folder));
+                if (device == null)
+                {
+                    device = new iOSDevice(folder);
+                    _Devices[device.udid()] = device;
+                }
+            }
+            sendNotificationDeviceAvailable(device);
+        }
+
+        public void startNotificationsASync()
+        {
+            new Thread(startNotifications) { IsBackground = true, Name = "DeviceManager" }.Start();
+        }
+
+        public void restartNotifications() { startNotifications(); }
+        public void restartNotificationsASync() { startNotificationsASync(); }
+        public void stopNotifications() { }
+        public void stopNotificationsASync() { }
+
+        public void removeDevice(string udid)
+        {
+            iOSDevice device = DeviceWithUDID(udid);
+            if (device == null)
+                return;
+            lock (_Devices)
+                _Devices.Remove(udid);
+            sendNotificationDeviceRemoved(device);
+        }
+
+        public NObject operationManager() { return _OperationManager; }
+
+        public void sendNotificationDeviceAvailable(object device) { _Send(NORSANEXToolKitPINVOKE.DeviceManager_NotificationDeviceAvailable_get(), device); }
+        public void sendNotificationDeviceStatusChanged(object device) { _Send(NORSANEXToolKitPINVOKE.DeviceManager_NotificationDeviceStatusChanged_get(), device); }
+        public void sendNotificationDeviceRemoved(object device) { _Send(NORSANEXToolKitPINVOKE.DeviceManager_NotificationDeviceRemoved_get(), device); }
+        public void sendNotificationSelectDevice(object device) { _Send(NORSANEXToolKitPINVOKE.DeviceManager_NotificationSelectDevice_get(), device); }
+
+        private void _Send(string name, object device)
+        {
+            NotificationCenter.Post(name, this, NORSANEXToolKitPINVOKE.DeviceManager_NotificationInfoKeyDevice_get(), device);
+        }
+    }
+
+    internal class iOSDevice : NObject
+    {
+        // NORSANEX.Device's enums
+        public const int TypeiOS = 2;
+        public const int StatusDisconnected = 1, StatusConnected = 2;
+        public const int InterfaceTypeUSB = 1, ReachabilityStatusUSB = 2;
+
+        public readonly string Folder;
+        private readonly Dictionary<string, iOSFSManager> _FSManagers = new Dictionary<string, iOSFSManager>();
+        private readonly Dictionary<string, object> _Managers = new Dictionary<string, object>();
+
+        public iOSDevice(string folder)
+        {
+            Folder = Path.GetFullPath(folder);
+            string info = Path.Combine(Folder, "device.txt");
+            if (File.Exists(info))
+            {
+                foreach (var line in File.ReadAllLines(info))
+                {
+                    int equal = line.IndexOf('=');
+                    if (equal > 0)
+                        Set(line.Substring(0, equal).Trim(), line.Substring(equal + 1).Trim());
+                }
+            }
+            if (Text("udid") == "")
+                Set("udid", NORSANEXToolKit.sha1(Folder));
+            if (Text("name") == "")
+                Set("name", Path.GetFileName(Folder));
+            Set("status", StatusDisconnected);
+            Set("type", TypeiOS);
+            Set("interfaceType", InterfaceTypeUSB);
+            Set("reachabilityStatus", ReachabilityStatusUSB);
+            Set("reachable", true);
+            Set("elementSet", uint.MaxValue);
+            Set("featureSet", uint.MaxValue);
+            Set("timeLastConnection", DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+        }
+
+        public string udid() { return Text("udid"); }
+        public string name() { return Text("name"); }
+
+        public ulong totalDiskSpace()
+        {
+            ulong total = Runtime.To<ulong>(Get("totalDiskSpace"));
+            return total != 0 ? total : (ulong)_Drive().TotalSize;
+        }
+
+        public ulong availableDiskSpace() { return (ulong)_Drive().AvailableFreeSpace; }
+
+        private DriveInfo _Drive()
+        {
+            return DriveInfo.GetDrives().Where(d => Folder.StartsWith(d.Name, StringComparison.Ordinal)).OrderByDescending(d => d.Name.Length).First();
+        }
+
+        public bool connect(Error error = null)
+        {
+            Set("status", StatusConnected);
+            Set("timeLastConnection", DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            return true;
+        }
+
+        public bool disconnect(Error error = null)
+        {
+            Set("status", StatusDisconnected);
+            return true;
+        }
+
+        public bool checkConnection(Error error = null) { return true; }
+        public bool checkIfConnected() { return Number("status") == StatusConnected; }
+        public bool checkIfReachable() { return true; }
+
+        /// <summary>
+        /// The file system of a partition: "root" and "media" are the device folder, an app's is
+        /// its folder under Applications.
+        /// </summary>
+        public iOSFSManager FSManager(string user, string appBundleID = null)
+        {
+            string key = user + ":" + appBundleID;
+            lock (_FSManagers)
+            {
+                iOSFSManager manager;
+                if (!_FSManagers.TryGetValue(key, out manager))
+                    _FSManagers[key] = manager = new iOSFSManager(this, user, appBundleID);
+                return manager;
+            }
+        }
+
+        public AutoPointer fsManagerRoot(string userName = null) { return new AutoPointer(FSManager(NORSANEXToolKitPINVOKE.USERNAME_ROOT_get())); }
+        public AutoPointer fsManagerMedia(string userName = null) { return new AutoPointer(FSManager(NORSANEXToolKitPINVOKE.USERNAME_MEDIA_get())); }
+        public AutoPointer fsManagerApp(string appBundleID, string userName = null) { return new AutoPointer(FSManager(NORSANEXToolKitPINVOKE.USERNAME_APPS_get(), appBundleID)); }
+
+        /// <summary>
+        /// The device's manager of that name, made on first use.
+        /// </summary>
+        public T Manager<T>(string name, Func<T> create)
+        {
+            lock (_Managers)
+            {
+                object manager;
+                if (!_Managers.TryGetValue(name, out manager))
+                    _Managers[name] = manager = create();
+                return (T)manager;
+            }
+        }
+
+        public StorageManager storageManager()
+        {
+            return Manager("storageManager", () => new StorageManager("StorageiOSManager", this, StorageItem.DeviceUrl(this, NORSANEXToolKitPINVOKE.USERNAME_MEDIA_get(), null, "")));
+        }
+    }
+}
