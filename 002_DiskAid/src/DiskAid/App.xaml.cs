@@ -22,14 +22,11 @@ using DiskAid.Test.Calvetec;
 using DiskAid.Test.Obbevik;
 
 using DiskAid.Helpers;
-using DiskAid.Helpers.Snow;
 using DiskAid.Services;
 using DiskAid.MainWindow;
 using DiskAid.Registration;
-using DiskAid.PromoWindow;
 using DiskAid.Base;
 
-using Externals.Datasets.TreeView;
 using Externals.Helpers;
 using Externals.Datasets.Storage;
 using Externals.UICustom.DialogBox;

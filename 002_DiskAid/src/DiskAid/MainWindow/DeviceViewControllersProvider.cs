@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using NORSANEX;
 using NORSANEX.Debugging;
 using DiskAid.Base;
-using DiskAid.Connect;
 using DiskAid.Datasets.Books;
 using DiskAid.Datasets.Calls;
 using DiskAid.Datasets.Contacts;

@@ -98,7 +98,7 @@ namespace DiskAid.MainWindow
                 // WM_COPYDATA carries messages from other instances. The payload is read from
                 // lParam here and routed to the window controller. Every other message is left
                 // unhandled.
-                case (int)WindowsMessages.CopyData:
+                case (int)User32.WMSG.WM_COPYDATA:
                     var dataMessage = NORSANEX.Interop.WndProc.CopyDataMessage.DataMessageFromCopyDataStruct(lParam);
                     WindowController.RouteDataMessage(dataMessage);
                     handled = true;

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 
 using NORSANEX.Helpers;
 
-using DiskAid.BaseClasses;
 using DiskAid.Datasets.Storage;
 
 namespace DiskAid.MainWindow

@@ -6,12 +6,6 @@ using System.Windows.Controls;
 using NORSANEX.Helpers;
 using NORSANEX.Events;
 
-using DiskAid.Externals.Operations;
-using DiskAid.BaseClasses;
-using DiskAid.Datasets.Device;
-using DiskAid.Datasets.Basic;
-using DiskAid.Standards.Shell;
-using DiskAid.Datasets.Apps;
 
 namespace DiskAid.MainWindow
 {

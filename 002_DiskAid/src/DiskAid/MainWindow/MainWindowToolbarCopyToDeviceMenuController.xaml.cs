@@ -5,8 +5,6 @@ using NORSANEX.Helpers;
 using DiskAid.Datasets.Media;
 using DiskAid.Datasets.BaseClasses;
 using DiskAid.Datasets.Storage;
-using DiskAid.BaseClasses;
-using DiskAid.Datasets.Basic;
 
 namespace DiskAid.MainWindow
 {

@@ -9,7 +9,6 @@ namespace DiskAid.QuickLook
 
     using Externals.Datasets.Storage;
     using Externals.Ressources;
-    using Externals.Ressources.Icons;
     using Externals.UICustom.DialogBox;
     using Externals.UICustom.Windows;
     using Externals.Helpers;

@@ -9,7 +9,6 @@ namespace DiskAid.QuickLook
     using Externals.Datasets.Storage;
     using Externals.Helpers;
     using Externals.Ressources;
-    using Externals.Ressources.Icons;
     using Externals.UICustom.Windows;
 
     using System.Windows;

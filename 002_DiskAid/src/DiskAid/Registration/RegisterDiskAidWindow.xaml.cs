@@ -2,7 +2,6 @@ namespace DiskAid.Registration
 {
     using NORSANEX;
     using NORSANEX.CSharp.Windows;
-    using NORSANEX.Collections;
     using NORSANEX.Debugging;
     using NORSANEX.FS;
     using NORSANEX.Helpers;
@@ -11,12 +10,8 @@ namespace DiskAid.Registration
     using Externals;
     using Externals.Datasets.Storage;
     using Externals.Helpers;
-    using Externals.Helpers.Events;
     using Externals.Ressources;
-    using Externals.Ressources.Statics;
     using Externals.UICustom.DialogBox;
-    using Externals.UICustom.Windows.List;
-    using Externals.UICustom.Windows.URI;
 
 
     using System;

@@ -9,7 +9,6 @@ using System.Net.Sockets;
 using NORSANEX;
 using NORSANEX.Helpers;
 using NORSANEX.CSharp.Windows;
-using NORSANEX.Windows;
 
 namespace DiskAid.Registration
 {

@@ -1,7 +1,6 @@
 using NORSANEX;
 using NORSANEX.Debugging;
 using NORSANEX.Development;
-using DiskAid.Externals.Operations;
 using NORSANEX.IPC;
 using System;
 using System.Collections.Concurrent;

@@ -5,7 +5,6 @@ using NORSANEX.Helpers;
 using NORSANEX.Debugging;
 using NORSANEX.Traits;
 
-using DiskAid.Externals.Datasets.Shortcuts;
 
 namespace DiskAid.Sidebar
 {

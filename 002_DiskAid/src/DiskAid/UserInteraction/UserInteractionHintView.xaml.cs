@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using NORSANEX;
 using System.Windows.Input;
-using NORSANEX.Drawing;
-using NORSANEX.CSharp.Drawing;
 using NORSANEX.Events;
 using System.Windows.Media.Animation;
 using System.Windows.Controls;

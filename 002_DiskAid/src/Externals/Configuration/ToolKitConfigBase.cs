@@ -12,9 +12,7 @@ using NORSANEX.Helpers;
 using NORSANEX.Development;
 
 using Externals.Helpers;
-using Externals.Helpers.Prinolor;
 using DiskAid.Services;
-using DiskAid.Helpers.Snow;
 using DiskAid.Properties;
 using DiskAid.Registration;
 

@@ -15,8 +15,6 @@ using NORSANEX.Data;
 using NORSANEX.Data.Generic;
 using NORSANEX.Debugging;
 using NORSANEX.Helpers;
-using NORSANEX.WPF.UICustom.BezelHud;
-using NORSANEX.Externals.CrossPlatform;
 
 using Externals.Datasets.BaseClasses;
 using Externals.UICustom.DialogBox;

@@ -5,7 +5,6 @@ using NORSANEX.Data;
 using DiskAid;
 using DiskAid.Datasets;
 using DiskAid.Datasets.BaseClasses;
-using DiskAid.Datasets.BaseClasses.ListView;
 
 namespace DiskAid.Datasets.Books
 {

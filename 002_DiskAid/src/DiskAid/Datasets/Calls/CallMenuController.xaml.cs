@@ -4,7 +4,6 @@ using NORSANEX;
 using NORSANEX.Data;
 using DiskAid.Datasets;
 using DiskAid.Datasets.BaseClasses;
-using DiskAid.Datasets.BaseClasses.ListView;
 
 namespace DiskAid.Datasets.Calls
 {

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using WCFoundation;
 using System.Windows.Forms;
 using NORSANEX;
 using NORSANEX.Helpers;

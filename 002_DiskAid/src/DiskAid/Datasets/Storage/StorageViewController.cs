@@ -1160,7 +1160,7 @@ namespace DiskAid.Datasets.Storage
             StorageContentSelection                           contentSelection = CurrentSelection;
 
             // Plain toolbar items end here; only a tagged menu item or no parameter goes on, and
-            // the Cancel tag stops.
+            // the Unknown tag stops.
             if (sender != null && sender.Parameter is MainWindowToolbarMenuItem) // Standard Toolbar item, or wrongly inited toolbar item
                 return;
             else if (sender != null)
@@ -1169,7 +1169,7 @@ namespace DiskAid.Datasets.Storage
                 if (item != null)
                 {
                     tag = item.Tag as MainWindowToolbarCopyToDeviceMenuItemTag?;
-                    if (tag == MainWindowToolbarCopyToDeviceMenuItemTag.Cancel)
+                    if (tag == MainWindowToolbarCopyToDeviceMenuItemTag.Unknown)
                         return;
                 }
             }

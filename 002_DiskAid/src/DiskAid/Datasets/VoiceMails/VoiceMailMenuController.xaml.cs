@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using DiskAid.MainWindow;
-using DiskAid.Datasets.Settings;
 using DiskAid.Datasets.BaseClasses;
 
 namespace DiskAid.Datasets.VoiceMails

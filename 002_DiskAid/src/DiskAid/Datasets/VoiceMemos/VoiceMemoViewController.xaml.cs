@@ -9,8 +9,6 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Input;
 
-using AmpleLib;
-using AmpleLib.DeviceInterface;
 
 using NORSANEX;
 using NORSANEX.Debugging;
@@ -20,7 +18,6 @@ using NORSANEX.Data;
 using NORSANEX.Data.Generic;
 using NORSANEX.CSharp.Windows.Controls;
 
-using DiskAid.Characters;
 using DiskAid.Datasets;
 using Externals.Datasets.BaseClasses;
 
@@ -28,11 +25,8 @@ using DiskAid;
 using DiskAid.Datasets.BaseClasses;
 
 using DiskAid.MainWindow;
-using DiskAid.ErrorManager;
-using DiskAid.MainWindow.Sidebar;
 using DiskAid.QuickLook;
 using DiskAid.Helpers;
-using DiskAid.ContextualMenu;
 using DiskAid.Datasets.BaseClasses.ToolbarView;
 
 using NetSparkle;

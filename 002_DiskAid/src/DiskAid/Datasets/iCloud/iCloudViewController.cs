@@ -4,7 +4,6 @@ using System.Windows;
 using NORSANEX;
 using Externals.Datasets.Storage;
 using Externals.UICustom;
-using Externals.UICustom.Controls;
 
 using DiskAid;
 using DiskAid.Datasets.BaseClasses;

@@ -1,6 +1,4 @@
 using NORSANEX;
-using NORSANEX.Diagnostics;
-using NORSANEX.Errors;
 
 namespace DiskAid.Test.Obbevik {
 public class ConfigTest {

@@ -3,7 +3,6 @@ namespace Externals.Datasets.Shortcuts {
 	using System.Collections.Generic;
 
 	using NORSANEX;
-	using NORSANEX.Base;
 	using NORSANEX.CSharp;
 	using Externals.Datasets.Storage;
 	using DiskAid.Base;

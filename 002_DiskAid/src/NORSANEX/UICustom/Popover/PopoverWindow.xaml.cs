@@ -6,7 +6,6 @@ using System.Windows.Media;
 using System.Windows.Media.Effects;
 
 using NORSANEX;
-using NORSANEX.UICustom.Control;
 
 namespace NORSANEX.UICustom.Popover
 {

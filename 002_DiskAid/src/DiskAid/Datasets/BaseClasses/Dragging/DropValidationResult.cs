@@ -1,17 +1,8 @@
 using System.Windows;
 using System.Windows.Controls.Primitives;
 using Externals.Datasets.BaseClasses;
-using Externals.Datasets.Files;
-using DiskAid.Datasets.Files;
-using Externals.Datasets.Management;
 using System.Windows.Controls;
-using Externals.Datasets.ContactsRelated;
-using DiskAid.Datasets.ContactsRelated;
-using DiskAid.Datasets.CallLogsRelated;
-using Externals.Datasets.CallLogsRelated;
 using NORSANEX;
-using Externals.Datasets.Backups;
-using DiskAid.Datasets.Backups.Model;
 
 namespace DiskAid.Datasets.BaseClasses.Dragging
 {

@@ -13,9 +13,7 @@ using NORSANEX;
 using NORSANEX.Data.Generic;
 using NORSANEX.Helpers;
 using NORSANEX.Notifications;
-using NORSANEX.Qt.Windows;
 using DiskAid.Datasets.Contacts.ContactSyncWindow;
-using DiskAid.Datasets.MainFileView;
 using DiskAid.Helpers;
 using DiskAid.MainWindow;
 

@@ -4,11 +4,9 @@ using DiskAid.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Externals.UICustom.Button;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Media.Animation;
-using DiskAid.Components;
 using System.IO;
 
 namespace DiskAid.Datasets.Media.MediaCopyWindow

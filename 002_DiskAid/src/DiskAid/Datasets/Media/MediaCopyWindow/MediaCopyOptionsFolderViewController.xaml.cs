@@ -1,11 +1,9 @@
 using NORSANEX;
 using Externals.UICustom.DialogBox;
 using DiskAid.Properties;
-using Externals.UICustom.Button;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Media.Animation;
-using DiskAid.Components;
 
 namespace DiskAid.Datasets.Media.MediaCopyWindow
 {

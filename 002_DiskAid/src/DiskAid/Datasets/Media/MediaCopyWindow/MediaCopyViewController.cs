@@ -8,7 +8,6 @@ using Externals.UICustom.DialogBox;
 using DiskAid;
 using DiskAid.CustomWindow;
 using DiskAid.Datasets.BaseClasses;
-using DiskAid.Tools;
 using DiskAid.Datasets.Medias;
 
 namespace DiskAid.Datasets.Media.MediaCopyWindow {
