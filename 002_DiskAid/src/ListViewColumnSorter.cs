@@ -34,4 +34,13 @@ public partial class ListViewColumnSorter : IComparer
 		// Initialize the CaseInsensitiveComparer object
 		ObjectCompare = new CaseInsensitiveComparer();
 	}
+
+	/// <summary>
+	/// Compares two ListViewItems by the text of the sorted column, reversed when descending, 0 when unsorted.
+	/// </summary>
+	public int Compare(object x, object y)
+	{
+		int compareResult = ObjectCompare.Compare(((ListViewItem)x).SubItems[ColumnToSort].Text, ((ListViewItem)y).SubItems[ColumnToSort].Text);
+		return OrderOfSort == SortOrder.Ascending ? compareResult : OrderOfSort == SortOrder.Descending ? -compareResult : 0;
+	}
 }

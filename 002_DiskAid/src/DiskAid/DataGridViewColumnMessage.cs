@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using LogicNP;
 
 namespace DiskAid {
 	/// <summary>
