@@ -36,7 +36,7 @@ namespace NORSANEX
         public string currentDrive;
         public int status;
         
-        public bool WndProc(ref Message m)
+        public bool WndProc(ref System.Windows.Forms.Message m)
         {
             int data;
             switch (m.Msg)

@@ -36,7 +36,7 @@ namespace NORSANEX
             {
                 Directory.CreateDirectory(errorsDirPath);
             }
-            errorsFilePath = errorsDirPath + "\\error_" + DateTime.Now.Day.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Year.ToString() + ".xml";
+            errorsFilePath = errorsDirPath + "\\error_" + System.DateTime.Now.Day.ToString() + "-" + System.DateTime.Now.Month.ToString() + "-" + System.DateTime.Now.Year.ToString() + ".xml";
         }
 
 
@@ -63,7 +63,7 @@ namespace NORSANEX
             myuuid = Guid.NewGuid();
             newrow["id"] = myuuid.ToString().ToUpper();
             newrow["code"] = (short)0;
-            newrow["date"] = DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Day.ToString() + " " + DateTime.Now.Hour.ToString() + ":" + DateTime.Now.Minute.ToString() + ":" + DateTime.Now.Second.ToString();
+            newrow["date"] = System.DateTime.Now.Year.ToString() + "-" + System.DateTime.Now.Month.ToString() + "-" + System.DateTime.Now.Day.ToString() + " " + System.DateTime.Now.Hour.ToString() + ":" + System.DateTime.Now.Minute.ToString() + ":" + System.DateTime.Now.Second.ToString();
             newrow["title"] = title;
             newrow["user_error_message"] = userErrorMsg;
             newrow["system_error"] = systemError;
