@@ -19,6 +19,42 @@ namespace NORSANEX
     public static string PASSWORD_PHOTOS_get() { return "photos"; }
     public static string APP_DOCUMENTS_FOLDER_get() { return "Documents"; }
 
+    // The names of the device's sections and data sets (LocationScheme).
+    public static string LocationsSection() { return "LocationsSection"; }
+    public static string ShortcutsSection() { return "ShortcutsSection"; }
+    public static string DeviceSection() { return "DeviceSection"; }
+    public static string StorageSection() { return "StorageSection"; }
+    public static string MediaGroup() { return "MediaGroup"; }
+    public static string MusicAndVideoSection() { return "MusicAndVideoSection"; }
+    public static string MusicDataSet() { return "MusicDataSet"; }
+    public static string MusicITunesMatchDataSet() { return "MusicITunesMatchDataSet"; }
+    public static string AudioBooksDataSet() { return "AudioBooksDataSet"; }
+    public static string PlaylistDataSet() { return "PlaylistDataSet"; }
+    public static string VideoDataSection() { return "VideoDataSection"; }
+    public static string MoviesDataSet() { return "MoviesDataSet"; }
+    public static string TVShowsDataSet() { return "TVShowsDataSet"; }
+    public static string MusicVideoDataSet() { return "MusicVideoDataSet"; }
+    public static string PhotosSection() { return "PhotosSection"; }
+    public static string CameraRollDataSet() { return "CameraRollDataSet"; }
+    public static string PhotosDataSet() { return "PhotosDataSet"; }
+    public static string PodcastsDataSet() { return "PodcastsDataSet"; }
+    public static string iTunesUDataSet() { return "iTunesUDataSet"; }
+    public static string iBooksSection() { return "iBooksSection"; }
+    public static string ContactsDataSet() { return "ContactsDataSet"; }
+    public static string MessagesDataSet() { return "MessagesDataSet"; }
+    public static string NotesDataSet() { return "NotesDataSet"; }
+    public static string VoiceMemosDataSet() { return "VoiceMemosDataSet"; }
+    public static string Phone() { return "Phone"; }
+    public static string CallsDataSet() { return "CallsDataSet"; }
+    public static string VoiceMailsDataSet() { return "VoiceMailsDataSet"; }
+    public static string AppsSection() { return "AppsSection"; }
+    public static string AppsDataSet() { return "AppsDataSet"; }
+    public static string FileSystemSection() { return "FileSystemSection"; }
+    public static string FileSystemMediaDataSet() { return "FileSystemMediaDataSet"; }
+    public static string FileSystemCameraRollDataSet() { return "FileSystemCameraRollDataSet"; }
+    public static string iCloudSection() { return "iCloudSection"; }
+    public static string FileAppSection() { return "FileAppSection"; }
+
     // The copies an unregistered copy of the app may make of each kind of record.
     public static int TRIAL_MODE_MAX_MEDIA_COPY_get() { return 10; }
     public static int TRIAL_MODE_MAX_PHOTOS_COPY_get() { return 10; }

@@ -1552,12 +1552,6 @@ namespace NORSANEX
     public static string AFCErrorString(int a0) { return Runtime.Static<string>("NORSANEXToolKit", "AFCErrorString", a0); }
     public static int APPLE_2001_TIMESTAMP_get() { return 1; }
     public static string APPLE_DB_FILENAME_get() { return "APPLE_DB_FILENAME"; }
-    public static string AppsDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "AppsDataSet"); }
-    public static string AppsSection() { return Runtime.Static<string>("NORSANEXToolKit", "AppsSection"); }
-    public static string AudioBooksDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "AudioBooksDataSet"); }
-    public static string CallsDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "CallsDataSet"); }
-    public static string CameraRollDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "CameraRollDataSet"); }
-    public static string ContactsDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "ContactsDataSet"); }
     public static string DEVICE_APPLETV_2_1_get() { return "DEVICE_APPLETV_2_1"; }
     public static string DEVICE_APPLETV_3_1_get() { return "DEVICE_APPLETV_3_1"; }
     public static string DEVICE_IPAD_1_1_get() { return "DEVICE_IPAD_1_1"; }
@@ -1582,12 +1576,7 @@ namespace NORSANEX
     public static string DEVICE_IPOD_3_1_get() { return "DEVICE_IPOD_3_1"; }
     public static string DEVICE_IPOD_4_1_get() { return "DEVICE_IPOD_4_1"; }
     public static string DEVICE_IPOD_5_1_get() { return "DEVICE_IPOD_5_1"; }
-    public static string DeviceSection() { return Runtime.Static<string>("NORSANEXToolKit", "DeviceSection"); }
     public static string ErrorDomain_get() { return "ErrorDomain"; }
-    public static string FileAppSection() { return Runtime.Static<string>("NORSANEXToolKit", "FileAppSection"); }
-    public static string FileSystemCameraRollDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "FileSystemCameraRollDataSet"); }
-    public static string FileSystemMediaDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "FileSystemMediaDataSet"); }
-    public static string FileSystemSection() { return Runtime.Static<string>("NORSANEXToolKit", "FileSystemSection"); }
     public static string GA_ACTION_APP_EXTRACT_get() { return "GA_ACTION_APP_EXTRACT"; }
     public static string GA_ACTION_APP_INSTALL_get() { return "GA_ACTION_APP_INSTALL"; }
     public static string GA_ACTION_APP_UNINSTALL_get() { return "GA_ACTION_APP_UNINSTALL"; }
@@ -1618,20 +1607,11 @@ namespace NORSANEX
     public static string IOS_DB_V1_ROOT_PATH_get() { return "IOS_DB_V1_ROOT_PATH"; }
     public static string IPOD_DB_ROOT_PATH_get() { return "IPOD_DB_ROOT_PATH"; }
     public static string IPOD_DB_V1_ROOT_PATH_get() { return "IPOD_DB_V1_ROOT_PATH"; }
-    public static string LocationsSection() { return Runtime.Static<string>("NORSANEXToolKit", "LocationsSection"); }
     public static int MAX_SUPPORTED_IOS_VERSION_get() { return 2; }
     public static int MIN_WIFI_IOS_VERSION_get() { return 3; }
-    public static string MediaGroup() { return Runtime.Static<string>("NORSANEXToolKit", "MediaGroup"); }
-    public static string MessagesDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "MessagesDataSet"); }
     public static bool MobileDeviceSymbolIsAvailable(string a0) { return Runtime.Static<bool>("NORSANEXToolKit", "MobileDeviceSymbolIsAvailable", a0); }
-    public static string MoviesDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "MoviesDataSet"); }
-    public static string MusicAndVideoSection() { return Runtime.Static<string>("NORSANEXToolKit", "MusicAndVideoSection"); }
-    public static string MusicDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "MusicDataSet"); }
-    public static string MusicITunesMatchDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "MusicITunesMatchDataSet"); }
-    public static string MusicVideoDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "MusicVideoDataSet"); }
     public static string NORSANEX_L10N__SWIG_0(string a0) { return Runtime.Static<string>("NORSANEXToolKit", "NORSANEX_L10N", a0); }
     public static string NORSANEX_L10N__SWIG_1(string a0, string a1) { return Runtime.Static<string>("NORSANEXToolKit", "NORSANEX_L10N", a0, a1); }
-    public static string NotesDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "NotesDataSet"); }
     public static int OPERATION_CONNECTION_INTERVAL_IN_MICRO_SECONDS_get() { return 4; }
     public static int OPERATION_MAX_RETRIES_get() { return 5; }
     public static int OPERATION_PAUSE_INTERVAL_IN_MICRO_SECONDS_get() { return 6; }
@@ -1640,12 +1620,7 @@ namespace NORSANEX
     public static string PASSWORD_ICLOUD_APPS_get() { return "PASSWORD_ICLOUD_APPS"; }
     public static string PASSWORD_PHOTOSTREAM_get() { return "PASSWORD_PHOTOSTREAM"; }
     public static string PASSWORD_USBKEY_get() { return "PASSWORD_USBKEY"; }
-    public static string Phone() { return Runtime.Static<string>("NORSANEXToolKit", "Phone"); }
-    public static string PhotosDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "PhotosDataSet"); }
     public static string PhotosGroup() { return Runtime.Static<string>("NORSANEXToolKit", "PhotosGroup"); }
-    public static string PhotosSection() { return Runtime.Static<string>("NORSANEXToolKit", "PhotosSection"); }
-    public static string PlaylistDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "PlaylistDataSet"); }
-    public static string PodcastsDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "PodcastsDataSet"); }
     public static string SEPCIAL_ITEM_ENCRYPTED_FILES_PATH_get() { return "SEPCIAL_ITEM_ENCRYPTED_FILES_PATH"; }
     public static string SEPCIAL_ITEM_GEOJSON_PATH_get() { return "SEPCIAL_ITEM_GEOJSON_PATH"; }
     public static string SEPCIAL_ITEM_INBOX_ITEM_PATH_get() { return "SEPCIAL_ITEM_INBOX_ITEM_PATH"; }
@@ -1670,12 +1645,6 @@ namespace NORSANEX
     public static string SQLITE_DB_V2_MEDIALIBRARY_FILENAME_get() { return "SQLITE_DB_V2_MEDIALIBRARY_FILENAME"; }
     public static string SQLITE_SHM_get() { return "SQLITE_SHM"; }
     public static string SQLITE_WAL_get() { return "SQLITE_WAL"; }
-    public static string ShortcutsSection() { return Runtime.Static<string>("NORSANEXToolKit", "ShortcutsSection"); }
-    public static string StorageSection() { return Runtime.Static<string>("NORSANEXToolKit", "StorageSection"); }
-    public static string TVShowsDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "TVShowsDataSet"); }
-    public static string VideoDataSection() { return Runtime.Static<string>("NORSANEXToolKit", "VideoDataSection"); }
-    public static string VoiceMailsDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "VoiceMailsDataSet"); }
-    public static string VoiceMemosDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "VoiceMemosDataSet"); }
     public static void __deviceNotificationCallback(HandleRef a0, int a1) { Runtime.StaticVoid("NORSANEXToolKit", "__deviceNotificationCallback", a0, a1); }
     public static string bytesToHumanReadable(ulong a0) { return Runtime.Static<string>("NORSANEXToolKit", "bytesToHumanReadable", a0); }
     public static ulong childrenCount(string a0) { return Runtime.Static<ulong>("NORSANEXToolKit", "childrenCount", a0); }
@@ -1689,9 +1658,6 @@ namespace NORSANEX
     public static string floatToString(double a0) { return Runtime.Static<string>("NORSANEXToolKit", "floatToString", a0); }
     public static string formatStringForPath__SWIG_0(string a0, bool a1) { return Runtime.Static<string>("NORSANEXToolKit", "formatStringForPath", a0, a1); }
     public static string formatStringForPath__SWIG_1(string a0) { return Runtime.Static<string>("NORSANEXToolKit", "formatStringForPath", a0); }
-    public static string iBooksSection() { return Runtime.Static<string>("NORSANEXToolKit", "iBooksSection"); }
-    public static string iCloudSection() { return Runtime.Static<string>("NORSANEXToolKit", "iCloudSection"); }
-    public static string iTunesUDataSet() { return Runtime.Static<string>("NORSANEXToolKit", "iTunesUDataSet"); }
     public static string intToString(long a0) { return Runtime.Static<string>("NORSANEXToolKit", "intToString", a0); }
     public static ulong itemSize__SWIG_0(string a0) { return Runtime.Static<ulong>("NORSANEXToolKit", "itemSize", a0); }
     public static ulong itemSize__SWIG_1(HandleRef a0) { return Runtime.Static<ulong>("NORSANEXToolKit", "itemSize", a0); }

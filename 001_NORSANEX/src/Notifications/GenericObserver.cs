@@ -16,7 +16,7 @@ namespace NORSANEX.Notifications
 
 		protected List<string> _Notifications = new List<string>();
 
-		public GenericObserver (NotificationCallback callback, string[] notifications)
+		public GenericObserver (NotificationCallback callback, params string[] notifications)
 		{
 			NotificationDelegate = callback;
 			if (notifications != null)
@@ -39,7 +39,7 @@ namespace NORSANEX.Notifications
 			NotificationCenter.defaultCenter().addObserver (this, notificationName);
 		}
 		
-		public void Add(string[] notificationNames)
+		public void Add(params string[] notificationNames)
 		{
 			if (notificationNames != null)
 				foreach (var name in notificationNames)
@@ -52,7 +52,7 @@ namespace NORSANEX.Notifications
 			NotificationCenter.defaultCenter().removeObserver(this, notificationName);
 		}
 		
-		public void Remove(string[] notificationNames)
+		public void Remove(params string[] notificationNames)
 		{
 			if (notificationNames != null)
 				foreach (var name in notificationNames)

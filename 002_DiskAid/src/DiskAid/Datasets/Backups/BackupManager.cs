@@ -79,7 +79,7 @@ namespace DiskAid.Datasets.Backups
     }
 
     
-    public class BackupManager : DatasetManager
+    public class BackupManager : Externals.Datasets.BaseClasses.DatasetManager
     {
         private static BackupManager _Instance;
         public static BackupManager Instance

@@ -13,7 +13,7 @@ namespace DiskAid.Datasets.Contacts
 	/// Wraps a NORSANEX.ContactManager with two updaters: the base one fetches contacts from the
 	/// device, the other reads only the local content database.
 	/// </summary>
-	public class ContactManager : DatasetManager
+	public class ContactManager : Externals.Datasets.BaseClasses.DatasetManager
 	{
 
 		// Properties

@@ -10,7 +10,7 @@ namespace DiskAid.Datasets.VoiceMails
     /// Wraps NORSANEX.VoiceMailManager and keeps a local VoiceMails list that is refreshed after each
     /// update.
     /// </summary>
-    public class VoiceMailManager : DatasetManager
+    public class VoiceMailManager : Externals.Datasets.BaseClasses.DatasetManager
     {
         private NORSANEX.VoiceMailManager _NORSANEXVoiceMailManager;
         public List<VoiceMail> VoiceMails { get; private set; }

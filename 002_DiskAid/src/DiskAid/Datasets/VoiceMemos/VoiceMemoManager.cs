@@ -11,7 +11,7 @@ namespace DiskAid.Datasets.VoiceMemos
     /// Wraps the NORSANEX voice memo manager and keeps a managed VoiceMemos list, rebuilt after each
     /// update.
     /// </summary>
-    public class VoiceMemoManager : DatasetManager
+    public class VoiceMemoManager : Externals.Datasets.BaseClasses.DatasetManager
     {
         private NORSANEX.VoiceMemoManager _NORSANEXVoiceMemoManager;
         public List<VoiceMemo> VoiceMemos { get; private set; }
