@@ -115,6 +115,6 @@ namespace DiskAid.Sidebar{
   }
 
   public class SidebarShortcutItem : SidebarItem {
-    public Shortcut Shortcut { get; set; }
+    public Externals.Datasets.Shortcuts.Shortcut Shortcut { get; set; }
   }
 }

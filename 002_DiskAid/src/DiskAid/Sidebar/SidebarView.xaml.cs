@@ -576,7 +576,7 @@ namespace DiskAid.Sidebar
 		#endregion
 		#region Shortcuts Events Handlers
 
-		private void _OnShortcutsChanged(Shortcut[] obj)
+		private void _OnShortcutsChanged(NORSANEX.Shortcut[] obj)
 		{
 			RebuildDataSource();
 			TreeViewItem isItem = (TreeViewItem)ItemContainerGenerator.ContainerFromItem(_SidebarDataSource.ShortcutsItem);

@@ -113,7 +113,7 @@ namespace Externals.Helpers
 			}
 		}
 
-		public bool GenerateThumbnailForStorageItem(StorageItem item, Action<string> completion, uint delayInMSecs = 0)
+		public bool GenerateThumbnailForStorageItem(Externals.Datasets.Storage.StorageItem item, Action<string> completion, uint delayInMSecs = 0)
 		{
 			bool isPhotoAsset = false;
 			bool allowed = true;

@@ -11,6 +11,7 @@ using Externals.Datasets.BaseClasses;
 using Externals.UICustom.DialogBox;
 using NORSANEX.Helpers;
 using System.IO;
+using DatasetManager = Externals.Datasets.BaseClasses.DatasetManager;
 
 namespace DiskAid.Datasets.Backups
 {

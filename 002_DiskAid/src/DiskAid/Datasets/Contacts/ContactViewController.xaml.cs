@@ -24,6 +24,7 @@ using DataFormats = System.Windows.DataFormats;
 using DialogBox = Externals.UICustom.DialogBox;
 using DragDropEffects = System.Windows.DragDropEffects;
 using Path = System.IO.Path;
+using DatasetManager = Externals.Datasets.BaseClasses.DatasetManager;
 
 namespace DiskAid.Datasets.Contacts
 {
@@ -1238,7 +1239,7 @@ namespace DiskAid.Datasets.Contacts
         /// case-insensitively. A single other file refuses the whole drop. For example, "Card.VCF"
         /// with "b.contact" is accepted, but adding "notes.txt" refuses all three.
         /// </summary>
-        private DropValidationResult _ContactsListView_ValidateDragEnter(DropHelper<ListBox, ListBoxItem> helper, DragEventArgs e)
+        private DropValidationResult _ContactsListView_ValidateDragEnter(DropHelper<System.Windows.Controls.ListBox, ListBoxItem> helper, DragEventArgs e)
         {
             e.Handled = true;
 
@@ -1258,11 +1259,11 @@ namespace DiskAid.Datasets.Contacts
             return DropValidationResult.Drop;
         }
 
-        private void _ContactsListView_ValidateDragOver(DropHelper<ListBox, ListBoxItem> helper, DragEventArgs e)
+        private void _ContactsListView_ValidateDragOver(DropHelper<System.Windows.Controls.ListBox, ListBoxItem> helper, DragEventArgs e)
         {
         }
 
-        private void _ContactsListView_ValidDrop(DropHelper<ListBox, ListBoxItem> helper, DragEventArgs e)
+        private void _ContactsListView_ValidDrop(DropHelper<System.Windows.Controls.ListBox, ListBoxItem> helper, DragEventArgs e)
         {
             e.Handled = true;
 

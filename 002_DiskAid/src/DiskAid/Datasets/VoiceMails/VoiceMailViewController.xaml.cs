@@ -18,6 +18,7 @@ using DiskAid.Helpers;
 using Externals.Datasets.BaseClasses;
 using DiskAid.QuickLook;
 using DiskAid.MainWindow;
+using DatasetManager = Externals.Datasets.BaseClasses.DatasetManager;
 
 namespace DiskAid.Datasets.VoiceMails
 {

@@ -31,6 +31,7 @@ using DiskAid.Datasets.BaseClasses.ToolbarView;
 
 using NetSparkle;
 using System.Windows.Threading;
+using DatasetManager = Externals.Datasets.BaseClasses.DatasetManager;
 
 namespace DiskAid.Datasets.VoiceMemos
 {

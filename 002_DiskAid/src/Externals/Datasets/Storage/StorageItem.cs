@@ -103,7 +103,7 @@ namespace Externals.Datasets.Storage
         /// <summary>
         /// A shortcut always counts as a folder, whatever the wrapped item reports for IsDirectory.
         /// </summary>
-        public static StorageItem StorageItemWithShortcut(Shortcut shortcut) { var item = StorageItemWithStringURL(shortcut.Url); item._IsDirectory = true; return item; }
+        public static StorageItem StorageItemWithShortcut(Externals.Datasets.Shortcuts.Shortcut shortcut) { var item = StorageItemWithStringURL(shortcut.Url); item._IsDirectory = true; return item; }
         public static StorageItem StorageItemWithStringURL(string url)
         {
             if (url.Length > 2 && url.Substring(0, 2) == "\\\\")
@@ -465,9 +465,9 @@ namespace Externals.Datasets.Storage
         public ulong Size { get { return NORSANEXStorageItem.Size; } }
         public ulong Blocks { get { return NORSANEXStorageItem.Blocks; } }
         public ulong Level { get { return NORSANEXStorageItem.Level; } }
-        public DateTime ModificationDate { get { return NORSANEXStorageItem.ModificationTime; } }
+        public System.DateTime ModificationDate { get { return NORSANEXStorageItem.ModificationTime; } }
         public long ModificationTimestamp { get { return NORSANEXStorageItem.ModificationTimestamp; } }
-        public DateTime CreationDate { get { return NORSANEXStorageItem.CreationTime; } }
+        public System.DateTime CreationDate { get { return NORSANEXStorageItem.CreationTime; } }
         public bool Readable { get { return NORSANEXStorageItem.Readable; } }
         public bool Writable { get { return NORSANEXStorageItem.Writable; } }
         public bool Editable { get { return NORSANEXStorageItem.Editable; } }

@@ -10,7 +10,7 @@ namespace Externals.Datasets.Storage {
   /// are only made through the static factory methods, so callers asking for the same root get the
   /// same object.
   /// </summary>
-  public class StorageManager : DatasetManager {
+  public class StorageManager : Externals.Datasets.BaseClasses.DatasetManager {
     /// <summary>
     /// Keyed by the root item's Url. Entries are added and never removed, so a manager lives as
     /// long as the process. Access is not locked.
@@ -246,7 +246,7 @@ namespace Externals.Datasets.Storage {
       return _NORSANEXStorageManager.isFileOpened(item.NORSANEXStorageItem);
     }
 
-    public Boolean SetModificationTime(StorageItem item, DateTime time) {
+    public Boolean SetModificationTime(StorageItem item, System.DateTime time) {
       if (time.Kind == DateTimeKind.Local) {
         time = time.ToUniversalTime();
       }

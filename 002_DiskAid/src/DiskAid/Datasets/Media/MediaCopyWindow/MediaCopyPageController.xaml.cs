@@ -22,9 +22,9 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow
         private MediaCopyProgressViewController _ProgressViewController;
         private MediaCopyOptions _Options = new MediaCopyOptions();
         private MediaCopyViewController _CurrentViewController;
-        private MediaManager _MediaManager;
+        private DiskAid.Datasets.Medias.MediaManager _MediaManager;
 
-        public MediaCopyPageController(Device device, MediaManager mediaManager, List<MediaTrack> selectedItems)
+        public MediaCopyPageController(Device device, DiskAid.Datasets.Medias.MediaManager mediaManager, List<MediaTrack> selectedItems)
         {
             _Device = device;
             _MediaManager = mediaManager;
