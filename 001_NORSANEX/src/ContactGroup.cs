@@ -1,6 +1,7 @@
 namespace NORSANEX {
 
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 /// <summary>
@@ -35,6 +36,68 @@ public class ContactGroup : BasicObject {
     }
   }
 
+  public long uid() {
+    long ret = NORSANEXToolKitPINVOKE.ContactGroup_uid(swigCPtr);
+    return ret;
+  }
+
+  public string name() {
+    string ret = NORSANEXToolKitPINVOKE.ContactGroup_name(swigCPtr);
+    return ret;
+  }
+
+  /// <summary>
+  /// The store that holds the group; borrowed from it.
+  /// </summary>
+  public ContactStore store() {
+    IntPtr cPtr = NORSANEXToolKitPINVOKE.ContactGroup_store(swigCPtr);
+    ContactStore ret = (cPtr == IntPtr.Zero) ? null : new ContactStore(cPtr, false);
+    return ret;
+  }
+
+  /// <summary>
+  /// Caller owns the returned vector wrapper.
+  /// </summary>
+  public Contact_ObjectVector contacts() {
+    Contact_ObjectVector ret = new Contact_ObjectVector(NORSANEXToolKitPINVOKE.ContactGroup_contacts(swigCPtr), true);
+    return ret;
+  }
+
+  public long Uid {
+    get {
+      if (!HasSwigHandle()) {
+        return 0;
+      }
+      return this.uid();
+    }
+  }
+
+  public string Name {
+    get {
+      if (!HasSwigHandle()) {
+        return @"n/a";
+      }
+      return this.name() ?? "";
+    }
+  }
+
+  public ContactStore Store {
+    get {
+      if (!HasSwigHandle()) {
+        return null;
+      }
+      return this.store();
+    }
+  }
+
+  public List<Contact> Contacts {
+    get {
+      if (!HasSwigHandle()) {
+        return new List<Contact>();
+      }
+      return this.contacts().ToList();
+    }
+  }
 }
 
 }

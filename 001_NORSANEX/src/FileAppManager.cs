@@ -35,6 +35,20 @@ public class FileAppManager : BasicObject {
     }
   }
 
+  public static string NotificationDisplayFileAppWelcomeBubble {
+    get {
+      string ret = NORSANEXToolKitPINVOKE.FileAppManager_NotificationDisplayFileAppWelcomeBubble_get();
+      return ret;
+    } 
+  }
+
+  public static string NotificationInfoKeyDevice {
+    get {
+      string ret = NORSANEXToolKitPINVOKE.FileAppManager_NotificationInfoKeyDevice_get();
+      return ret;
+    } 
+  }
+
 }
 
 }

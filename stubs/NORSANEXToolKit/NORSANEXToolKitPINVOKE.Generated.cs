@@ -22,7 +22,25 @@ namespace NORSANEX
     public static IntPtr new_AMDeviceNotificationInfos() { return Runtime.New("AMDeviceNotificationInfos"); }
 
     // Backup
+    public static string Backup_NORSANEXTypeBackupFileExtension_get() { return "Backup.NORSANEXTypeBackupFileExtension"; }
     public static IntPtr Backup_SWIGUpcast(IntPtr a0) { return a0; }
+    public static IntPtr Backup_backupASync(HandleRef self, uint a0) { return Runtime.CallPtr(self, true, "backupASync", a0); }
+    public static IntPtr Backup_changePasswordASync(HandleRef self) { return Runtime.CallPtr(self, true, "changePasswordASync"); }
+    public static IntPtr Backup_cloneToDevicesASync(HandleRef self, HandleRef a0, uint a1, uint a2) { return Runtime.CallPtr(self, true, "cloneToDevicesASync", a0, a1, a2); }
+    public static bool Backup_cloudBackupEnabled(HandleRef self) { return Runtime.Call<bool>(self, "cloudBackupEnabled"); }
+    public static uint Backup_dataSets(HandleRef self) { return Runtime.Call<uint>(self, "dataSets"); }
+    public static long Backup_date(HandleRef self) { return Runtime.Call<long>(self, "date"); }
+    public static IntPtr Backup_deleteASync(HandleRef self) { return Runtime.CallPtr(self, true, "deleteASync"); }
+    public static string Backup_deviceName(HandleRef self) { return Runtime.Call<string>(self, "deviceName"); }
+    public static string Backup_deviceOSVersion(HandleRef self) { return Runtime.Call<string>(self, "deviceOSVersion"); }
+    public static string Backup_deviceUDID(HandleRef self) { return Runtime.Call<string>(self, "deviceUDID"); }
+    public static IntPtr Backup_disableCloudBackupASync(HandleRef self) { return Runtime.CallPtr(self, true, "disableCloudBackupASync"); }
+    public static IntPtr Backup_enableCloudBackupASync(HandleRef self) { return Runtime.CallPtr(self, true, "enableCloudBackupASync"); }
+    public static bool Backup_encrypted(HandleRef self) { return Runtime.Call<bool>(self, "encrypted"); }
+    public static string Backup_name(HandleRef self) { return Runtime.Call<string>(self, "name"); }
+    public static IntPtr Backup_removePasswordASync(HandleRef self) { return Runtime.CallPtr(self, true, "removePasswordASync"); }
+    public static IntPtr Backup_restoreToDeviceASync(HandleRef self, HandleRef a0, uint a1, uint a2) { return Runtime.CallPtr(self, true, "restoreToDeviceASync", a0, a1, a2); }
+    public static IntPtr Backup_saveToFileASync(HandleRef self, string a0, bool a1, uint a2, uint a3) { return Runtime.CallPtr(self, true, "saveToFileASync", a0, a1, a2, a3); }
     public static void delete_Backup(HandleRef self) { Runtime.Free(self); }
 
     // BackupItem
@@ -180,6 +198,12 @@ namespace NORSANEX
 
     // Call
     public static IntPtr Call_SWIGUpcast(IntPtr a0) { return a0; }
+    public static string Call_address(HandleRef self) { return Runtime.Call<string>(self, "address"); }
+    public static string Call_callerName(HandleRef self) { return Runtime.Call<string>(self, "callerName"); }
+    public static long Call_date(HandleRef self) { return Runtime.Call<long>(self, "date"); }
+    public static uint Call_duration(HandleRef self) { return Runtime.Call<uint>(self, "duration"); }
+    public static string Call_fullTextIndex(HandleRef self) { return Runtime.Call<string>(self, "fullTextIndex"); }
+    public static long Call_uid(HandleRef self) { return Runtime.Call<long>(self, "uid"); }
     public static void delete_Call(HandleRef self) { Runtime.Free(self); }
 
     // CallManager
@@ -389,6 +413,10 @@ namespace NORSANEX
 
     // ContactGroup
     public static IntPtr ContactGroup_SWIGUpcast(IntPtr a0) { return a0; }
+    public static IntPtr ContactGroup_contacts(HandleRef self) { return Runtime.CallPtr(self, true, "contacts"); }
+    public static string ContactGroup_name(HandleRef self) { return Runtime.Call<string>(self, "name"); }
+    public static IntPtr ContactGroup_store(HandleRef self) { return Runtime.CallPtr(self, false, "store"); }
+    public static long ContactGroup_uid(HandleRef self) { return Runtime.Call<long>(self, "uid"); }
     public static void delete_ContactGroup(HandleRef self) { Runtime.Free(self); }
 
     // ContactGroup_ObjectVector
@@ -521,6 +549,11 @@ namespace NORSANEX
 
     // ContactStore
     public static IntPtr ContactStore_SWIGUpcast(IntPtr a0) { return a0; }
+    public static IntPtr ContactStore_groupAll(HandleRef self) { return Runtime.CallPtr(self, false, "groupAll"); }
+    public static IntPtr ContactStore_groups(HandleRef self) { return Runtime.CallPtr(self, true, "groups"); }
+    public static int ContactStore_kind(HandleRef self) { return Runtime.Call<int>(self, "kind"); }
+    public static string ContactStore_name(HandleRef self) { return Runtime.Call<string>(self, "name"); }
+    public static long ContactStore_uid(HandleRef self) { return Runtime.Call<long>(self, "uid"); }
     public static void delete_ContactStore(HandleRef self) { Runtime.Free(self); }
 
     // ContactStore_ObjectVector
@@ -811,6 +844,8 @@ namespace NORSANEX
     public static void delete_FSOperation(HandleRef self) { Runtime.Free(self); }
 
     // FileAppManager
+    public static string FileAppManager_NotificationDisplayFileAppWelcomeBubble_get() { return "FileAppManager.NotificationDisplayFileAppWelcomeBubble"; }
+    public static string FileAppManager_NotificationInfoKeyDevice_get() { return "FileAppManager.NotificationInfoKeyDevice"; }
     public static IntPtr FileAppManager_SWIGUpcast(IntPtr a0) { return a0; }
     public static void delete_FileAppManager(HandleRef self) { Runtime.Free(self); }
 
@@ -2573,7 +2608,7 @@ namespace NORSANEX
     public static IntPtr String_Object_Map_allKeys(HandleRef self) { return Runtime.CallPtr(self, true, "allKeys"); }
     public static ulong String_Object_Map_count(HandleRef self) { return Runtime.Call<ulong>(self, "count"); }
     public static bool String_Object_Map_keyExists(HandleRef self, string a0) { return Runtime.Call<bool>(self, "keyExists", a0); }
-    public static void String_Object_Map_removeAllObjects(HandleRef a0) { Runtime.StaticVoid("String_Object_Map", "removeAllObjects", a0); }
+    public static void String_Object_Map_removeAllObjects(HandleRef self) { Runtime.CallVoid(self, "removeAllObjects"); }
     public static void String_Object_Map_removeObjectForKey(HandleRef self, string a0) { Runtime.CallVoid(self, "removeObjectForKey", a0); }
     public static void String_Object_Map_removeObjectsForKeys(HandleRef self, HandleRef a0) { Runtime.CallVoid(self, "removeObjectsForKeys", a0); }
     public static void String_Object_Map_setObjectForKey(HandleRef self, HandleRef a0, string a1) { Runtime.CallVoid(self, "setObjectForKey", a0, a1); }
@@ -2697,7 +2732,13 @@ namespace NORSANEX
     public static void delete_VoiceMail(HandleRef self) { Runtime.Free(self); }
 
     // VoiceMailManager
+    public static string VoiceMailManager_NotificationVoiceMailsUpdate_get() { return "VoiceMailManager.NotificationVoiceMailsUpdate"; }
     public static IntPtr VoiceMailManager_SWIGUpcast(IntPtr a0) { return a0; }
+    public static IntPtr VoiceMailManager_copyToComputer(HandleRef self, HandleRef a0, string a1, int a2) { return Runtime.CallPtr(self, true, "copyToComputer", a0, a1, a2); }
+    public static void VoiceMailManager_getVoiceMailsASync(HandleRef self) { Runtime.CallVoid(self, "getVoiceMailsASync"); }
+    public static IntPtr VoiceMailManager_open__SWIG_0(HandleRef self, long a0, int a1) { return Runtime.CallPtr(self, true, "open", a0, a1); }
+    public static IntPtr VoiceMailManager_open__SWIG_1(HandleRef self, HandleRef a0, int a1) { return Runtime.CallPtr(self, true, "open", a0, a1); }
+    public static IntPtr VoiceMailManager_voiceMails(HandleRef self) { return Runtime.CallPtr(self, true, "voiceMails"); }
     public static void delete_VoiceMailManager(HandleRef self) { Runtime.Free(self); }
 
     // VoiceMail_ObjectVector
@@ -2731,7 +2772,13 @@ namespace NORSANEX
     public static void delete_VoiceMemo(HandleRef self) { Runtime.Free(self); }
 
     // VoiceMemoManager
+    public static string VoiceMemoManager_NotificationVoiceMemosUpdate_get() { return "VoiceMemoManager.NotificationVoiceMemosUpdate"; }
     public static IntPtr VoiceMemoManager_SWIGUpcast(IntPtr a0) { return a0; }
+    public static IntPtr VoiceMemoManager_copyToComputer(HandleRef self, HandleRef a0, string a1, int a2) { return Runtime.CallPtr(self, true, "copyToComputer", a0, a1, a2); }
+    public static void VoiceMemoManager_getVoiceMemosASync(HandleRef self) { Runtime.CallVoid(self, "getVoiceMemosASync"); }
+    public static IntPtr VoiceMemoManager_open__SWIG_0(HandleRef self, long a0, int a1) { return Runtime.CallPtr(self, true, "open", a0, a1); }
+    public static IntPtr VoiceMemoManager_open__SWIG_1(HandleRef self, HandleRef a0, int a1) { return Runtime.CallPtr(self, true, "open", a0, a1); }
+    public static IntPtr VoiceMemoManager_voiceMemos(HandleRef self) { return Runtime.CallPtr(self, true, "voiceMemos"); }
     public static void delete_VoiceMemoManager(HandleRef self) { Runtime.Free(self); }
 
     // VoiceMemo_ObjectVector
