@@ -19,6 +19,9 @@ namespace NORSANEX
     public static string PASSWORD_PHOTOS_get() { return "photos"; }
     public static string APP_DOCUMENTS_FOLDER_get() { return "Documents"; }
 
+    // The extension of a device backup saved to a file (a zip archive of the backup's folder).
+    public static string Backup_NORSANEXTypeBackupFileExtension_get() { return ".nxbackup"; }
+
     // The copies an unregistered copy of the app may make of each kind of record.
     public static int TRIAL_MODE_MAX_MEDIA_COPY_get() { return 10; }
     public static int TRIAL_MODE_MAX_PHOTOS_COPY_get() { return 10; }

@@ -22,7 +22,6 @@ namespace NORSANEX
     public static IntPtr new_AMDeviceNotificationInfos() { return Runtime.New("AMDeviceNotificationInfos"); }
 
     // Backup
-    public static string Backup_NORSANEXTypeBackupFileExtension_get() { return "Backup.NORSANEXTypeBackupFileExtension"; }
     public static IntPtr Backup_SWIGUpcast(IntPtr a0) { return a0; }
     public static IntPtr Backup_backupASync(HandleRef self, uint a0) { return Runtime.CallPtr(self, true, "backupASync", a0); }
     public static IntPtr Backup_changePasswordASync(HandleRef self) { return Runtime.CallPtr(self, true, "changePasswordASync"); }

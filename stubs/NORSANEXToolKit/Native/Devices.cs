@@ -101,7 +101,7 @@ namespace NORSANEX.Native
         }
     }
 
-    internal class iOSDevice : NObject
+    internal partial class iOSDevice : NObject
     {
         // NORSANEX.Device's enums
         public const int TypeiOS = 2;

@@ -526,7 +526,7 @@ namespace NORSANEX.Native
     /// <summary>
     /// The storage of a device or of the computer: what the app's storage views do on items.
     /// </summary>
-    internal class StorageManager : NObject
+    internal partial class StorageManager : NObject
     {
         public readonly iOSDevice Device;
         private readonly string _RootUrl;
@@ -545,18 +545,23 @@ namespace NORSANEX.Native
         public void stopLoading() { }
         public void clearData() { }
 
-        private static IEnumerable<StorageItem> _Items(object items)
+        protected static IEnumerable<StorageItem> Items(object items)
         {
             var vector = items as Vector;
             var list = vector != null ? vector.Items : new List<object> { items };
             return list.Select(o => o as StorageItem ?? new StorageItem((string)o));
         }
 
-        private static StorageItem _Item(object item) { return item as StorageItem ?? new StorageItem((string)item); }
+        protected static StorageItem Item(object item) { return item as StorageItem ?? new StorageItem((string)item); }
 
-        private AutoPointer _Run(string title, int type, int runType, Action<Operation> work)
+        protected AutoPointer Run(string title, int type, int runType, Action<Operation> work)
         {
-            var operation = new Operation("Operation", type, title, op =>
+            return Run("Operation", title, type, runType, work);
+        }
+
+        protected AutoPointer Run(string className, string title, int type, int runType, Action<Operation> work)
+        {
+            var operation = new Operation(className, type, title, op =>
             {
                 try
                 {
@@ -576,11 +581,11 @@ namespace NORSANEX.Native
         /// <summary>
         /// Copies the items into the destination folder, from the device or the computer to either.
         /// </summary>
-        public AutoPointer copy(object items, object destination, int runType = Operation.RunTypeASync)
+        public virtual AutoPointer copy(object items, object destination, int runType = Operation.RunTypeASync)
         {
-            var sources = _Items(items).ToList();
-            var target = _Item(destination);
-            return _Run("Copy", Operation.TypeFileTransfer, runType, op =>
+            var sources = Items(items).ToList();
+            var target = Item(destination);
+            return Run("Copy", Operation.TypeFileTransfer, runType, op =>
             {
                 ulong total = (ulong)sources.Sum(s => (decimal)Files.Size(s.LocalPath)), done = 0;
                 op.Set("totalItems", (ulong)sources.Count);
@@ -599,30 +604,30 @@ namespace NORSANEX.Native
             });
         }
 
-        public AutoPointer move(object items, object destination, int runType = Operation.RunTypeASync)
+        public virtual AutoPointer move(object items, object destination, int runType = Operation.RunTypeASync)
         {
-            var sources = _Items(items).ToList();
-            var target = _Item(destination);
-            return _Run("Move", Operation.TypeFileTransfer, runType, op =>
+            var sources = Items(items).ToList();
+            var target = Item(destination);
+            return Run("Move", Operation.TypeFileTransfer, runType, op =>
             {
                 foreach (var source in sources)
                     Files.Move(source.LocalPath, Path.Combine(target.LocalPath, Path.GetFileName(source.LocalPath.TrimEnd(Path.DirectorySeparatorChar))));
             });
         }
 
-        public AutoPointer rename(object item, string newName, int runType = Operation.RunTypeASync)
+        public virtual AutoPointer rename(object item, string newName, int runType = Operation.RunTypeASync)
         {
-            var source = _Item(item);
-            return _Run("Rename", Operation.TypeInternal, runType, op =>
+            var source = Item(item);
+            return Run("Rename", Operation.TypeInternal, runType, op =>
             {
                 Files.Move(source.LocalPath, Path.Combine(Path.GetDirectoryName(source.LocalPath.TrimEnd(Path.DirectorySeparatorChar)), newName));
             });
         }
 
-        public AutoPointer remove(object items, int runType = Operation.RunTypeASync)
+        public virtual AutoPointer remove(object items, int runType = Operation.RunTypeASync)
         {
-            var sources = _Items(items).ToList();
-            return _Run("Delete", Operation.TypeInternal, runType, op =>
+            var sources = Items(items).ToList();
+            return Run("Delete", Operation.TypeInternal, runType, op =>
             {
                 foreach (var source in sources)
                     Files.Remove(source.LocalPath);
@@ -632,10 +637,10 @@ namespace NORSANEX.Native
         /// <summary>
         /// Creates the folder the item names.
         /// </summary>
-        public AutoPointer createDirectory(object destination, int runType = Operation.RunTypeASync)
+        public virtual AutoPointer createDirectory(object destination, int runType = Operation.RunTypeASync)
         {
-            var target = _Item(destination);
-            return _Run("New folder", Operation.TypeInternal, runType, op =>
+            var target = Item(destination);
+            return Run("New folder", Operation.TypeInternal, runType, op =>
             {
                 if (Files.Exists(target.LocalPath))
                     throw new OperationError(NORSANEXToolKitPINVOKE.StorageManager_ErrorDomain_get(), NORSANEXToolKitPINVOKE.Error_ErrorCodeUnknown_get(), "An item named so already exists: " + target.Text("path"));
@@ -645,8 +650,8 @@ namespace NORSANEX.Native
 
         public AutoPointer open(object items, int runType = Operation.RunTypeASync)
         {
-            var sources = _Items(items).ToList();
-            return _Run("Open", Operation.TypeOpen, runType, op =>
+            var sources = Items(items).ToList();
+            return Run("Open", Operation.TypeOpen, runType, op =>
             {
                 foreach (var source in sources.Where(s => !s.exists()))
                     throw new OperationError(NORSANEXToolKitPINVOKE.StorageManager_ErrorDomain_get(), NORSANEXToolKitPINVOKE.Error_ErrorCodeUnknown_get(), Files.Missing(source.Text("path")));
@@ -656,11 +661,11 @@ namespace NORSANEX.Native
 
         public AutoPointer saveLocalModification(StorageItem item, StorageItem targetItem, int runType = Operation.RunTypeASync)
         {
-            return _Run("Save", Operation.TypeFileTransfer, runType, op => File.Copy(item.LocalPath, targetItem.LocalPath, true));
+            return Run("Save", Operation.TypeFileTransfer, runType, op => File.Copy(item.LocalPath, targetItem.LocalPath, true));
         }
 
-        public Vector getDirectoryChildrenSync(object item, Error error = null) { return _Item(item).getChildrenSync(error); }
-        public void getDirectoryChildrenASync(object item) { _Item(item).getChildrenASync(); }
+        public Vector getDirectoryChildrenSync(object item, Error error = null) { return Item(item).getChildrenSync(error); }
+        public void getDirectoryChildrenASync(object item) { Item(item).getChildrenASync(); }
 
         public StorageItemFileHandle readFile(StorageItem item, uint length, ulong offset)
         {

@@ -43,6 +43,14 @@ namespace NORSANEX.Native
                 _Fields[name] = value;
         }
 
+        /// <summary>
+        /// The object's fields, as they are now.
+        /// </summary>
+        public List<KeyValuePair<string, object>> Fields
+        {
+            get { lock (_Fields) return _Fields.ToList(); }
+        }
+
         public string Text(string name)
         {
             return Runtime.To<string>(Get(name)) ?? "";
