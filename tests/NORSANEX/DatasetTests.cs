@@ -204,8 +204,10 @@ namespace DiskAid.Tests.NORSANEX
             Update(photos, PhotoManager.NotificationPhotosUpdate, photos.getPhotosASync);
             Assert.Equal(new[] { "Camera Roll", "Holidays" }, photos.albums().allValues().ToList().Select(a => a.title()));
 
-            var cameraRoll = _Device.storageCameraRollManager();
-            var album = Assert.Single(cameraRoll.rootItem().getChildrenSync().ToList());
+            var root = _Device.storageCameraRollManager().rootItem();
+            var cameraRoll = root.storageManager();
+            Assert.True(cameraRoll == _Device.storageCameraRollManager());
+            var album = Assert.Single(root.getChildrenSync().ToList());
             Assert.Equal(Operation.Status.StatusSuccess, cameraRoll.copy(album, new StorageItem(new Uri(_Computer).AbsoluteUri), Sync).Operation.status());
             Assert.Equal(new[] { "IMG_0001.JPG", "IMG_0002.PNG" }, Directory.GetFiles(_Computer).Select(Path.GetFileName).OrderBy(n => n));
             var first = album.getChildrenSync().ToList().First();

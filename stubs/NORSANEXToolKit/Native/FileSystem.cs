@@ -413,10 +413,21 @@ namespace NORSANEX.Native
         public ulong childrenSize() { return Files.Size(LocalPath); }
         public bool rootPathForApps() { return Config.getInstance().rootPathForiOSApps(); }
 
+        /// <summary>
+        /// The storage the item is shown in: the camera roll or the photo library for the items of
+        /// their folders (as their storages name them), else the device's or the computer's.
+        /// </summary>
         public StorageManager storageManager()
         {
             var device = Get("device") as iOSDevice;
-            return device != null ? device.storageManager() : _LocalStorage;
+            if (device == null)
+                return _LocalStorage;
+            string path = Text("path").TrimEnd('/') + "/";
+            if (FS.User == NORSANEXToolKitPINVOKE.USERNAME_ROOT_get() && path.StartsWith(PhotoManager.CameraRollFolder + "/"))
+                return device.storageCameraRollManager();
+            if (FS.User == NORSANEXToolKitPINVOKE.USERNAME_ROOT_get() && path.StartsWith(PhotoManager.PhotoLibraryFolder + "/"))
+                return device.storagePhotoLibraryManager();
+            return device.storageManager();
         }
 
         public AutoPointer iOSFSManager() { return new AutoPointer(FS); }
