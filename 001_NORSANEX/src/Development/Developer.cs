@@ -19,6 +19,8 @@ namespace NORSANEX.Development
       Branedor = 1 << 0,
       Calvetec = 1 << 1,
       Dorbetra = 1 << 2,
+      Fred = 1 << 3,
+      Obbevik = 1 << 4,
     }
     public static DeveloperID Current { get; private set; }
 
