@@ -2,6 +2,7 @@ using NORSANEX;
 using NORSANEX.Debugging;
 using NORSANEX.Development;
 using NORSANEX.IPC;
+using Externals.Operations;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

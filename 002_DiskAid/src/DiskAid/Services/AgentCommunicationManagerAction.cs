@@ -2,12 +2,6 @@ using NORSANEX.Debugging;
 
 namespace DiskAid.Services
 {
-	/// <summary>
-	/// Pending may be started, Running waits on asynchronous work, Ended is final and lets the loop
-	/// drop it.
-	/// </summary>
-	public enum AgentCommunicationManagerActionState { Pending, Running, Ended }
-    
 	public class AgentCommunicationManagerAction
 	{
 		public delegate bool								CanExecuteActionDelegate		(AgentCommunicationManagerAction action);
