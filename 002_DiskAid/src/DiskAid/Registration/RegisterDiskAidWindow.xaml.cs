@@ -5,12 +5,10 @@ namespace DiskAid.Registration
     using NORSANEX.Debugging;
     using NORSANEX.FS;
     using NORSANEX.Helpers;
-    using NORSANEX.Miscellaneous;
 
     using Externals;
     using Externals.Datasets.Storage;
     using Externals.Helpers;
-    using Externals.Ressources;
     using Externals.UICustom.DialogBox;
 
 

@@ -4,7 +4,6 @@ namespace DiskAid.Registration
     using NORSANEX.CSharp.Windows;
     using NORSANEX.FS;
     using NORSANEX.Helpers;
-    using NORSANEX.Miscellaneous;
 
     using Externals.Helpers;
     using Externals.UICustom.DialogBox;
@@ -16,8 +15,6 @@ namespace DiskAid.Registration
     using System.Windows.Controls;
 
     using System.Threading.Tasks;
-
-    public delegate void PromoScreenDataAvailableEventHandler(RegistrationService registration_service);
 
     class Registration
     {
