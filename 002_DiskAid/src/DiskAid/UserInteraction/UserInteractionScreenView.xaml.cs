@@ -109,7 +109,7 @@ namespace DiskAid.UserInteraction
                     MainWindowController controller = (Application.Current.MainWindow as MainWindowContainer).WindowController;
                     if (controller != null)
                     {
-                        controller.ShowRegistrationWindow(null);
+                        controller.ShowRegisterWindow();
                     }
                 }
             }

@@ -128,6 +128,11 @@ namespace Externals.UICustom.DialogBox
             _ButtonsPanel.Children.Add(button);
         }
 
+        public void AddButton(DialogButton button)
+        {
+            AddButton(button.Text, button.BehaviorType, button.ResultValue ?? 0);
+        }
+
         #region Prompt
 
         public Visibility TextBoxRowVisibility
