@@ -161,7 +161,7 @@ namespace Externals.Operations
                     return; // it's ok...
 
                 // if we have some info, but the object cannot be converted, we can raise an "Mac.Warning"
-                Debugging.Mac.Warning("Cannot convert operation object for notification: " + notificationName);
+                NORSANEX.Debugging.Mac.Warning("Cannot convert operation object for notification: " + notificationName);
 
                 return;
             }
@@ -195,10 +195,9 @@ namespace Externals.Operations
                 
 
                 // show the window
-                if(op.OperationType != NORSANEX.Operation.Type.LOCAL_DELETION
-                    && op.OperationType != NORSANEX.Operation.Type.REMOTE_DELETION)
+                if(op.OperationType != NORSANEX.Operation.Type.TypeInternal)
                 {
-                    // Deletion operations are added to the list but do not raise
+                    // Internal operations, deletions among them, are added to the list but do not raise
                     // DisplayableOperationStarted.
                     Application.Current.Dispatcher.Invoke(new Action(()=>{
                         if(DisplayableOperationStarted != null)
@@ -226,10 +225,9 @@ namespace Externals.Operations
             this._NeedsRefresh = true;
 
 
-            // Deletions never raise the modified-state report. This matches the filter in
-            // NotifyDataHasOperationWithModifiedState.
-            if(op.OperationType != NORSANEX.Operation.Type.LOCAL_DELETION
-                && op.OperationType != NORSANEX.Operation.Type.REMOTE_DELETION)
+            // Internal operations (deletions among them) never raise the modified-state report.
+            // This matches the filter in NotifyDataHasOperationWithModifiedState.
+            if(op.OperationType != NORSANEX.Operation.Type.TypeInternal)
             {
                 this.HasOperationWithModifiedState = true;
             }

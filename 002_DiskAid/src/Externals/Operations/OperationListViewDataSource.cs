@@ -36,18 +36,17 @@ namespace Externals.Operations
 
             foreach(OperationListViewItem item in this)
             {
-                // Deletions are never reported, and their OperationStateHasChanged flag is never
-                // cleared.
-                if(item.Operation.OperationType != NORSANEX.Operation.Type.LOCAL_DELETION
-                    && item.Operation.OperationType != NORSANEX.Operation.Type.REMOTE_DELETION)
+                // Internal operations (deletions among them) are never reported, and their
+                // OperationStateHasChanged flag is never cleared.
+                if(item.Operation.OperationType != NORSANEX.Operation.Type.TypeInternal)
                 {
                     if(item.OperationStateHasChanged)
                     {
                         operationsWithModifiedState.Add(item.Operation);
-                        // Only finished or stopped operations have their flag cleared. Running
-                        // operations stay flagged, so they appear in every report while the flag
-                        // is set.
-                        if(item.Operation.OperationStatus == NORSANEX.Operation.Status.ENDED || item.Operation.OperationStatus == NORSANEX.Operation.Status.STOPPED)
+                        // Only finished operations, succeeded or failed (a stopped one fails), have
+                        // their flag cleared. Running operations stay flagged, so they appear in
+                        // every report while the flag is set.
+                        if(item.Operation.OperationStatus == NORSANEX.Operation.Status.StatusSuccess || item.Operation.OperationStatus == NORSANEX.Operation.Status.StatusFailed)
                         {
                             /// set back the modification state to false in order to not have this operation 
                             /// in the notification anymore. Maybe one day in the futur we will need to add itno

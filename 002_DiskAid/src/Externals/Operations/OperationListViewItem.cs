@@ -192,7 +192,7 @@ namespace Externals.Operations
                     return new System.Windows.Media.Imaging.BitmapImage(new System.Uri(this.Operation.IconPath));
 
                 // user this only if the operation ended already
-                if(this.Operation.OperationStatus == NORSANEX.Operation.Status.ENDED && this.Operation.DestinationFilenames.Length > 0)
+                if((this.Operation.OperationStatus == NORSANEX.Operation.Status.StatusSuccess || this.Operation.OperationStatus == NORSANEX.Operation.Status.StatusFailed) && this.Operation.DestinationFilenames.Length > 0)
                 {
                     
                     string destination = this.Operation.DestinationFilenames[0];
@@ -204,7 +204,7 @@ namespace Externals.Operations
                         // is missing.
                         if(ext.StartsWith(".") == false)
                             ext = "."+ext;
-                        sIcon = FileSystemUtils.IconForFileExtension(ext, FileSystemUtils.ShellIconSize.BIG_ICON_256x256, 128);
+                        sIcon = FileSystemUtils.IconForFileExtension(ext, FileSystemUtils.ShellIconSize.Jumbo, 128);
                     }
                     // no file extension: this path might indicate a directory?
                     else
@@ -221,10 +221,10 @@ namespace Externals.Operations
                         
                         if ((attrib & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory)
                         {
-                            sIcon = FileSystemUtils.IconForPath(destination, FileSystemUtils.ShellIconSize.BIG_ICON_256x256, 16);
+                            sIcon = FileSystemUtils.IconForPath(destination, FileSystemUtils.ShellIconSize.Jumbo, 16);
                         }else
                             // assuming a random file if it doesn't exist right now
-                            sIcon = FileSystemUtils.IconForPath(destination, FileSystemUtils.ShellIconSize.BIG_ICON_256x256, 128);
+                            sIcon = FileSystemUtils.IconForPath(destination, FileSystemUtils.ShellIconSize.Jumbo, 128);
                     }
                     
                     
@@ -239,17 +239,17 @@ namespace Externals.Operations
                     string ext = this.Operation.DestinationFileType;
                     if(ext.StartsWith(".") == false)
                         ext = "."+ext;
-                    sIcon = FileSystemUtils.IconForFileExtension(ext, FileSystemUtils.ShellIconSize.BIG_ICON_256x256, 128);
+                    sIcon = FileSystemUtils.IconForFileExtension(ext, FileSystemUtils.ShellIconSize.Jumbo, 128);
                     if(sIcon is null == false)
                         return sIcon.ConvertToImageSource();
                 }
                 
                 // additional informations about the operations can indicate the type of the file
-                if(this.Operation.OperationType == NORSANEX.Operation.Type.TRANSFER_TO_LIBRARY)
+                if(this.Operation.OperationType == NORSANEX.Operation.Type.TypeMediaTransfer)
                 {
                     // An empty extension is passed on purpose for library transfers. A null result
                     // falls back to the default icon.
-                    sIcon = FileSystemUtils.IconForFileExtension("", FileSystemUtils.ShellIconSize.BIG_ICON_256x256, 128);
+                    sIcon = FileSystemUtils.IconForFileExtension("", FileSystemUtils.ShellIconSize.Jumbo, 128);
                     if(sIcon is null)
                         return defaultIcon;
                     return sIcon.ConvertToImageSource();
@@ -261,7 +261,7 @@ namespace Externals.Operations
         public bool ProgressBarIsIndeterminate
         {
             get{
-                return this.Operation.OperationProgressBarKind == NORSANEX.Operation.ProgressBarKind.INDETERMINATE;
+                return this.Operation.OperationProgressBarKind == NORSANEX.Operation.ProgressBarKind.ProgressBarKindIndeterminate;
             }
         }
         public double ProgressBarValue
@@ -293,8 +293,8 @@ namespace Externals.Operations
             {
                 // avoid the refresh to run if we don't need it anymore
                 if(Operation.Stopped == true ||
-                   Operation.OperationStatus == NORSANEX.Operation.Status.STOPPED    ||
-                   Operation.OperationStatus == NORSANEX.Operation.Status.ENDED)
+                   Operation.OperationStatus == NORSANEX.Operation.Status.StatusFailed ||
+                   Operation.OperationStatus == NORSANEX.Operation.Status.StatusSuccess)
                         return false;
                 
                 return true;
@@ -307,9 +307,9 @@ namespace Externals.Operations
         {
             get
             {
-                // Success requires both an ENDED status and all bytes processed, with no user
+                // Success requires both a success status and all bytes processed, with no user
                 // stop.
-                return (Operation.ProcessedBytes == Operation.TotalBytes && this.Operation.OperationStatus == NORSANEX.Operation.Status.ENDED)
+                return (Operation.ProcessedBytes == Operation.TotalBytes && this.Operation.OperationStatus == NORSANEX.Operation.Status.StatusSuccess)
                 && !this._UserStopped;
             }
         }
