@@ -223,7 +223,7 @@ namespace DiskAid.Services
 
                             // A failed request goes back to Pending and is retried on a later loop
                             // pass; success or the last failure ends it.
-                            if (requestState.State == IPCRequestStateStatus.Failed && --actionRetryCount > 0)
+                            if (requestState.State != IPCRequestStateStatus.RequestAccepted && --actionRetryCount > 0)
                                 action.State = AgentCommunicationManagerActionState.Pending;
                             else
                             {

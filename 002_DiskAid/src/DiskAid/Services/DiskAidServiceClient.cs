@@ -21,21 +21,21 @@ namespace DiskAid.Services
 
         public override void OnIPCResponse(IPCRequest request, IPCResponse response)
         {
-            if (response.Status == IPCResponseStatus.Error)
+            if (response.Status == IPCResponseStatus.ERR)
                 Logger.Log(response + "\n" + response.Header + "\n" + "Error: " + response.Error);
             else
-                Logger.Log(response + "\n" + response.Header + (response.ContentType == IPCPacketContentType.Text ? "\nData\n>" + response.Data + "<" : ""));
+                Logger.Log(response + "\n" + response.Header + (response.ContentType == IPCPacketContentType.Data ? "\nData\n>" + response.Data + "<" : ""));
         }
 
         /// <summary>
-        /// Stream progress is ignored: every chunk reports IPCStreamStatus.None.
+        /// Stream progress is ignored: every chunk reports IPCStreamStatus.Continue.
         /// </summary>
         public override IPCStreamProgressDelegate OnIPCStreamUploadStart(IPCRequest request, IPCResponse response)
         {
             return
             delegate(IPCStream dataStream, IPCStreamChunk dataChunk)
             {
-                return IPCStreamStatus.None;
+                return IPCStreamStatus.Continue;
             };
         }
 
@@ -44,7 +44,7 @@ namespace DiskAid.Services
             return
             delegate(IPCStream dataStream, IPCStreamChunk dataChunk)
             {
-                return IPCStreamStatus.None;
+                return IPCStreamStatus.Continue;
             };
         }
         

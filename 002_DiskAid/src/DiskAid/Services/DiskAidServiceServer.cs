@@ -45,16 +45,16 @@ namespace DiskAid.Services {
     }
 
     /// <summary>
-    /// Any type other than HEADER, GET or POST is answered with REQUEST_NOT_RECOGNIZED.
+    /// Any type other than Header, Get or Post is answered with IPCRequestErrorUnknown.
     /// </summary>
     public override IPCResponse OnIPCRequest (IPCRequest request) {
       Logger.Log("OnIPCRequest: '" + request + "'");
       switch (request.Type) {
-        case IPCRequestType.HEADER: return _OnHeaderRequest(request);
-        case IPCRequestType.GET:    return _OnGetRequest(request);
-        case IPCRequestType.POST:   return _OnPostRequest(request);
+        case IPCRequestType.Header: return _OnHeaderRequest(request);
+        case IPCRequestType.Get:    return _OnGetRequest(request);
+        case IPCRequestType.Post:   return _OnPostRequest(request);
 
-        default: return IPCResponse.ErrorResponse(IPCErrorCode.REQUEST_NOT_RECOGNIZED, "Unknown request type: " + request.Type);
+        default: return IPCResponse.ErrorResponse(IPCErrorCode.IPCRequestErrorUnknown, "Unknown request type: " + request.Type);
       }
     }
 
@@ -65,7 +65,7 @@ namespace DiskAid.Services {
       return delegate(IPCStream dataStream, IPCStreamChunk dataChunk) {
         switch(dataStream.Status) {
           default:
-            return IPCStreamStatus.CONTINUE;
+            return IPCStreamStatus.Continue;
         }
       };
     }
@@ -77,7 +77,7 @@ namespace DiskAid.Services {
       return delegate(IPCStream dataStream, IPCStreamChunk dataChunk) {
         switch(dataStream.Status) {
           default:
-            return IPCStreamStatus.CONTINUE;
+            return IPCStreamStatus.Continue;
         }
       };
     }
@@ -88,7 +88,7 @@ namespace DiskAid.Services {
 
     private IPCResponse _OnHeaderRequest(IPCRequest request) {
       // HEADER requests are always rejected.
-      return IPCResponse.ErrorResponse(IPCErrorCode.REQUEST_NOT_RECOGNIZED, "Unknown request: " + request);
+      return IPCResponse.ErrorResponse(IPCErrorCode.IPCRequestErrorUnknown, "Unknown request: " + request);
     }
 
     private IPCResponse _OnGetRequest(IPCRequest request) {
@@ -97,7 +97,7 @@ namespace DiskAid.Services {
         return _HandleAgentWillShutdownRequest(request);
 
       } else {
-        return IPCResponse.ErrorResponse(IPCErrorCode.REQUEST_NOT_RECOGNIZED, "Unknown request: " + request);
+        return IPCResponse.ErrorResponse(IPCErrorCode.IPCRequestErrorUnknown, "Unknown request: " + request);
       }
     }
 
@@ -118,7 +118,7 @@ namespace DiskAid.Services {
         return _HandleDiskAidProcessStartRequest(request);
 
       } else {
-        return IPCResponse.ErrorResponse(IPCErrorCode.REQUEST_NOT_RECOGNIZED, "Unknown request: " + request);
+        return IPCResponse.ErrorResponse(IPCErrorCode.IPCRequestErrorUnknown, "Unknown request: " + request);
       }
     }
 
