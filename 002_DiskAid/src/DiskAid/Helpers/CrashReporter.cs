@@ -105,7 +105,7 @@ namespace DiskAid.Helpers
                 var sys = "win";
                 var email = Properties.Settings.Default.regEmail;
                 var id = Guid.NewGuid().ToString();
-                var date = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
+                var date = System.DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
                 var code = "0";
                 var title = "Uncaught exception";
                 var specs = "";

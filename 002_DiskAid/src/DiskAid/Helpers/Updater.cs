@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Media.Imaging;
 using NORSANEX;
 using NORSANEX.CSharp.Windows;
 using NORSANEX.Helpers;

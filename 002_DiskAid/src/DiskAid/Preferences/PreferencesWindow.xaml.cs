@@ -39,9 +39,9 @@ namespace DiskAid.Preferences
 				window.BackupPathName = System.IO.Path.GetFileName( path );
 				
 				// BackupPath already holds the new value here.
-				var icon = NORSANEX.Helpers.FileSystemUtils.IconForDirectory( window.BackupPath,  FileSystemUtils.ShellIconSize.Extralarge );
+				var icon = NORSANEX.Helpers.FileSystemUtils.IconForDirectory( window.BackupPath,  FileSystemUtils.ShellIconSize.ExtraLarge );
 				
-				window.BackupPathIcon = icon.ConvertToImageSource( );
+				window.BackupPathIcon = System.Drawing.IconExtension.ConvertToImageSource( icon );
 			} )
 		);
 

@@ -1,5 +1,6 @@
 using NORSANEX;
 using NORSANEX.Debugging;
+using NORSANEX.Extensions;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -321,7 +322,7 @@ namespace Externals.Helpers {
 						return false;
 					});
 					if (filePathArray.Length == 0) {
-						Obbevik.Warning($"Could not get an image named '{ImageName}'\nWithin: {Path.Combine(_AppResource.ResourceDirectoryPath, Image._AppResource.ImageResourceDirName)}");
+						Obbevik.Warning($"Could not get an image named '{ImageName}'\nWithin: {_AppResource.ImageDirectoryPath}");
 						// When even the missing-image icon has no file, the system question icon
 						// is written as a PNG to a new temp folder and registered. That keeps the
 						// final fallback backed by a real file and path.

@@ -87,7 +87,7 @@ namespace Externals.Helpers
 							// empty Url gets a new Guid each time.
 							if (info.Url != null && info.Url.Length > 0)
 							{
-								name = info.Url.ToMD5();
+								name = StringUtils.ToMD5(info.Url);
 							}
 							else
 							{
@@ -126,9 +126,8 @@ namespace Externals.Helpers
 				isPhotoAsset = true;
 				allowed = true;
 			}
-			else if (item.FSType == NORSANEX.StorageItem.FSType.iOSFile ||
-				item.FSType == NORSANEX.StorageItem.FSType.iOSThumbnail ||
-				item.FSType == NORSANEX.StorageItem.FSType.RealFileSystem)
+			else if (item.FSType == NORSANEX.StorageItem.FSType.FSTypeiOS ||
+				item.FSType == NORSANEX.StorageItem.FSType.FSTypeLocal)
 			{
 				if (Singleton<FileType>.Instance.FileConformsToType(item.RealPath, FileType.Type.Image))
 					allowed = true;
