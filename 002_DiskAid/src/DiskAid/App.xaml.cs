@@ -101,7 +101,7 @@ namespace DiskAid {
 		static void	_InitialiazeStorageItemNodeConfigurations() {
 			// Both delegates are evaluated per node, so a change to showHiddenFiles applies
 			// without a restart.
-			Externals.Datasets.Storage.StorageItemNode.ShouldShowHiddenFiles = () => { return Properties.Settings.Default.showHiddenFiles == false; };
+			Externals.Datasets.Storage.StorageItemNode.ShouldShowHiddenFiles = () => { return DiskAid.Properties.Settings.Default.showHiddenFiles == false; };
 			
 			Externals.Datasets.Storage.StorageItemNode.ShouldUseAutomaticThumbnailGeneration = (Externals.Datasets.Storage.StorageItemNode item) => { return true; };
 			
@@ -115,7 +115,7 @@ namespace DiskAid {
 			
 			// Only these three keys are synchronised. All other settings stay local to this
 			// install.
-			SharedSettings = NORSANEX.Properties.SharedSettings.CreateSharedSettings(info, Properties.Settings.Default, new List<string>{ "interfaceLanguage", "showHiddenFiles", "trackingEnabled" });
+			SharedSettings = NORSANEX.Properties.SharedSettings.CreateSharedSettings(info, DiskAid.Properties.Settings.Default, new List<string>{ "interfaceLanguage", "showHiddenFiles", "trackingEnabled" });
 			
 			SharedSettings.Initialize();
 		}
@@ -278,7 +278,7 @@ namespace DiskAid {
 			Startup									+= _App_Startup;
 			
 			
-			DialogBoxWindow.ApplicationSettings				= Properties.Settings.Default;
+			DialogBoxWindow.ApplicationSettings				= DiskAid.Properties.Settings.Default;
 			DialogBoxWindow.FolderBrowserDialogLastPathSettingsKey		= "lastSavePath";
 
 			// Returns null until the main window exists.
@@ -571,9 +571,9 @@ namespace DiskAid {
 		}
 		
 		void	_DorbetraConfigurations() {
-			Obbevik.LogLevel			= Debug.LoggingLevel.debug;
-			Mac.LogLevel			= Debug.LoggingLevel.debug;
-			Je.LogLevel				= Debug.LoggingLevel.info;
+			Obbevik.LogLevel			= Debug.LoggingLevel.Log;
+			Mac.LogLevel			= Debug.LoggingLevel.Log;
+			Je.LogLevel				= Debug.LoggingLevel.Log;
 			
 			_dorbetraDeviceListener	= new Test.Dorbetra.DeviceListener();
 		}
@@ -582,17 +582,17 @@ namespace DiskAid {
 		}
 
 		void	_CalvetecConfigurations() {
-			Obbevik.LogLevel			= Debug.LoggingLevel.debug;
-			Mac.LogLevel			= Debug.LoggingLevel.info;
-			Je.LogLevel				= Debug.LoggingLevel.debug;
+			Obbevik.LogLevel			= Debug.LoggingLevel.Log;
+			Mac.LogLevel			= Debug.LoggingLevel.Log;
+			Je.LogLevel				= Debug.LoggingLevel.Log;
 			
 			_macDeviceListener		= new Test.Calvetec.DeviceListener();
 		}
 		
 		void	_BranedorConfigurations() {
-			Obbevik.LogLevel			= Debug.LoggingLevel.info;
-			Mac.LogLevel			= Debug.LoggingLevel.debug;
-			Je.LogLevel				= Debug.LoggingLevel.debug;
+			Obbevik.LogLevel			= Debug.LoggingLevel.Log;
+			Mac.LogLevel			= Debug.LoggingLevel.Log;
+			Je.LogLevel				= Debug.LoggingLevel.Log;
 
 			new ConfigTest();
 		}

@@ -6,6 +6,8 @@ using System.Windows.Controls;
 using NORSANEX.Helpers;
 using NORSANEX.Events;
 
+using Externals.Operations;
+
 
 namespace DiskAid.MainWindow
 {
