@@ -412,7 +412,7 @@ namespace DiskAid.Datasets.Storage
         */
         public override void UpdateDisplay()
         {
-            DiskAid.Externals.Datasets.Storage.StorageItemNode selectedNode = _StorageTreeView.SelectedItem as DiskAid.Externals.Datasets.Storage.StorageItemNode;
+            Externals.Datasets.Storage.StorageItemNode selectedNode = _StorageTreeView.SelectedItem as Externals.Datasets.Storage.StorageItemNode;
             
             MainWindowController.SetSearchString("");
 
@@ -587,7 +587,7 @@ namespace DiskAid.Datasets.Storage
         public List<Externals.Datasets.Storage.StorageItemNode> ActiveSelectionPath
         {
             get { return _ActiveSelectionPath; }
-            private set { _ActiveSelectionPath = value != null ? value : new List<DiskAid.Externals.Datasets.Storage.StorageItemNode>(); }
+            private set { _ActiveSelectionPath = value != null ? value : new List<Externals.Datasets.Storage.StorageItemNode>(); }
         }
 
         /// <summary>
@@ -1103,7 +1103,7 @@ namespace DiskAid.Datasets.Storage
         /// <param name="e">The command parameters.</param>
         public override void Paste(ExecutedRoutedEventArgs e)
         {
-            List<Externals.Datasets.Storage.StorageItemNode>  copyItems = new List<DiskAid.Externals.Datasets.Storage.StorageItemNode>();
+            List<Externals.Datasets.Storage.StorageItemNode>  copyItems = new List<Externals.Datasets.Storage.StorageItemNode>();
             StringCollection    clipboardItems = Clipboard.GetFileDropList();
 
             // An empty clipboard only beeps.
@@ -1618,7 +1618,7 @@ namespace DiskAid.Datasets.Storage
             StorageTreeViewEditing.EndEditingAction = _StorageViewController_TreeView_EndEditingAction;
 
             _StorageTreeView.AddHandler(PreviewMouseDownEvent, new MouseButtonEventHandler(_StorageViewController_TreeView_PreviewMouseDown), true);
-            _StorageTreeView.AddHandler(MouseDoubleClickEvent, new MouseButtonEventHandler(_StorageViewController_TreeView_DoubleClick), true);
+            _StorageTreeView.AddHandler(Control.MouseDoubleClickEvent, new MouseButtonEventHandler(_StorageViewController_TreeView_DoubleClick), true);
             _StorageTreeView.MouseMove += new MouseEventHandler(_StorageViewController_TreeView_MouseMove);
             // Mouse up clears the press point so a later move without a new press cannot start a
             // drag.
@@ -2029,7 +2029,7 @@ namespace DiskAid.Datasets.Storage
                 }
                 else if (dropHelper.DropActionUserFlags == (int) _DropActionFlag.DragIn)
                 {
-                    List<Externals.Datasets.Storage.StorageItemNode>  copyItems = new List<DiskAid.Externals.Datasets.Storage.StorageItemNode>();
+                    List<Externals.Datasets.Storage.StorageItemNode>  copyItems = new List<Externals.Datasets.Storage.StorageItemNode>();
 
                     foreach (string filePath in fileDrop)
                         copyItems.Add(new Externals.Datasets.Storage.StorageItemNode(Externals.Datasets.Storage.StorageItem.StorageItemWithStringURL(filePath)));
@@ -2119,7 +2119,7 @@ namespace DiskAid.Datasets.Storage
                 }
                 else if (dropHelper.DropActionUserFlags == (int) _DropActionFlag.DragIn)
                 {
-                    List<Externals.Datasets.Storage.StorageItemNode>  copyItems = new List<DiskAid.Externals.Datasets.Storage.StorageItemNode>();
+                    List<Externals.Datasets.Storage.StorageItemNode>  copyItems = new List<Externals.Datasets.Storage.StorageItemNode>();
 
                     foreach (string filePath in fileDrop)
                         copyItems.Add(new Externals.Datasets.Storage.StorageItemNode(Externals.Datasets.Storage.StorageItem.StorageItemWithStringURL(filePath)));
