@@ -213,7 +213,19 @@ namespace DiskAid.MainWindow
 		/// </summary>
 		public Boolean ValidateCommand(RoutedCommand command)
 		{
-			return false;
+			return command == ActionCommands[ContextMenuRemoveShortcutCommandName];
+		}
+
+		/// <summary>
+		/// Removes the shortcut of the sidebar item whose context menu ran the command (the item is
+		/// the command parameter).
+		/// </summary>
+		public void ContextMenuRemoveShortcut(ExecutedRoutedEventArgs e)
+		{
+			var shortcutItem = e == null ? null : e.Parameter as SidebarShortcutItem;
+			if (shortcutItem == null || shortcutItem.Shortcut == null)
+				return;
+			Singleton<Externals.Datasets.Shortcuts.ShortcutManager>.Instance.RemoveShortcut(shortcutItem.Shortcut.Url);
 		}
 
 		/// <summary>
