@@ -8,9 +8,7 @@ namespace DiskAid.QuickLook
     using NORSANEX.Notifications;
 
     using Externals.Datasets.Storage;
-    using Externals.Ressources;
     using Externals.UICustom.DialogBox;
-    using Externals.UICustom.Windows;
     using Externals.Helpers;
 
     using System.Diagnostics;
@@ -19,7 +17,6 @@ namespace DiskAid.QuickLook
     using System.Windows;
     using System.Windows.Interop;
 
-    using Tools = NORSANEX.CSharp.Tools;
     using Windows = NORSANEX.CSharp.Windows;
     using Helpers = Externals.Helpers;
     using StorageItem = Externals.Datasets.Storage.StorageItem;
@@ -102,8 +99,7 @@ namespace DiskAid.QuickLook
                            info.StorageManager.SaveLocalModificationASync(node, info.StorageItem);
                        },
                        null,
-                       false,
-                       null
+                       false
                    );
 
                    dialogBox.ShowDialog();

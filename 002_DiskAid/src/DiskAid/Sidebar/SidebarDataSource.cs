@@ -4,6 +4,7 @@ using NORSANEX;
 using NORSANEX.Helpers;
 using NORSANEX.Debugging;
 using NORSANEX.Traits;
+using ShortcutManager = Externals.Datasets.Shortcuts.ShortcutManager;
 
 
 namespace DiskAid.Sidebar

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using NORSANEX;
 using NORSANEX.Debugging;
+using NORSANEX.Extensions;
 using NORSANEX.Traits;
 using DiskAid.Datasets.BaseClasses;
 using Externals.Datasets.Shortcuts;

@@ -14,6 +14,7 @@ using DiskAid.Devices;
 using DiskAid.MainWindow;
 using DiskAid.UserInteraction;
 using Externals.Datasets.Shortcuts;
+using ShortcutManager = Externals.Datasets.Shortcuts.ShortcutManager;
 using Externals.Helpers;
 using Externals.Operations;
 using DiskAid.Properties;

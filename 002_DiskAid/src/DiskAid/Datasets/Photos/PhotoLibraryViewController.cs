@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using NORSANEX;
 using Externals.Datasets.Storage;
 using DiskAid.Datasets.BaseClasses.ToolbarView;
+using Debugging = NORSANEX.Debugging;
 
 namespace DiskAid.Datasets.Photos
 {
@@ -15,7 +16,7 @@ namespace DiskAid.Datasets.Photos
 		public PhotoLibraryViewController( Device device ) : base( device )
 		{
 			// We need to create a storage manager
-			StorageManager = StorageManager.StorageManagerForPhotoLibraryOnDevice( device );
+			StorageManager = Externals.Datasets.Storage.StorageManager.StorageManagerForPhotoLibraryOnDevice( device );
 			
 			// A storage item node instance
 			RootItemNode = new StorageItemNode( StorageManager.RootItem );

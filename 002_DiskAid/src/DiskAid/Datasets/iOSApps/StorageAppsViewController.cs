@@ -7,6 +7,7 @@ using NORSANEX;
 using NORSANEX.Notifications;
 
 using Externals.Datasets.Storage;
+using StorageItem = Externals.Datasets.Storage.StorageItem;
 
 namespace DiskAid.Datasets.iOSApps
 {
@@ -183,7 +184,7 @@ namespace DiskAid.Datasets.iOSApps
         public StorageAppsViewController(Device device) : base(device)
         {
             this.RootItemNode = new StorageItemNode(StorageItem.StorageItemForAppsOnDevice(device));
-            this.StorageManager = StorageManager.StorageManagerForRootItem(this.RootItemNode.StorageItem);
+            this.StorageManager = Externals.Datasets.Storage.StorageManager.StorageManagerForRootItem(this.RootItemNode.StorageItem);
             this._StorageTreeView.ItemsSource = this.RootItemNode.Subdirectories;
 
             // Must run before any install or uninstall can start, or end notifications would be

@@ -3,6 +3,7 @@ using System;
 using NORSANEX;
 
 using Externals.Datasets.Storage;
+using StorageItem = Externals.Datasets.Storage.StorageItem;
 
 namespace DiskAid.Datasets.iOSApps
 {
@@ -31,7 +32,7 @@ namespace DiskAid.Datasets.iOSApps
             }
             else return;
 
-            this.StorageManager = StorageManager.StorageManagerForRootItem(this.RootItemNode.StorageItem);
+            this.StorageManager = Externals.Datasets.Storage.StorageManager.StorageManagerForRootItem(this.RootItemNode.StorageItem);
             this._StorageTreeView.ItemsSource = this.RootItemNode.Subdirectories;
         }
     }

@@ -6,6 +6,7 @@ using NORSANEX;
 using NORSANEX.Notifications;
 using Externals.Datasets.Shortcuts;
 using Externals.Datasets.Storage;
+using Debugging = NORSANEX.Debugging;
 
 namespace Externals.Datasets.Storage
 {

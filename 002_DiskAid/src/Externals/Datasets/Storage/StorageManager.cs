@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Externals.Datasets.BaseClasses;
 using NORSANEX;
+using Debugging = NORSANEX.Debugging;
 
 namespace Externals.Datasets.Storage {
   /// <summary>
@@ -253,7 +254,7 @@ namespace Externals.Datasets.Storage {
       // Seconds since the Unix epoch after conversion to UTC. Unspecified and Utc kinds are used
       // as given. The cast to Int64 truncates toward zero, so 1970-01-01 00:00:01.9 gives 1 and a
       // time just before the epoch gives 0.
-      Int64 secondsSince1970 = (Int64)time.Subtract(new DateTime(1970,1,1)).TotalSeconds;
+      Int64 secondsSince1970 = (Int64)time.Subtract(new System.DateTime(1970,1,1)).TotalSeconds;
       return _NORSANEXStorageManager.setModificationTime(item.NORSANEXStorageItem, secondsSince1970);
     }
 
