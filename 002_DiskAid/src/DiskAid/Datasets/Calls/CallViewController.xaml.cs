@@ -19,7 +19,6 @@ using DiskAid.Datasets.BaseClasses.Dragging;
 using DiskAid.Helpers;
 using DiskAid.MainWindow;
 using DiskAid.QuickLook;
-using ObjectVectorBase = NORSANEX.ObjectVectorBase;
 using Visibility = System.Windows.Visibility;
 
 namespace DiskAid.Datasets.Calls {
