@@ -25,7 +25,7 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow {
         private void _Button_Cancel(object sender, RoutedEventArgs e) {
             // MediaCopyPageController must be set before the user can click cancel, or this throws
             // NullReferenceException.
-            this.MediaCopyPageController.MediaCopyStop();
+            this.MediaCopyPageController.MediaCopyStop(null);
         }
     }
 }
