@@ -221,7 +221,7 @@ namespace DiskAid.Datasets.Backups
 
             foreach (var dvc in DeviceManager.getInstance().Devices)
             {
-                if( dvc.type() != NORSANEX.Device.Type.IOS )
+                if( dvc.type() != NORSANEX.Device.Type.TypeiOS )
                     continue;
 
                 var iDvc = dvc.convertToType<iOSDevice>();

@@ -11,6 +11,7 @@ using NORSANEX.Data;
 using NORSANEX.Data.Generic;
 using NORSANEX.Debugging;
 using NORSANEX.Helpers;
+using NORSANEX.Extensions;
 using DiskAid;
 using DiskAid.Datasets;
 using DiskAid.Datasets.BaseClasses;

@@ -14,12 +14,14 @@ using NORSANEX.Debugging;
 using NORSANEX.Helpers;
 using NORSANEX.CSharp;
 using NORSANEX.CSharp.Windows.Controls;
+using NORSANEX.Extensions;
 using DiskAid.Datasets.BaseClasses;
 using DiskAid.Datasets.BaseClasses.Dragging;
 using DiskAid.Helpers;
 using DiskAid.MainWindow;
 using DiskAid.QuickLook;
 using Visibility = System.Windows.Visibility;
+using ListBox = System.Windows.Controls.ListBox;
 
 namespace DiskAid.Datasets.Calls {
     public partial class CallViewController : iOSDeviceViewController {
@@ -164,7 +166,7 @@ namespace DiskAid.Datasets.Calls {
             Operation operation = _CallManager.ExportItemsAsCSVSync(items);
             // A null result (empty list) or a failed export leaves only the deferred file copy on
             // the clipboard.
-            if(operation != null && operation.OperationStatus == Operation.Status.Success) {
+            if(operation != null && operation.OperationStatus == Operation.Status.StatusSuccess) {
                 DatasetCopyHelper.CopyTextToClipboard(this, operation.StringResult);
             }
         }

@@ -10,6 +10,7 @@ using NORSANEX.CSharp.Windows.Controls;
 using NORSANEX.Data.Generic;
 using NORSANEX.Helpers;
 using NORSANEX.Notifications;
+using NORSANEX.Extensions;
 using DiskAid.Base;
 using DiskAid.Datasets.BaseClasses;
 using DiskAid.Datasets.BaseClasses.Dragging;

@@ -47,7 +47,7 @@ namespace DiskAid.Datasets.DeviceInfo
       if (command == DiskAid.MainWindow.MainWindowController.ActionCommands[DiskAid.MainWindow.MainWindowController.RefreshContentDataCommandName])
         return true;
 
-      if ((Device != null) && (Device.type() == NORSANEX.Device.Type.IOS))
+      if ((Device != null) && (Device.type() == NORSANEX.Device.Type.TypeiOS))
       {
         if (command == MainWindowController.ActionCommands[DiskAid.MainWindow.MainWindowController.ShowActionsCommandName])
           return true;
@@ -71,7 +71,7 @@ namespace DiskAid.Datasets.DeviceInfo
     {
       // Only iOS devices are asked to re-read their info. The refresh notification then updates
       // the view through HandleDeviceRefreshNotification.
-      if (Device.type() == NORSANEX.Device.Type.IOS)
+      if (Device.type() == NORSANEX.Device.Type.TypeiOS)
         Device.refreshDeviceInfosASync();
 
       HideUserInteractionScreenView();
@@ -130,7 +130,7 @@ namespace DiskAid.Datasets.DeviceInfo
 
     private void _OnButtonStorageClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.StorageSection, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.StorageSection, Device);
     }
 
     private void _OnButtonFileAppProClicked(object sender, RoutedEventArgs e)
@@ -141,7 +141,7 @@ namespace DiskAid.Datasets.DeviceInfo
     private void _OnButtonFileAppClicked(object sender, RoutedEventArgs e)
     {
       // With no file app installed, the file-app screen opens instead of the sidebar section.
-      if (Device.type() != NORSANEX.Device.Type.IOS)
+      if (Device.type() != NORSANEX.Device.Type.TypeiOS)
         return;
 
       var d = Device.convertToType<iOSDevice>();
@@ -156,53 +156,53 @@ namespace DiskAid.Datasets.DeviceInfo
 
     private void _OnButtonAppsClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.AppsSection, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.AppsSection, Device);
     }
 
     private void _OnButtonCameraRollClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.CameraRollDataSet, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.CameraRollDataSet, Device);
     }
     private void _OnButtonPhotoClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.PhotosDataSet, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.PhotosDataSet, Device);
     }
     private void _OnButtonMusicClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.MusicDataSet, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.MusicDataSet, Device);
     }
     private void _OnButtonVideosClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.MoviesDataSet, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.MoviesDataSet, Device);
     }
     private void _OnButtonPodcastsClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.PodcastsDataSet, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.PodcastsDataSet, Device);
     }
     private void _OnButtoniTunesUClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.iTunesUDataSet, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.iTunesUDataSet, Device);
     }
     private void _OnButtonMessagesClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.MessagesDataSet, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.MessagesDataSet, Device);
     }
     private void _OnButtonPhoneClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.CallsDataSet, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.CallsDataSet, Device);
     }
     private void _OnButtonContactsClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.ContactsDataSet, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.ContactsDataSet, Device);
     }
     private void _OnButtonNotesClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.NotesDataSet, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.NotesDataSet, Device);
     }
 
     private void _OnButtonVoiceMemosClicked(object sender, RoutedEventArgs e)
     {
-      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(LocationScheme.VoiceMemosDataSet, Device);
+      MainWindowController.SidebarView.SelectItemWithSchemeForDevice(NORSANEX.LocationScheme.VoiceMemosDataSet, Device);
     }
     #endregion
 
@@ -477,11 +477,11 @@ namespace DiskAid.Datasets.DeviceInfo
       _CreateToolbarView();
 
       // iPods whose icon file is missing fall back to the generic iPod image.
-      if (!File.Exists(DeviceIconPath) && (Device.type() == NORSANEX.Device.Type.IPod))
+      if (!File.Exists(DeviceIconPath) && (Device.type() == NORSANEX.Device.Type.TypeiPod))
         DeviceIconPath = System.IO.Path.Combine(Singleton<AppResource>.Instance.ImageDirectoryPath, "iPodGeneric.png");
 
       // Adding an actions menu for the device (for this view) 
-      if (!DesignerProperties.GetIsInDesignMode(this) && (device.type() == NORSANEX.Device.Type.IOS))
+      if (!DesignerProperties.GetIsInDesignMode(this) && (device.type() == NORSANEX.Device.Type.TypeiOS))
       {
         ActionsMenuController = new DeviceInfoMenuController();
       }
@@ -585,7 +585,7 @@ namespace DiskAid.Datasets.DeviceInfo
       if (!_HasReorderedFileAppButtons)
       {
         _HasReorderedFileAppButtons = true;
-        if (Device.type() == NORSANEX.Device.Type.IOS)
+        if (Device.type() == NORSANEX.Device.Type.TypeiOS)
         {
           var iOSDevice = Device.convertToType<iOSDevice>();
           if (!iOSDevice.fileAppProInstalled() && !iOSDevice.fileAppInstalled())
@@ -604,49 +604,49 @@ namespace DiskAid.Datasets.DeviceInfo
         }
       }
 
-      if ((deviceElements & NORSANEX.Device.ElementSet.Storage) == NORSANEX.Device.ElementSet.Storage)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetStorage) == NORSANEX.Device.ElementSet.ElementSetStorage)
         _ButtonStorage.Visibility = Visibility.Visible;
 
       // FileApp Pro wins over FileApp, so at most one file-app button is visible.
-      if ((deviceElements & NORSANEX.Device.ElementSet.FileAppPro) == NORSANEX.Device.ElementSet.FileAppPro)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetFileAppPro) == NORSANEX.Device.ElementSet.ElementSetFileAppPro)
         _ButtonFileAppPro.Visibility = Visibility.Visible;
-      else if ((deviceElements & NORSANEX.Device.ElementSet.FileApp) == NORSANEX.Device.ElementSet.FileApp)
+      else if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetFileApp) == NORSANEX.Device.ElementSet.ElementSetFileApp)
         _ButtonFileApp.Visibility = Visibility.Visible;
 
-      if ((deviceElements & NORSANEX.Device.ElementSet.Apps) == NORSANEX.Device.ElementSet.Apps)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetApps) == NORSANEX.Device.ElementSet.ElementSetApps)
         _ButtonApps.Visibility = Visibility.Visible;
 
-      if ((deviceElements & NORSANEX.Device.ElementSet.CameraRoll) == NORSANEX.Device.ElementSet.CameraRoll)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetCameraRoll) == NORSANEX.Device.ElementSet.ElementSetCameraRoll)
         _ButtonCameraRoll.Visibility = Visibility.Visible;
-      if ((deviceElements & NORSANEX.Device.ElementSet.Photos) == NORSANEX.Device.ElementSet.Photos)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetPhotos) == NORSANEX.Device.ElementSet.ElementSetPhotos)
         _ButtonPhotos.Visibility = Visibility.Visible;
-      if ((deviceElements & NORSANEX.Device.ElementSet.Music) == NORSANEX.Device.ElementSet.Music)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetMusic) == NORSANEX.Device.ElementSet.ElementSetMusic)
         _ButtonMusic.Visibility = Visibility.Visible;
-      if ((deviceElements & NORSANEX.Device.ElementSet.Movies) == NORSANEX.Device.ElementSet.Movies)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetVideos) == NORSANEX.Device.ElementSet.ElementSetVideos)
         _ButtonVideos.Visibility = Visibility.Visible;
-      // Podcasts and iTunes U appear only when the Media flag is also set, whatever their own
+      // Podcasts and iTunes U appear only when the MediaOthers flag is also set, whatever their own
       // flags say.
-      if ((deviceElements & NORSANEX.Device.ElementSet.Media) == NORSANEX.Device.ElementSet.Media)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetMediaOthers) == NORSANEX.Device.ElementSet.ElementSetMediaOthers)
       {
-        if ((deviceElements & NORSANEX.Device.ElementSet.Podcasts) == NORSANEX.Device.ElementSet.Podcasts)
+        if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetPodcasts) == NORSANEX.Device.ElementSet.ElementSetPodcasts)
           _ButtonPodcasts.Visibility = Visibility.Visible;
-        if ((deviceElements & NORSANEX.Device.ElementSet.iTunesU) == NORSANEX.Device.ElementSet.iTunesU)
+        if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetiTunesU) == NORSANEX.Device.ElementSet.ElementSetiTunesU)
           _ButtoniTunesU.Visibility = Visibility.Visible;
       }
-      if ((deviceElements & NORSANEX.Device.ElementSet.Messages) == NORSANEX.Device.ElementSet.Messages)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetMessages) == NORSANEX.Device.ElementSet.ElementSetMessages)
         _ButtonMessages.Visibility = Visibility.Visible;
-      if ((deviceElements & NORSANEX.Device.ElementSet.Calls) == NORSANEX.Device.ElementSet.Calls)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetPhone) == NORSANEX.Device.ElementSet.ElementSetPhone)
         _ButtonPhone.Visibility = Visibility.Visible;
-      if ((deviceElements & NORSANEX.Device.ElementSet.Contacts) == NORSANEX.Device.ElementSet.Contacts)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetContacts) == NORSANEX.Device.ElementSet.ElementSetContacts)
         _ButtonContacts.Visibility = Visibility.Visible;
-      if ((deviceElements & NORSANEX.Device.ElementSet.Notes) == NORSANEX.Device.ElementSet.Notes)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetNotes) == NORSANEX.Device.ElementSet.ElementSetNotes)
         _ButtonNotes.Visibility = Visibility.Visible;
-      if ((deviceElements & NORSANEX.Device.ElementSet.VoiceMemos) == NORSANEX.Device.ElementSet.VoiceMemos)
+      if ((deviceElements & NORSANEX.Device.ElementSet.ElementSetVoiceMemos) == NORSANEX.Device.ElementSet.ElementSetVoiceMemos)
         _ButtonVoiceMemos.Visibility = Visibility.Visible;
 
       // Hidden rather than Collapsed, so the battery and Wi‑Fi controls keep their layout space on
       // non-iOS devices.
-      if (Device.type() == NORSANEX.Device.Type.IOS)
+      if (Device.type() == NORSANEX.Device.Type.TypeiOS)
         VisibilityDeviceType = Visibility.Visible;
       else
         VisibilityDeviceType = Visibility.Hidden;
@@ -656,7 +656,7 @@ namespace DiskAid.Datasets.DeviceInfo
 
       _RefreshDiskLevelIndicator();
 
-      if (Device.type() == NORSANEX.Device.Type.IOS)
+      if (Device.type() == NORSANEX.Device.Type.TypeiOS)
         _RefreshBatteryIndicator();
 
       // Wifi

@@ -179,7 +179,7 @@ namespace DiskAid.Datasets.Messages {
 				this.BottomRightImageNamed = "bottom_right_grey";
 			} else {
 				switch (this.MessageKind) {
-				case NORSANEX.Message.Kind.MMSKind:
+				case NORSANEX.Message.Kind.KindMMS:
 					this.TopLeftImageNamed = "top_left_blue";
 					this.TopCenterImageNamed = "top_center_blue";
 					this.TopRightImageNamed = "top_right_blue";
@@ -190,8 +190,8 @@ namespace DiskAid.Datasets.Messages {
 					this.BottomCenterImageNamed = "bottom_center_blue";
 					this.BottomRightImageNamed = "bottom_right_blue";
 					break;
-				case NORSANEX.Message.Kind.SMSKind:
-				case NORSANEX.Message.Kind.iMessageKind:
+				case NORSANEX.Message.Kind.KindSMS:
+				case NORSANEX.Message.Kind.KindiMessage:
 					this.TopLeftImageNamed = "top_left_green";
 					this.TopCenterImageNamed = "top_center_green";
 					this.TopRightImageNamed = "top_right_green";

@@ -45,7 +45,7 @@ namespace DiskAid.Datasets.Messages {
 		}
 
 		public bool IsTextMessagePiece {
-			get { return this.MessagePiece.MessagePieceKind == NORSANEX.MessagePiece.Kind.TextKind; }
+			get { return this.MessagePiece.MessagePieceKind == NORSANEX.MessagePiece.Kind.KindText; }
 		}
 
 		public string DateText {
@@ -80,15 +80,15 @@ namespace DiskAid.Datasets.Messages {
 		public string ImageNamed {
 			get {
 				NORSANEX.MessagePiece.Kind messagePieceKind = this.MessagePiece.MessagePieceKind;
-				if (messagePieceKind == NORSANEX.MessagePiece.Kind.ImageKind || messagePieceKind == NORSANEX.MessagePiece.Kind.VideoKind) {
+				if (messagePieceKind == NORSANEX.MessagePiece.Kind.KindImage || messagePieceKind == NORSANEX.MessagePiece.Kind.KindVideo) {
 					if (this.MessagePiece.ThumbnailPath != null && this.MessagePiece.ThumbnailPath.Length > 0) {
 						return this.MessagePiece.ThumbnailPath;
 					}
 				}
-				if (messagePieceKind == NORSANEX.MessagePiece.Kind.SoundKind) {
+				if (messagePieceKind == NORSANEX.MessagePiece.Kind.KindAudio) {
 					return "ClippingSoundIcon";
 				}
-				if (messagePieceKind == NORSANEX.MessagePiece.Kind.vCardKind) {
+				if (messagePieceKind == NORSANEX.MessagePiece.Kind.KindVCard) {
 					return "VCardIcon";
 				}
 				if (messagePieceKind == NORSANEX.MessagePiece.Kind.URLKind) {

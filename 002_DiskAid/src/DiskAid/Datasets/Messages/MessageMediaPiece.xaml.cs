@@ -21,7 +21,7 @@ namespace DiskAid.Datasets.Messages {
 		/// Defaults to NoMessagePieceKind, so both sizes read 64 until a kind is set.
 		/// </summary>
 		public static readonly DependencyProperty PieceKindProperty =
-			DependencyProperty.Register("PieceKind", typeof(NORSANEX.MessagePiece.Kind), typeof(MessageMediaPiece), new PropertyMetadata(NORSANEX.MessagePiece.Kind.NoMessagePieceKind));
+			DependencyProperty.Register("PieceKind", typeof(NORSANEX.MessagePiece.Kind), typeof(MessageMediaPiece), new PropertyMetadata(NORSANEX.MessagePiece.Kind.KindUnknown));
 
 		public string ImageNamed {
 			get { return (string)GetValue(ImageNamedProperty); }
@@ -42,7 +42,7 @@ namespace DiskAid.Datasets.Messages {
 		/// </summary>
 		public double ImageWidth {
 			get {
-                if (this.PieceKind == NORSANEX.MessagePiece.Kind.ImageKind || this.PieceKind == NORSANEX.MessagePiece.Kind.VideoKind) {
+                if (this.PieceKind == NORSANEX.MessagePiece.Kind.KindImage || this.PieceKind == NORSANEX.MessagePiece.Kind.KindVideo) {
                     if (this._CustomImage == null) {
                         if (this.ImageNamed != null && this.ImageNamed.Length > 0) {
                             this._CustomImage = Externals.Helpers.Image.BitmapImageNamed(this.ImageNamed);
@@ -57,7 +57,7 @@ namespace DiskAid.Datasets.Messages {
 
 		public double ImageHeight {
 			get {
-                if (this.PieceKind == NORSANEX.MessagePiece.Kind.ImageKind || this.PieceKind == NORSANEX.MessagePiece.Kind.VideoKind) {
+                if (this.PieceKind == NORSANEX.MessagePiece.Kind.KindImage || this.PieceKind == NORSANEX.MessagePiece.Kind.KindVideo) {
                     if (this._CustomImage == null) {
                         this._CustomImage = Externals.Helpers.Image.BitmapImageNamed(this.ImageNamed);
                     }

@@ -13,6 +13,7 @@ using NORSANEX.Data;
 using NORSANEX.Data.Generic;
 using NORSANEX.Debugging;
 using NORSANEX.Helpers;
+using NORSANEX.Extensions;
 
 using DiskAid.Datasets.BaseClasses;
 using DiskAid.Datasets.BaseClasses.Dragging;

@@ -4,6 +4,7 @@ using NORSANEX.Data;
 using NORSANEX.Data.Generic;
 using NORSANEX.Debugging;
 using NORSANEX.Helpers;
+using NORSANEX.Extensions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

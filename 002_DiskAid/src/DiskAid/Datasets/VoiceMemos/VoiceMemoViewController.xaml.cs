@@ -17,6 +17,7 @@ using NORSANEX.Native;
 using NORSANEX.Data;
 using NORSANEX.Data.Generic;
 using NORSANEX.CSharp.Windows.Controls;
+using NORSANEX.Extensions;
 
 using DiskAid.Datasets;
 using Externals.Datasets.BaseClasses;
@@ -32,6 +33,7 @@ using DiskAid.Datasets.BaseClasses.ToolbarView;
 using NetSparkle;
 using System.Windows.Threading;
 using DatasetManager = Externals.Datasets.BaseClasses.DatasetManager;
+using ListBox = System.Windows.Controls.ListBox;
 
 namespace DiskAid.Datasets.VoiceMemos
 {

@@ -254,7 +254,7 @@ namespace DiskAid.Datasets.Contacts.ContactSyncWindow
 
 		protected void _HandleOperationInProgressNotification(Notification notification, Operation operation)
 		{
-			ProgressBarIsIndeterminate = operation.OperationProgressBarKind == Operation.ProgressBarKind.Indeterminate;
+			ProgressBarIsIndeterminate = operation.OperationProgressBarKind == Operation.ProgressBarKind.ProgressBarKindIndeterminate;
 			ProgressBarMinValue = 0;
 			ProgressBarValue = (double)operation.ProgressBarCurrentValue;
 			ProgressBarMaxValue = (double)operation.ProgressBarMaxValue;
@@ -270,7 +270,7 @@ namespace DiskAid.Datasets.Contacts.ContactSyncWindow
 			// Only a successful, unstopped copy closes the modal view and calls SyncEndAction. A
 			// failure or a stop keeps the page open and restores Copy and Cancel so the user can
 			// retry.
-			if (operation.OperationStatus == Operation.Status.Successful && !operation.Stopped)
+			if (operation.OperationStatus == Operation.Status.StatusSuccess && !operation.Stopped)
 			{
 				//case of successful operation that isn't stopped
 				var window = Application.Current.MainWindow as MainWindowContainer;
@@ -345,7 +345,7 @@ namespace DiskAid.Datasets.Contacts.ContactSyncWindow
 			_StartCopy(() =>
 			{
 				// Runs on the timer thread started by _StartCopy, not on the UI thread.
-				_Operation = _Device.contactManager().copyToDevice(contacts, Operation.RunType.Asynchronous).Operation;
+				_Operation = _Device.contactManager().copyToDevice(contacts, Operation.RunType.RunTypeASync).Operation;
 			});
 		}
 
@@ -399,7 +399,7 @@ namespace DiskAid.Datasets.Contacts.ContactSyncWindow
 			{
 				_StartCopy(() =>
 				{
-					_Operation = _Device.contactManager().copyToDevice(vContacts, Operation.RunType.Asynchronous).Operation;
+					_Operation = _Device.contactManager().copyToDevice(vContacts, Operation.RunType.RunTypeASync).Operation;
 				});
 			}
 		}

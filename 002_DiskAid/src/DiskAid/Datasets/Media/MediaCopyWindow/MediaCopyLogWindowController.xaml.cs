@@ -57,7 +57,7 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow {
         void _ButtonExportClick(object sender, RoutedEventArgs e) {
             // The name includes today's date, for example "DiskAid-MediaCopy-" followed by the
             // date in yyyy-MM-dd form.
-            String defaultFilename = "DiskAid-MediaCopy-" + DateTime.Now.ToString("yyyy-MM-dd"); 
+            String defaultFilename = "DiskAid-MediaCopy-" + System.DateTime.Now.ToString("yyyy-MM-dd"); 
             string filePath = Externals.UICustom.DialogBox.DialogBoxWindow.ShowSaveDialog(null, defaultFilename, ".txt", "Text Files(*.txt)|*.txt|Comma Delimited(*.csv)|*.csv"); 
             // A null path means the user cancelled the save dialog, so nothing is exported.
             if (filePath != null) {
@@ -113,17 +113,17 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow {
             // These filters assume every item is a MediaTrack; any other item would throw
             // NullReferenceException.
             MediaTrack item2 = item as MediaTrack;
-            return item2.CopiedStatus == MediaTrack.CopyStatus.COPIED;
+            return item2.CopiedStatus == MediaTrack.CopyStatus.CopyStatusCopied;
         }
 
         private bool _PredicateFilterDuplicate(Object item) {
             MediaTrack item2 = item as MediaTrack;
-            return item2.CopiedStatus == MediaTrack.CopyStatus.DUPLICATE;
+            return item2.CopiedStatus == MediaTrack.CopyStatus.CopyStatusDuplicate;
         }
 
         private bool _PredicateFilterError(Object item) {
             MediaTrack item2 = item as MediaTrack;
-            return item2.CopiedStatus == MediaTrack.CopyStatus.ERROR;
+            return item2.CopiedStatus == MediaTrack.CopyStatus.CopyStatusError;
         }
     }
 }

@@ -43,7 +43,7 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow
                 // In selection mode only the selected tracks with status MacHasTrackOnly are
                 // counted as already present.
                 foreach (MediaTrack theTrack in _Options.SelectedItems)
-                    if (theTrack.MediaTrackStatus == NORSANEX.MediaTrack.Status.MacHasTrackOnly)
+                    if (theTrack.MediaTrackStatus == NORSANEX.MediaTrack.Status.StatusAlreadyIniTunes)
                         _Options.NumberOfSelectedTracksAlreadyIniTunes++;
             }
             else
@@ -74,30 +74,30 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow
                 // Scans the whole manager track list, not the category lists, and matches each
                 // MacHasTrackOnly track to a chosen category by its kind flags.
                 foreach (MediaTrack theTrack in _Options.MediaManager.Tracks)
-                    if (theTrack.MediaTrackStatus == NORSANEX.MediaTrack.Status.MacHasTrackOnly)
+                    if (theTrack.MediaTrackStatus == NORSANEX.MediaTrack.Status.StatusAlreadyIniTunes)
                     {
                         // The else-if chain counts each track at most once even when its kind
                         // carries several flags.
                         if (_Options.Type.HasFlag(Properties.Settings.PreferenceMediaCopyType.LibraryMusic) &&
-                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.Music))
+                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.KindSong))
                             _Options.NumberOfSelectedTracksAlreadyIniTunes++;
                         else if (_Options.Type.HasFlag(Properties.Settings.PreferenceMediaCopyType.LibraryMusicVideos) &&
-                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.MusicVideo))
+                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.KindMusicVideo))
                             _Options.NumberOfSelectedTracksAlreadyIniTunes++;
                         else if (_Options.Type.HasFlag(Properties.Settings.PreferenceMediaCopyType.LibraryMovies) &&
-                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.Movie))
+                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.KindMovie))
                             _Options.NumberOfSelectedTracksAlreadyIniTunes++;
                         else if (_Options.Type.HasFlag(Properties.Settings.PreferenceMediaCopyType.LibraryTVShows) &&
-                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.TVShow))
+                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.KindTVShow))
                             _Options.NumberOfSelectedTracksAlreadyIniTunes++;
                         else if (_Options.Type.HasFlag(Properties.Settings.PreferenceMediaCopyType.LibraryPodcasts) &&
-                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.Podcast))
+                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.KindPodcast))
                             _Options.NumberOfSelectedTracksAlreadyIniTunes++;
                         else if (_Options.Type.HasFlag(Properties.Settings.PreferenceMediaCopyType.LibraryiTunesU) &&
-                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.ITunesU))
+                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.KindiTunesU))
                             _Options.NumberOfSelectedTracksAlreadyIniTunes++;
                         else if (_Options.Type.HasFlag(Properties.Settings.PreferenceMediaCopyType.LibraryAudioBooks) &&
-                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.Audiobook))
+                            theTrack.MediaTrackKind.HasFlag(NORSANEX.MediaTrack.Kind.KindAudioBook))
                             _Options.NumberOfSelectedTracksAlreadyIniTunes++;
 
                     }

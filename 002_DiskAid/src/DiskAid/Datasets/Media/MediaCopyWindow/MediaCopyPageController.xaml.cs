@@ -184,19 +184,19 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow
                 {
                     if (!track.IsOniTunesMatch)
                     {
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.Song))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindSong))
                             _Options.Songs.Add(track);
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.MusicVideo))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindMusicVideo))
                             _Options.MusicVideos.Add(track);
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.Movie))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindMovie))
                             _Options.Movies.Add(track);
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.TVShow))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindTVShow))
                             _Options.TVShows.Add(track);
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.ITunesU))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindiTunesU))
                             _Options.ITunesU.Add(track);
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.Podcast))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindPodcast))
                             _Options.Podcasts.Add(track);
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.AudioBook))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindAudioBook))
                             _Options.AudioBooks.Add(track);
                     }
                 }

@@ -881,7 +881,7 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow
 						        this.StatusProcessedSize			= "";
 							}
 
-							if ( operation.OperationProgressBarKind == Operation.ProgressBarKind.Undetermined )
+							if ( operation.OperationProgressBarKind == Operation.ProgressBarKind.ProgressBarKindIndeterminate )
 							{
 								this.ProgressBarIsIndeterminate = true;
 							}
