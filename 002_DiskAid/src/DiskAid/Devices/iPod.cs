@@ -128,7 +128,7 @@ namespace DiskAid.Devices {
 				{
 					// Reached only when no registry entry gave an icon. This result is cached even
 					// when it is null.
-					_Icon = NORSANEX.Helpers.FileSystemUtils.IconForPath(MountPoint, NORSANEX.Helpers.FileSystemUtils.ShellIconSize.SHGFI_LARGEICON, (uint)NORSANEX.Helpers.FileSystemUtils.IconAttribute.SHGFI_ICON);
+					_Icon = NORSANEX.Helpers.FileSystemUtils.IconForPath(MountPoint, NORSANEX.Helpers.FileSystemUtils.ShellIconSize.Large, NORSANEX.Interop.Shell32.SHGFI_ICON);
 					return _Icon;
 				}
 				return null;

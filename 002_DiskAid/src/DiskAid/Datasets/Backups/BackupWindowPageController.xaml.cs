@@ -33,7 +33,7 @@ namespace DiskAid.Datasets.Backups
                                                                     c.ArchivePathName = Path.GetFileName(newPath);
                                                                     // Inside this callback, c.ArchivePath already holds
                                                                     // newPath.
-                                                                    System.Drawing.Icon directoryIcon = FileSystemUtils.IconForDirectory(c.ArchivePath, FileSystemUtils.ShellIconSize.IconSizeMedium);
+                                                                    System.Drawing.Icon directoryIcon = FileSystemUtils.IconForDirectory(c.ArchivePath, FileSystemUtils.ShellIconSize.Large);
                                                                     c.ArchivePathIcon = directoryIcon.ConvertToImageSource();
                                                                 } ));
         public string ArchivePath { get { return (string)GetValue(ArchivePathProperty); } set { SetValue(ArchivePathProperty, value); } }

@@ -63,7 +63,7 @@ namespace DiskAid.Datasets.Backups
 	        {
 	            var bck = _RestoreListView.SelectedItem as Backup;
 	            if (bck == null)
-	                Debugging.Obbevik.Warning("Couls not convert the selected item to a Backup object...");
+	                NORSANEX.Debugging.Obbevik.Warning("Couls not convert the selected item to a Backup object...");
 
 	            return bck;
 	        }
@@ -233,7 +233,7 @@ namespace DiskAid.Datasets.Backups
                     continue;
                 }
 
-                if (iDvc.reachabilityStatus() != NORSANEX.Device.ReachabilityStatus.Online)
+                if (iDvc.reachabilityStatus() != NORSANEX.Device.ReachabilityStatus.ReachabilityStatusUSB && iDvc.reachabilityStatus() != NORSANEX.Device.ReachabilityStatus.ReachabilityStatusWiFi)
                 {
                     SelectedDevices.Remove(iDvc);
                     continue;
@@ -270,7 +270,7 @@ namespace DiskAid.Datasets.Backups
             var devItem = _DeviceListView.SelectedItem as DeviceItem;
             if (devItem == null)
             {
-                Debugging.Obbevik.Warning("Could not cast _DeviceListView.SelectedItem into a DeviceItem object...");
+                NORSANEX.Debugging.Obbevik.Warning("Could not cast _DeviceListView.SelectedItem into a DeviceItem object...");
                 return;
             }
 
@@ -300,7 +300,7 @@ namespace DiskAid.Datasets.Backups
             DatasetItem itm;
             if( e.AddedItems.Count < 1 || (itm = e.AddedItems[ 0 ] as DatasetItem) == null )
             {
-                Debugging.Obbevik.Warning("AddedItems contains no item or AddedItems[ 0 ] is not a DatasetItem ?!...");
+                NORSANEX.Debugging.Obbevik.Warning("AddedItems contains no item or AddedItems[ 0 ] is not a DatasetItem ?!...");
                 return;
             }
 
@@ -392,7 +392,7 @@ namespace DiskAid.Datasets.Backups
 
 	    public void DatasetManagerUpdateDidFailWithError( DatasetManager datasetManager, ErrorObject error, NORSANEX.Notification notification )
 	    {
-	        Debugging.Obbevik.Warning("Update did fail with error: " + error.Message);
+	        NORSANEX.Debugging.Obbevik.Warning("Update did fail with error: " + error.Message);
 	    }
 
         #endregion

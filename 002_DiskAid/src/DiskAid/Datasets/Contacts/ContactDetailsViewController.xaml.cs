@@ -133,7 +133,7 @@ namespace DiskAid.Datasets.Contacts {
 			string[][] components;
 			// Each inner array becomes one header line. For an organization, its name comes first
 			// and the person's names and phonetics share one line.
-			if (contact.ContactKind == Contact.Kind.Organization) {
+			if (contact.ContactKind == Contact.Kind.KindCompany) {
 				components = new[] {new[] {contact.Organization}, new[] {contact.Prefix, contact.FirstName, contact.MiddleName, contact.LastName, contact.Suffix, contact.FirstPhonetic, contact.MiddlePhonetic, contact.LastPhonetic}, new[] {nickname}, new[] {company}};
 			} else {
 				components = new[] {new[] {contact.Prefix, contact.FirstName, contact.MiddleName, contact.LastName, contact.Suffix}, new[] {contact.FirstPhonetic, contact.MiddlePhonetic, contact.LastPhonetic}, new[] {nickname}, new[] {company}, new[] {contact.Organization}};
@@ -175,7 +175,7 @@ namespace DiskAid.Datasets.Contacts {
 		public void _CreateSquareContactImage() {
 			// Loaded at size 64. It decides the orientation and is the image shown when there is
 			// no custom one.
-			BitmapSource originalImage = Image.ImageNamed(ContactImageNamed, 64);
+			BitmapSource originalImage = Image.ImageNamed(ContactImageNamed, 64, null);
 			try {   // Try load and crop original file image into a square image
 				if (HasCustomImage) {
 					var sourceBitmap = new BitmapImage();

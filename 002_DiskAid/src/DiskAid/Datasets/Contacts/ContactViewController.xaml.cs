@@ -339,10 +339,10 @@ namespace DiskAid.Datasets.Contacts
 
                     if (operation == operationToDelete)
                     {
-                        if (operation.OperationStatus == Operation.Status.Finished && operation.Stopped == false)
+                        if (operation.OperationStatus == Operation.Status.StatusSuccess && operation.Stopped == false)
                             Application.Current.Dispatcher.Invoke((Action)(() =>
                                                                             {
-                                                                                if (_CurrentContactStore.StoreKind == ContactStore.Kind.LocalStore)
+                                                                                if (_CurrentContactStore.StoreKind == ContactStore.Kind.KindLocal)
                                                                                 {
                                                                                     _ContactManager.RefreshLocalContentData();
                                                                                 }
@@ -367,7 +367,7 @@ namespace DiskAid.Datasets.Contacts
                     Operation dropOperation = _DropOperations[i];
                     if (operation == dropOperation)
                     {
-                        if (operation.OperationStatus == Operation.Status.Finished)
+                        if (operation.OperationStatus == Operation.Status.StatusSuccess)
                         {
                             var stopped = operation.Stopped;
 
@@ -527,7 +527,7 @@ namespace DiskAid.Datasets.Contacts
 
                 // The tree holds only stores and groups, so a selection that is not a store is a
                 // group.
-                if ((_StoreTreeView.SelectedItem as ContactGroup).Store.StoreKind == ContactStore.Kind.LocalStore)
+                if ((_StoreTreeView.SelectedItem as ContactGroup).Store.StoreKind == ContactStore.Kind.KindLocal)
                 {
                     return true;
                 }
@@ -583,7 +583,7 @@ namespace DiskAid.Datasets.Contacts
                 if (_StoreTreeView.SelectedItem is ContactStore)
                     return false;
 
-                if ((_StoreTreeView.SelectedItem as ContactGroup).Store.StoreKind == ContactStore.Kind.LocalStore)
+                if ((_StoreTreeView.SelectedItem as ContactGroup).Store.StoreKind == ContactStore.Kind.KindLocal)
                 {
                     return true;
                 }
@@ -616,7 +616,7 @@ namespace DiskAid.Datasets.Contacts
 
                 // Delete also needs at least one selected contact. In any store other than the
                 // local one it is disabled.
-                if ((_StoreTreeView.SelectedItem as ContactGroup).Store.StoreKind == ContactStore.Kind.LocalStore)
+                if ((_StoreTreeView.SelectedItem as ContactGroup).Store.StoreKind == ContactStore.Kind.KindLocal)
                 {
                     return _ContactsDataFilter.FilteredData.Count > 0 &&
                            _ContactsListView.SelectedItems.Count > 0;
@@ -641,7 +641,7 @@ namespace DiskAid.Datasets.Contacts
 
             DatasetCopyHelper.ClearClipboardCopyInfo();
 
-            if (_CurrentContactStore.StoreKind == ContactStore.Kind.LocalStore)
+            if (_CurrentContactStore.StoreKind == ContactStore.Kind.KindLocal)
             {
                 _ContactManager.RefreshLocalContentData();
                 return;
@@ -744,7 +744,7 @@ namespace DiskAid.Datasets.Contacts
                 _ProgressIndicatorHudView.HudTextMessage = operation.Title;
                 ShowProgressIndicatorHudViewUsingDismissDelegate((o) =>
                                                                  {
-                                                                     if (operation.OperationStatus == Operation.Status.Running || operation.OperationStatus == Operation.Status.Creating)
+                                                                     if (operation.OperationStatus == Operation.Status.StatusRunning || operation.OperationStatus == Operation.Status.StatusWaiting)
                                                                      {
                                                                          operation.stop();
                                                                      }
@@ -1284,7 +1284,7 @@ namespace DiskAid.Datasets.Contacts
                 else if (extension == ".vcf")
                 {
                     var contacts = Contact.contactsFromVCardFile(Device.contactManager(), item);
-                    foreach (var contact in contacts)
+                    foreach (Contact contact in contacts)
                     {
                         itemsToImport.Add(contact);
                     }

@@ -10,6 +10,7 @@ using System.Windows.Threading;
 using NORSANEX;
 using NORSANEX.CSharp.Windows;
 using NORSANEX.Debugging;
+using NORSANEX.Extensions;
 using NORSANEX.Helpers;
 using NORSANEX.Interop;
 using NORSANEX.Notifications;
@@ -715,7 +716,7 @@ namespace DiskAid.Datasets.DeviceInfo
       _Battery.Visibility = Visibility.Visible;
 
       if (d.batteryCurrentCapacity() > 0)
-        batteryImageVal = (int) Math.Round((d.batteryCurrentCapacity()/100)*16, 0);
+        batteryImageVal = (int) Math.Round((d.batteryCurrentCapacity()/100.0)*16, 0);
       else
         batteryImageVal = 0;
 

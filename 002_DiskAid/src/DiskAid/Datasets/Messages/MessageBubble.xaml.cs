@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using Externals.Helpers;
+using NORSANEX.Extensions;
 
 namespace DiskAid.Datasets.Messages {
 	/// <summary>

@@ -105,7 +105,7 @@ namespace DiskAid.Datasets.VoiceMemos
                     return;
                 }
 
-                DatasetCopyHelper.StartDrag(_VoiceMemoListView, new Dragging.DraggedIcon{ ImageNamed = "SidebarVoiceMemosIcon", ItemsCount = (uint)selectedItems.Count }, (string path) => 
+                DatasetCopyHelper.StartDrag(_VoiceMemoListView, new BaseClasses.Dragging.DraggedIcon{ ImageNamed = "SidebarVoiceMemosIcon", ItemsCount = (uint)selectedItems.Count }, (string path) => 
                 {
                     _VoiceMemoManager.CopyItemsASyncToPath(selectedItems, path);
                 });

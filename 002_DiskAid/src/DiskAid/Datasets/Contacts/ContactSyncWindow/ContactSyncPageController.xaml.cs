@@ -387,7 +387,7 @@ namespace DiskAid.Datasets.Contacts.ContactSyncWindow
 				else if (extension == ".vcf")
 				{
 					var vContactsPart = Contact.contactsFromVCardFile(_Device.contactManager(), openedFile);
-					foreach (var contactPart in vContactsPart)
+					foreach (Contact contactPart in vContactsPart)
 					{
 						vContacts.addObject(contactPart);
 					}
