@@ -292,12 +292,12 @@ namespace DiskAid.Datasets.Medias
             MainWindowContainer mc = Application.Current.MainWindow as MainWindowContainer;
             MediaCopyPageController mcc = new MediaCopyPageController(this.Device, this._MediaManager, toCopy);
 
-            // The page starts from the stored copy type. With a non-empty list the AllTracks flag
+            // The page starts from the stored copy type. With a non-empty list the Library flag
             // is cleared and Selection is set, so only the passed tracks are copied. An empty list
             // leaves the stored choice unchanged.
             if (toCopy.Count > 0)
             {
-                mcc.MediaCopyType     &= ~Settings.PreferenceMediaCopyType.AllTracks;
+                mcc.MediaCopyType     &= ~Settings.PreferenceMediaCopyType.Library;
                 mcc.MediaCopyType     |= Settings.PreferenceMediaCopyType.Selection;
             }
 
@@ -325,7 +325,7 @@ namespace DiskAid.Datasets.Medias
 
             if (toCopy.Count > 0)
             {
-                mcc.MediaCopyType     &= ~Settings.PreferenceMediaCopyType.AllTracks;
+                mcc.MediaCopyType     &= ~Settings.PreferenceMediaCopyType.Library;
                 mcc.MediaCopyType     |= Settings.PreferenceMediaCopyType.Selection;
             }
 
@@ -351,7 +351,7 @@ namespace DiskAid.Datasets.Medias
 
             if (toCopy.Count > 0)
             {
-                mcc.MediaCopyType     &= ~Settings.PreferenceMediaCopyType.AllTracks;
+                mcc.MediaCopyType     &= ~Settings.PreferenceMediaCopyType.Library;
                 mcc.MediaCopyType     |= Settings.PreferenceMediaCopyType.Selection;
             }
 

@@ -143,11 +143,11 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow
             BackgroundWorker bw = new BackgroundWorker();
             bw.DoWork += (sender, doWorkEventArgs) =>
             {
-                // A non-empty selection switches the copy type from the Type flag to the Selection
+                // A non-empty selection switches the copy type from the Library flag to the Selection
                 // flag. The other bits of the flags value are kept.
                 if (_Options.SelectedItems.Count > 0)
                 {
-                    _Options.Type &= ~Settings.PreferenceMediaCopyType.Type;
+                    _Options.Type &= ~Settings.PreferenceMediaCopyType.Library;
                     _Options.Type |= Settings.PreferenceMediaCopyType.Selection;
                 }
                 // The per-kind lists are rebuilt from scratch, so each load fills them again
