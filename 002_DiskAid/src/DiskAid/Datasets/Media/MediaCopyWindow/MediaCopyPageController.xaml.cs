@@ -143,11 +143,11 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow
             BackgroundWorker bw = new BackgroundWorker();
             bw.DoWork += (sender, doWorkEventArgs) =>
             {
-                // A non-empty selection switches the copy type from the Type flag to the Selection
+                // A non-empty selection switches the copy type from the Library flag to the Selection
                 // flag. The other bits of the flags value are kept.
                 if (_Options.SelectedItems.Count > 0)
                 {
-                    _Options.Type &= ~Settings.PreferenceMediaCopyType.Type;
+                    _Options.Type &= ~Settings.PreferenceMediaCopyType.Library;
                     _Options.Type |= Settings.PreferenceMediaCopyType.Selection;
                 }
                 // The per-kind lists are rebuilt from scratch, so each load fills them again
@@ -184,19 +184,19 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow
                 {
                     if (!track.IsOniTunesMatch)
                     {
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.Song))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindSong))
                             _Options.Songs.Add(track);
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.MusicVideo))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindMusicVideo))
                             _Options.MusicVideos.Add(track);
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.Movie))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindMovie))
                             _Options.Movies.Add(track);
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.TVShow))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindTVShow))
                             _Options.TVShows.Add(track);
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.ITunesU))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindiTunesU))
                             _Options.ITunesU.Add(track);
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.Podcast))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindPodcast))
                             _Options.Podcasts.Add(track);
-                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.AudioBook))
+                        if (track.MediaTrackKind.HasFlag(MediaTrack.Kind.KindAudioBook))
                             _Options.AudioBooks.Add(track);
                     }
                 }
