@@ -2604,7 +2604,14 @@ namespace NORSANEX
     public static void delete_String_String_Map(HandleRef self) { Runtime.Free(self); }
     public static IntPtr new_String_String_Map__SWIG_0() { return Runtime.New("String_String_Map"); }
 
+    // String_String_Pair
+    public static string String_String_Pair_first_get(HandleRef self) { return Runtime.Call<string>(self, "first"); }
+    public static string String_String_Pair_second_get(HandleRef self) { return Runtime.Call<string>(self, "second"); }
+    public static void delete_String_String_Pair(HandleRef self) { Runtime.Free(self); }
+
     // String_String_Pair_Vector
+    public static IntPtr String_String_Pair_Vector_getitem(HandleRef self, int a0) { return Runtime.CallPtr(self, false, "getitem", a0); }
+    public static int String_String_Pair_Vector_size(HandleRef self) { return Runtime.Call<int>(self, "size"); }
     public static void delete_String_String_Pair_Vector(HandleRef self) { Runtime.Free(self); }
     public static IntPtr new_String_String_Pair_Vector() { return Runtime.New("String_String_Pair_Vector"); }
 

@@ -17,7 +17,11 @@ namespace NORSANEX.FS
             Image,
             Audio,
             Video,
-            PDF
+            PDF,
+            Folder,
+            Dmg,
+            Volume,
+            Diskaid
         }
 
         Dictionary<Type, List<string>>  _TypeExtensions = new Dictionary<Type, List<string>>
@@ -26,6 +30,7 @@ namespace NORSANEX.FS
             { FileType.Type.Audio, new List<string> { ".mp3", ".m4a", ".aac", ".wav", ".caf" } },
             { FileType.Type.Video, new List<string> { ".mov", ".mp4", ".avi", ".mpeg" } },
             { FileType.Type.PDF, new List<string> { ".pdf" } },
+            { FileType.Type.Dmg, new List<string> { ".dmg" } },
         };
 
 

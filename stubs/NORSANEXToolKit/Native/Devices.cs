@@ -111,6 +111,7 @@ namespace NORSANEX.Native
         public readonly string Folder;
         private readonly Dictionary<string, iOSFSManager> _FSManagers = new Dictionary<string, iOSFSManager>();
         private readonly Dictionary<string, object> _Managers = new Dictionary<string, object>();
+        private readonly List<string> _InfoNames = new List<string>();
 
         public iOSDevice(string folder)
         {
@@ -122,7 +123,10 @@ namespace NORSANEX.Native
                 {
                     int equal = line.IndexOf('=');
                     if (equal > 0)
+                    {
+                        _InfoNames.Add(line.Substring(0, equal).Trim());
                         Set(line.Substring(0, equal).Trim(), line.Substring(equal + 1).Trim());
+                    }
                 }
             }
             if (Text("udid") == "")
@@ -141,6 +145,24 @@ namespace NORSANEX.Native
 
         public string udid() { return Text("udid"); }
         public string name() { return Text("name"); }
+
+        /// <summary>
+        /// The device's main information (name, model, system, serial number, udid) as pairs
+        /// of name and value; the advanced information is every line of device.txt.
+        /// </summary>
+        public Vector deviceInfos() { return _InfoPairs(new[] { "name", "productType", "productVersion", "serialNumber", "udid" }); }
+        public Vector deviceAdvancedInfos() { return _InfoPairs(_InfoNames); }
+
+        private Vector _InfoPairs(IEnumerable<string> names)
+        {
+            return new Vector(names.Select(n =>
+            {
+                var pair = new NObject("String_String_Pair");
+                pair.Set("first", n);
+                pair.Set("second", Text(n));
+                return (object)pair;
+            }));
+        }
 
         public ulong totalDiskSpace()
         {

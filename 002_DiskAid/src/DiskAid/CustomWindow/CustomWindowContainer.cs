@@ -255,7 +255,7 @@ public abstract partial class CustomWindowContainer : Window
     {
         // SC_SIZE plus a direction from 1 to 8 starts a system move-resize from that edge or
         // corner, which is why ResizeDirection has to keep these exact values.
-        User32.SendMessage(_WindowInteropHelper.Handle, User32.WMSG.WM_SYSCOMMAND, (IntPtr)(User32.SC_SIZE + (int)direction), IntPtr.Zero);
+        User32.SendMessage(_WindowInteropHelper.Handle, User32.WMSG.WM_SYSCOMMAND, (IntPtr)((int)User32.WMSYSCOMMAND_MSG.SC_SIZE + (int)direction), IntPtr.Zero);
     }
 
     /// <summary>
@@ -307,7 +307,7 @@ public abstract partial class CustomWindowContainer : Window
         // TPM_RETURNCMD returns the chosen command instead of posting it, and it is then posted to
         // this window so that the default system handling runs.
         int clicked = User32.TrackPopupMenuEx(hMenu,
-                                              (uint)(User32.TPM.TPM_RETURNCMD | User32.TPM.TPM_LEFTBUTTON), (int)p.X, (int)p.Y,
+                                              (uint)(User32.TPM_RETURNCMD | User32.TPM_LEFTBUTTON), (int)p.X, (int)p.Y,
                                               _WindowInteropHelper.Handle, IntPtr.Zero);
         if (clicked == 0) {
             // Menu was aborted

@@ -298,39 +298,39 @@ namespace DiskAid.MainWindow
                     {
                         // This matches by command instance. It relies on ActionCommands returning
                         // the same object for a given name each time.
-                        if (menuItem.Command == BaseClasses.MainWindowController.ActionCommands[BaseClasses.MainWindowController.RefreshContentDataCommandName])
+                        if (menuItem.Command == MainWindowController.ActionCommands[MainWindowController.RefreshContentDataCommandName])
                         {
                             menuItem.Header = L10N.Localize("MainMenuRefresh");
                         }
-                        else if (menuItem.Command == BaseClasses.MainWindowController.ActionCommands[BaseClasses.MainWindowController.OpenCommandName])
+                        else if (menuItem.Command == MainWindowController.ActionCommands[MainWindowController.OpenCommandName])
                         {
                             menuItem.Header = L10N.Localize("MainMenuOpen");
                         }
-                        else if (menuItem.Command == BaseClasses.MainWindowController.ActionCommands[BaseClasses.MainWindowController.CopyToComputerCommandName])
+                        else if (menuItem.Command == MainWindowController.ActionCommands[MainWindowController.CopyToComputerCommandName])
                         {
                             menuItem.Header = L10N.Localize("MainMenuCopyToComputerPC");
                         }
-                        else if (menuItem.Command == BaseClasses.MainWindowController.ActionCommands[BaseClasses.MainWindowController.CopyToDeviceCommandName])
+                        else if (menuItem.Command == MainWindowController.ActionCommands[MainWindowController.CopyToDeviceCommandName])
                         {
                             menuItem.Header = L10N.Localize("MainMenuCopyToDevice");
                         }
-                        else if (menuItem.Command == BaseClasses.MainWindowController.ActionCommands[BaseClasses.MainWindowController.GetInfoCommandName])
+                        else if (menuItem.Command == MainWindowController.ActionCommands[MainWindowController.GetInfoCommandName])
                         {
                             menuItem.Header = L10N.Localize("MainMenuGetInfo");
                         }
-                        else if (menuItem.Command == BaseClasses.MainWindowController.ActionCommands[BaseClasses.MainWindowController.DeleteSelectedItemsCommandName])
+                        else if (menuItem.Command == MainWindowController.ActionCommands[MainWindowController.DeleteSelectedItemsCommandName])
                         {
                             menuItem.Header = L10N.Localize("MainMenuDelete");
                         }
-                        else if (menuItem.Command == BaseClasses.MainWindowController.ActionCommands[BaseClasses.MainWindowController.RenameCommandName])
+                        else if (menuItem.Command == MainWindowController.ActionCommands[MainWindowController.RenameCommandName])
                         {
                             menuItem.Header = L10N.Localize("MainMenuRename");
                         }
-                        else if (menuItem.Command == BaseClasses.MainWindowController.ActionCommands[BaseClasses.MainWindowController.AddToShortcutCommandName])
+                        else if (menuItem.Command == MainWindowController.ActionCommands[MainWindowController.AddToShortcutCommandName])
                         {
                             menuItem.Header = L10N.Localize("MainMenuAddToShortcuts");
                         }
-                        else if (menuItem.Command == BaseClasses.MainWindowController.ActionCommands[BaseClasses.MainWindowController.NewFolderCommandName])
+                        else if (menuItem.Command == MainWindowController.ActionCommands[MainWindowController.NewFolderCommandName])
                         {
                             menuItem.Header = L10N.Localize("MainMenuNewFolder");
                         }

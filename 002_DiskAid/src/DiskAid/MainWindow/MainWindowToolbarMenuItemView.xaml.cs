@@ -73,35 +73,35 @@ namespace DiskAid.MainWindow
 				// shows the details icon.
 				default:
 				{
-					Image = Image.ImageNamed ("ToolbarView-Details");
+					Image = Externals.Helpers.Image.ImageNamed ("ToolbarView-Details");
 					
 					break;
 				}
 				
 				case StorageViewController.ContentLayout.IconsView:
 				{
-					Image = Image.ImageNamed ("ToolbarView-Icons");
+					Image = Externals.Helpers.Image.ImageNamed ("ToolbarView-Icons");
 					
 					break;
 				}
 				
 				case StorageViewController.ContentLayout.LargeIconsView:
 				{
-					Image = Image.ImageNamed ("ToolbarView-LargeIcons");
+					Image = Externals.Helpers.Image.ImageNamed ("ToolbarView-LargeIcons");
 					
 					break;
 				}
 				
 				case StorageViewController.ContentLayout.ListView:
 				{
-					Image = Image.ImageNamed ("ToolbarView-List");
+					Image = Externals.Helpers.Image.ImageNamed ("ToolbarView-List");
 					
 					break;
 				}
 				
 				case StorageViewController.ContentLayout.TilesView:
 				{
-					Image = Image.ImageNamed ("ToolbarView-Tiles");
+					Image = Externals.Helpers.Image.ImageNamed ("ToolbarView-Tiles");
 					
 					break;
 				}

@@ -123,7 +123,7 @@ namespace DiskAid.QuickLook
             Operation operation = (notification.UserInfo)[Operation.NotificationInfoKeyOperation] as Operation;
 
             
-            if (notifName == Operation.NotificationOperationEnded && operation.OperationType == Operation.Type.Open)
+            if (notifName == Operation.NotificationOperationEnded && operation.OperationType == Operation.Type.TypeOpen)
             {
 
                 if (operation == _QuickLookOperation)
@@ -247,9 +247,9 @@ namespace DiskAid.QuickLook
         {
             if (item == null) return;
 
-            // Monitor changes only works with FTP -> Let's ensure monitor changes is false if
-            // the item is not an FTP file
-            if (item.FSType != NORSANEX.StorageItem.FSType.FTP) monitorChanges = false;
+            // Monitor changes only works with files of the device -> Let's ensure monitor changes
+            // is false if the item is not a device file
+            if (item.FSType != NORSANEX.StorageItem.FSType.FSTypeiOS) monitorChanges = false;
 
             // Retrieve storage manager
             var manager = StorageManager.StorageManagerForRootItem(item);

@@ -84,7 +84,7 @@ namespace DiskAid.Sidebar
                         Label    = device.name(),
                         Action   = new Action<object>(sidebarView.ShowDeviceInfoView),
                         LocationScheme = LocationScheme.DeviceSection,
-                        ContextMenu = (device.type() == Device.Type.IPhone) ? _DeviceItemContextMenu : null
+                        ContextMenu = (device.type() == Device.Type.TypeiOS) ? _DeviceItemContextMenu : null
                     };
                     /////
                     _AddElementsOfSidebarItemForDevice(deviceItem, device);
@@ -134,68 +134,68 @@ namespace DiskAid.Sidebar
         private void _AddElementsOfSidebarItemForDevice(
             SidebarItem sidebarItem, Device device)
         {
-            if (device.type() == Device.Type.IPhone || device.type() == Device.Type.IPod)
+            if (device.type() == Device.Type.TypeiOS || device.type() == Device.Type.TypeiPod)
             {
                 // elementSet() is read as flags. Each set flag adds one section, in the order of
                 // the checks below, and that is the order shown under the device.
                 var Elements = (Device.ElementSet)device.elementSet();
 
                 // Either flag reaches the builder, which picks between the two variants itself.
-                if (Elements.HasFlag(Device.ElementSet.FileApp) ||
-                    Elements.HasFlag(Device.ElementSet.FileAppPro)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetFileApp) ||
+                    Elements.HasFlag(Device.ElementSet.ElementSetFileAppPro)) {
                     _AddStorageFileAppSectionForSidebarItem(sidebarItem, device);
                 }
 
-                if (Elements.HasFlag(Device.ElementSet.AppStorage)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetApps)) {
                     _AddStorageAppsSectionForSidebarItem(sidebarItem, device);
                 }
 
-                if (Elements.HasFlag(Device.ElementSet.CameraRoll)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetCameraRoll)) {
                     _AddCameraRollSectionForSidebarItem(sidebarItem, device);
                 }
 
-                if (Elements.HasFlag(Device.ElementSet.PhotoLibrary)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetPhotoLibrary)) {
                     _AddPhotosSectionForSidebarItem(sidebarItem, device);
                 }
 
-                if (Elements.HasFlag(Device.ElementSet.Music)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetMusic)) {
                     _AddMusicSectionForSidebarItem(sidebarItem, device);
                 }
 
-                if (Elements.HasFlag(Device.ElementSet.Movie)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetVideos)) {
                     _AddVideoSectionForSidebarItem(sidebarItem, device);
                 }
 
-                if (Elements.HasFlag(Device.ElementSet.Podcasts)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetPodcasts)) {
                     _AddPodcastSectionForSidebarItem(sidebarItem, device);
                 }
 
-                if (Elements.HasFlag(Device.ElementSet.iTunesUContent)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetiTunesU)) {
                     _AddiTunesUSectionForSidebarItem(sidebarItem, device);
                 }
 
-                if (Elements.HasFlag(Device.ElementSet.iMessages)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetMessages)) {
                     _AddMessagesSectionForSidebarItem(sidebarItem, device);
                 }
 
-                if (Elements.HasFlag(Device.ElementSet.CallHistory)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetPhone)) {
                     _AddPhoneSectionForSidebarItem(sidebarItem, device);
                 }
 
-                if (Elements.HasFlag(Device.ElementSet.AddressBook)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetContacts)) {
                     _AddContactsSectionForSidebarItem(sidebarItem, device);
                 }
 
-                if (Elements.HasFlag(Device.ElementSet.Notes)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetNotes)) {
                     _AddNotesSectionForSidebarItem(sidebarItem, device);
                 }
 
-                if (Elements.HasFlag(Device.ElementSet.Recordings)) {
+                if (Elements.HasFlag(Device.ElementSet.ElementSetVoiceMemos)) {
                     _AddVoiceMemosSectionForSidebarItem(sidebarItem, device);
                 }
 
                 /////
-                if (Elements.HasFlag(Device.ElementSet.Storage))
+                if (Elements.HasFlag(Device.ElementSet.ElementSetStorage))
                 {
                     // Checked last so storage always sits at the end of the device's sections.
                     _AddStorageSectionForSidebarItem(sidebarItem, device);
@@ -231,7 +231,7 @@ namespace DiskAid.Sidebar
         {
             // Only iPhone-type devices get this section. An iPod with either flag set gets nothing
             // here.
-            if (device.type() != Device.Type.IPhone) {
+            if (device.type() != Device.Type.TypeiOS) {
                 return;
             }
             var iOSdevice = ((BasicObject)device).convertToType<iOSDevice>();
@@ -240,7 +240,7 @@ namespace DiskAid.Sidebar
             // The Pro variant wins, so at most one FileApp item is added. Each variant needs both
             // its flag and the app installed, so a Pro flag without Pro installed falls through to
             // the plain FileApp check.
-            if (Elements.HasFlag(Device.ElementSet.FileAppPro) && iOSdevice.fileAppProInstalled())
+            if (Elements.HasFlag(Device.ElementSet.ElementSetFileAppPro) && iOSdevice.fileAppProInstalled())
             {
                 SidebarItem storageFileAppItem = new SidebarItem() {
                     Level    = SidebarItem.ItemLevel.Section,
@@ -253,7 +253,7 @@ namespace DiskAid.Sidebar
                 
                 sidebarItem.AddChildNode(storageFileAppItem);
             }
-            else if (Elements.HasFlag(Device.ElementSet.FileApp) && iOSdevice.fileAppInstalled())
+            else if (Elements.HasFlag(Device.ElementSet.ElementSetFileApp) && iOSdevice.fileAppInstalled())
             {
                 SidebarItem storageFileAppItem = new SidebarItem() {
                     Level    = SidebarItem.ItemLevel.Section,

@@ -38,7 +38,7 @@ namespace DiskAid.Sidebar{
     /// <summary>
     /// Dependency properties, so bound views update when these change. Status starts as Unknown.
     /// </summary>
-    public static readonly DependencyProperty StatusProperty = DependencyProperty.Register("Status", typeof(Device.ReachabilityStatus), typeof(SidebarItem), new PropertyMetadata(Device.ReachabilityStatus.Unknown));
+    public static readonly DependencyProperty StatusProperty = DependencyProperty.Register("Status", typeof(Device.ReachabilityStatus), typeof(SidebarItem), new PropertyMetadata(Device.ReachabilityStatus.ReachabilityStatusNone));
     /// <summary>
     /// Label starts as an empty string, never null.
     /// </summary>

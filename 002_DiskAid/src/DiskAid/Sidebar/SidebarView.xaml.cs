@@ -346,7 +346,7 @@ namespace DiskAid.Sidebar
 																// mobile-interface devices, only before the first
 																// reachable device has been handled, and only while
 																// the user has not clicked any header.
-																if (_FirstDeviceConnected == false && device.interfaceType() == NORSANEX.Device.InterfaceType.InterfaceTypeMobile && _ItemWasSelectedByUser == false)
+																if (_FirstDeviceConnected == false && device.interfaceType() == NORSANEX.Device.InterfaceType.InterfaceTypeUSB && _ItemWasSelectedByUser == false)
 				                                               {
 				                                                   SelectDevice(device);
 				                                               }
@@ -362,8 +362,8 @@ namespace DiskAid.Sidebar
 													DeviceStatusChanged(o);
 
 													string selectedDeviceUdid = null;
-													if(o.reachabilityStatus() == NORSANEX.Device.ReachabilityStatus.ReachabilityStatusReachable 
-													   || o.reachabilityStatus() == NORSANEX.Device.ReachabilityStatus.ReachabilityStatusSomewhatReachable)
+													if(o.reachabilityStatus() == NORSANEX.Device.ReachabilityStatus.ReachabilityStatusUSB 
+													   || o.reachabilityStatus() == NORSANEX.Device.ReachabilityStatus.ReachabilityStatusWiFi)
 													{
 														if (_MainWindowController.CurrentViewController != null &&
 															_MainWindowController.CurrentViewController.Device != null)
@@ -389,7 +389,7 @@ namespace DiskAid.Sidebar
 														} 
 														else 
 														{
-															if (o.interfaceType() == NORSANEX.Device.InterfaceType.InterfaceTypeMobile)
+															if (o.interfaceType() == NORSANEX.Device.InterfaceType.InterfaceTypeUSB)
 															{
 																if (selectedDeviceUdid != o.udid() && _ItemWasSelectedByUser == false)
 																{

@@ -19,35 +19,35 @@ namespace DiskAid.Datasets.Calls {
         /// must check before reading the result.
         /// </summary>
         public Operation CopyItemsASyncToPath(List<Call> items, string path) {
-            return this._CopyItemsToPath(items, path, Operation.RunType.ASync);
+            return this._CopyItemsToPath(items, path, Operation.RunType.RunTypeASync);
         }
 
         public Operation CopyItemsSyncToPath(List<Call> items, string path) {
-            return this._CopyItemsToPath(items, path, Operation.RunType.Sync);
+            return this._CopyItemsToPath(items, path, Operation.RunType.RunTypeSync);
         }
 
         public Operation ExportItemsAsCSVASync(List<Call> items) {
-            return this._ExportAsCSV(items, Operation.RunType.ASync);
+            return this._ExportAsCSV(items, Operation.RunType.RunTypeASync);
         }
 
         public Operation ExportItemsAsCSVSync(List<Call> items) {
-            return this._ExportAsCSV(items, Operation.RunType.Sync);
+            return this._ExportAsCSV(items, Operation.RunType.RunTypeSync);
         }
 
         public Operation OpenASync(Call call) {
-            return this._Open(call, Operation.RunType.ASync);
+            return this._Open(call, Operation.RunType.RunTypeASync);
         }
 
         public Operation OpenSync(Call call) {
-            return this._Open(call, Operation.RunType.Sync);
+            return this._Open(call, Operation.RunType.RunTypeSync);
         }
 
         public Operation OpenMultipleASync(List<Call> calls) {
-            return this._OpenMultiple(calls, Operation.RunType.ASync);
+            return this._OpenMultiple(calls, Operation.RunType.RunTypeASync);
         }
 
         public Operation OpenMultipleSync(List<Call> calls) {
-            return this._OpenMultiple(calls, Operation.RunType.Sync);
+            return this._OpenMultiple(calls, Operation.RunType.RunTypeSync);
         }
 
         /// <summary>

@@ -50,102 +50,102 @@ namespace DiskAid.Datasets.Contacts
 		/// </summary>
 		public Operation CopyItemsAsVCardASyncToPath(List<Contact> items, string path)
 		{
-			return _CopyItemsAsVCardToPath(items, path, Operation.RunType.Async);
+			return _CopyItemsAsVCardToPath(items, path, Operation.RunType.RunTypeASync);
 		}
 
 		public Operation CopyItemsAsVCardSyncToPath(List<Contact> items, string path)
 		{
-			return _CopyItemsAsVCardToPath(items, path, Operation.RunType.Sync);
+			return _CopyItemsAsVCardToPath(items, path, Operation.RunType.RunTypeSync);
 		}
 
 		public Operation CopyItemsAsCSVASyncToPath(List<Contact> items, string path)
 		{
-			return _CopyItemsAsCSVToPath(items, path, Operation.RunType.Async);
+			return _CopyItemsAsCSVToPath(items, path, Operation.RunType.RunTypeASync);
 		}
 
 		public Operation CopyItemsAsCSVSyncToPath(List<Contact> items, string path)
 		{
-			return _CopyItemsAsCSVToPath(items, path, Operation.RunType.Sync);
+			return _CopyItemsAsCSVToPath(items, path, Operation.RunType.RunTypeSync);
 		}
 
 		public Operation ExportItemsAsVCardASync(List<Contact> items)
 		{
-			return _ExportItemsAsVCard(items, Operation.RunType.Async);
+			return _ExportItemsAsVCard(items, Operation.RunType.RunTypeASync);
 		}
 
 		public Operation ExportItemsAsVCardSync(List<Contact> items)
 		{
-			return _ExportItemsAsVCard(items, Operation.RunType.Sync);
+			return _ExportItemsAsVCard(items, Operation.RunType.RunTypeSync);
 		}
 
 		public Operation ExportItemsAsCSVASync(List<Contact> items)
 		{
-			return _ExportItemsAsCSV(items, Operation.RunType.Async);
+			return _ExportItemsAsCSV(items, Operation.RunType.RunTypeASync);
 		}
 
 		public Operation ExportItemsAsCSVSync(List<Contact> items)
 		{
-			return _ExportItemsAsCSV(items, Operation.RunType.Sync);
+			return _ExportItemsAsCSV(items, Operation.RunType.RunTypeSync);
 		}
 
 		public Operation CopyToContactDesktopAppASync(List<Contact> items, string path)
 		{
-			return _CopyItemsToDesktopContactApp(items, path, Operation.RunType.Async);
+			return _CopyItemsToDesktopContactApp(items, path, Operation.RunType.RunTypeASync);
 		}
 
 		public Operation CopyToContactDesktopAppSync(List<Contact> items, string path)
 		{
-			return _CopyItemsToDesktopContactApp(items, path, Operation.RunType.Sync);
+			return _CopyItemsToDesktopContactApp(items, path, Operation.RunType.RunTypeSync);
 		}
 
 		public Operation OpenASync(Contact contact)
 		{
-			return _Open(contact, Operation.RunType.Async);
+			return _Open(contact, Operation.RunType.RunTypeASync);
 		}
 
 		public Operation OpenSync(Contact contact)
 		{
-			return _Open(contact, Operation.RunType.Sync);
+			return _Open(contact, Operation.RunType.RunTypeSync);
 		}
 
 		public Operation OpenMultipleASync(List<Contact> contacts)
 		{
-			return _OpenMultiple(contacts, Operation.RunType.Async);
+			return _OpenMultiple(contacts, Operation.RunType.RunTypeASync);
 		}
 
 		public Operation OpenMultipleSync(List<Contact> contacts)
 		{
-			return _OpenMultiple(contacts, Operation.RunType.Sync);
+			return _OpenMultiple(contacts, Operation.RunType.RunTypeSync);
 		}
 
 		public Operation CopyToDeviceSync(List<Contact> contacts)
 		{
-			return _CopyToDevice(contacts, Operation.RunType.Sync);
+			return _CopyToDevice(contacts, Operation.RunType.RunTypeSync);
 		}
 
 		public Operation CopyToDeviceASync(List<Contact> contacts)
 		{
-			return _CopyToDevice(contacts, Operation.RunType.Async);
+			return _CopyToDevice(contacts, Operation.RunType.RunTypeASync);
 		}
 
 		public Operation CopyToDeviceFromVCardDataSync(string data)
 		{
-			return _CopyToDeviceFromVCardData(data, Operation.RunType.Sync);
+			return _CopyToDeviceFromVCardData(data, Operation.RunType.RunTypeSync);
 		}
 
 		public Operation CopyToDeviceFromVCardDataASync(string data)
 		{
-			return _CopyToDeviceFromVCardData(data, Operation.RunType.Async);
+			return _CopyToDeviceFromVCardData(data, Operation.RunType.RunTypeASync);
 		}
 
 		public Operation DeleteFromDeviceSync(List<Contact> contacts)
 		{
-			return _DeleteFromDevice(contacts, Operation.RunType.Sync);
+			return _DeleteFromDevice(contacts, Operation.RunType.RunTypeSync);
 		}
 
 		public Operation DeleteFromDeviceASync(List<Contact> contacts)
 		{
-			return _DeleteFromDevice(contacts, Operation.RunType.Async);
+			return _DeleteFromDevice(contacts, Operation.RunType.RunTypeASync);
 		}
 
 		#endregion
@@ -163,7 +163,7 @@ namespace DiskAid.Datasets.Contacts
 			var uids = new Int64_Vector();
 			if (items == null || items.Count == 0)
 			{
-				Debugging.Obbevik.Error("items is null or empty...");
+				NORSANEX.Debugging.Obbevik.Error("items is null or empty...");
 				return null;
 			}
 
@@ -182,7 +182,7 @@ namespace DiskAid.Datasets.Contacts
 			var uids = new Int64_Vector();
 			if (items == null || items.Count == 0)
 			{
-				Debugging.Obbevik.Error("items is null or empty...");
+				NORSANEX.Debugging.Obbevik.Error("items is null or empty...");
 				return null;
 			}
 
@@ -201,7 +201,7 @@ namespace DiskAid.Datasets.Contacts
 			var uids = new Int64_Vector();
 			if (items == null || items.Count == 0)
 			{
-				Debugging.Obbevik.Error("items is null or empty...");
+				NORSANEX.Debugging.Obbevik.Error("items is null or empty...");
 				return null;
 			}
 
@@ -220,7 +220,7 @@ namespace DiskAid.Datasets.Contacts
 			var uids = new Int64_Vector();
 			if (items == null || items.Count == 0)
 			{
-				Debugging.Obbevik.Error("items is null or empty...");
+				NORSANEX.Debugging.Obbevik.Error("items is null or empty...");
 				return null;
 			}
 
@@ -239,7 +239,7 @@ namespace DiskAid.Datasets.Contacts
 			var uids = new Int64_Vector();
 			if (items == null || items.Count == 0)
 			{
-				Debugging.Obbevik.Error("items is null or empty...");
+				NORSANEX.Debugging.Obbevik.Error("items is null or empty...");
 				return null;
 			}
 
@@ -267,7 +267,7 @@ namespace DiskAid.Datasets.Contacts
 			var uids = new Int64_Vector();
 			if (contacts == null || contacts.Count == 0)
 			{
-				Debugging.Obbevik.Error("contacts is null or empty...");
+				NORSANEX.Debugging.Obbevik.Error("contacts is null or empty...");
 				return null;
 			}
 

@@ -22,7 +22,7 @@ namespace DiskAid.Datasets.Medias {
         /// <param name="createFolderAlbum">create folder's name using album name</param>
         /// </summary>
         public NORSANEX.MediaOperationCopyToComputer CopyItemsASyncToPath(List<NORSANEX.MediaTrack> items, string path, bool createFolderArtist, bool createFolderAlbum) {
-            return _CopyItemsToPath(items, path, createFolderArtist, createFolderAlbum, NORSANEX.Operation.RunType.ASYNC);
+            return _CopyItemsToPath(items, path, createFolderArtist, createFolderAlbum, NORSANEX.Operation.RunType.RunTypeASync);
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace DiskAid.Datasets.Medias {
         /// <param name="createFolderAlbum">create folder's name using album name</param>
         /// </summary>
         public NORSANEX.MediaOperationCopyToComputer CopyItemsSyncToPath(List<NORSANEX.MediaTrack> items, string path, bool createFolderArtist, bool createFolderAlbum) {
-            return _CopyItemsToPath(items, path, createFolderArtist, createFolderAlbum, NORSANEX.Operation.RunType.SYNC);
+            return _CopyItemsToPath(items, path, createFolderArtist, createFolderAlbum, NORSANEX.Operation.RunType.RunTypeSync);
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace DiskAid.Datasets.Medias {
         /// <param name="copyToiTunesImportPlaylists">copy to iTune Import Playlists</param>
         /// </summary>
         public NORSANEX.MediaOperationCopyToComputer CopyItemsASyncToiTunes(List<NORSANEX.MediaTrack> items, bool copyToiTunesImportPlaylists) {
-            return _CopyItemsToiTunes(items, copyToiTunesImportPlaylists, NORSANEX.Operation.RunType.ASYNC);
+            return _CopyItemsToiTunes(items, copyToiTunesImportPlaylists, NORSANEX.Operation.RunType.RunTypeASync);
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace DiskAid.Datasets.Medias {
         /// <param name="copyToiTunesImportPlaylists">copy to iTune Import Playlists</param>
         /// </summary>
         public NORSANEX.MediaOperationCopyToComputer CopyItemsSyncToiTunes(List<NORSANEX.MediaTrack> items, bool copyToiTunesImportPlaylists) {
-            return _CopyItemsToiTunes(items, copyToiTunesImportPlaylists, NORSANEX.Operation.RunType.SYNC);
+            return _CopyItemsToiTunes(items, copyToiTunesImportPlaylists, NORSANEX.Operation.RunType.RunTypeSync);
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace DiskAid.Datasets.Medias {
         /// <param name="mediaTrack">item to copy and  open in media player</param>
         /// </summary>
         public NORSANEX.Operation OpenASync(NORSANEX.MediaTrack mediaTrack) {
-            return _Open(mediaTrack, NORSANEX.Operation.RunType.ASYNC);
+            return _Open(mediaTrack, NORSANEX.Operation.RunType.RunTypeASync);
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace DiskAid.Datasets.Medias {
         /// <param name="mediaTrack">item to copy and  open in media player</param>
         ///  </summary>
         public NORSANEX.Operation OpenSync(NORSANEX.MediaTrack mediaTrack) {
-            return _Open(mediaTrack, NORSANEX.Operation.RunType.SYNC);
+            return _Open(mediaTrack, NORSANEX.Operation.RunType.RunTypeSync);
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace DiskAid.Datasets.Medias {
         /// <param name="mediaTracks">items to copy and  open in media player</param>
         /// </summary>
         public NORSANEX.Operation OpenMultipleASync(List<NORSANEX.MediaTrack> mediaTracks) {
-            return _OpenMultiple(mediaTracks, NORSANEX.Operation.RunType.ASYNC);
+            return _OpenMultiple(mediaTracks, NORSANEX.Operation.RunType.RunTypeASync);
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace DiskAid.Datasets.Medias {
         /// <param name="mediaTracks">items to copy and  open in media player</param>
         ///  </summary>
         public NORSANEX.Operation OpenMultipleSync(List<NORSANEX.MediaTrack> mediaTracks) {
-            return _OpenMultiple(mediaTracks, NORSANEX.Operation.RunType.SYNC);
+            return _OpenMultiple(mediaTracks, NORSANEX.Operation.RunType.RunTypeSync);
         }
 
         /// <summary>

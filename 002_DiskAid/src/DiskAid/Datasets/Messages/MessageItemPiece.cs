@@ -91,7 +91,7 @@ namespace DiskAid.Datasets.Messages {
 				if (messagePieceKind == NORSANEX.MessagePiece.Kind.KindVCard) {
 					return "VCardIcon";
 				}
-				if (messagePieceKind == NORSANEX.MessagePiece.Kind.URLKind) {
+				if (messagePieceKind == NORSANEX.MessagePiece.Kind.KindVLocation) {
 					return "GenericURLIcon";
 				}
 				return "MissingImageIcon";

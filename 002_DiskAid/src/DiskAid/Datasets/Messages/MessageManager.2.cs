@@ -9,47 +9,47 @@ namespace DiskAid.Datasets.Messages
         
         #region Copying
         /// <summary>
-        /// ASync variants pass RunType.Background and Sync variants pass RunType.Foreground. Every
+        /// ASync variants pass RunType.RunTypeASync and Sync variants pass RunType.RunTypeSync. Every
         /// variant returns null instead of an operation when the list is null or empty.
         /// </summary>
         public NORSANEX.Operation CopyItemsAsHTMLASyncToPath(List<NORSANEX.Message> items, string path)
         {
-            return this._CopyItemsAsHTMLToPath(items, path, NORSANEX.Operation.RunType.Background);
+            return this._CopyItemsAsHTMLToPath(items, path, NORSANEX.Operation.RunType.RunTypeASync);
         }
         
         public NORSANEX.Operation CopyItemsAsHTMLSyncToPath(List<NORSANEX.Message> items, string path)
         {
-            return this._CopyItemsAsHTMLToPath(items, path, NORSANEX.Operation.RunType.Foreground);
+            return this._CopyItemsAsHTMLToPath(items, path, NORSANEX.Operation.RunType.RunTypeSync);
         }
         
         public NORSANEX.Operation CopyItemsAsTextASyncToPath(List<NORSANEX.Message> items, string path)
         {
-            return this._CopyItemsAsTextToPath(items, path, NORSANEX.Operation.RunType.Background);
+            return this._CopyItemsAsTextToPath(items, path, NORSANEX.Operation.RunType.RunTypeASync);
         }
         
         public NORSANEX.Operation CopyItemsAsTextSyncToPath(List<NORSANEX.Message> items, string path)
         {
-            return this._CopyItemsAsTextToPath(items, path, NORSANEX.Operation.RunType.Foreground);
+            return this._CopyItemsAsTextToPath(items, path, NORSANEX.Operation.RunType.RunTypeSync);
         }
         
         public NORSANEX.Operation CopyItemsAsCSVASyncToPath(List<NORSANEX.Message> items, string path)
         {
-            return this._CopyItemsAsCSVToPath(items, path, NORSANEX.Operation.RunType.Background);
+            return this._CopyItemsAsCSVToPath(items, path, NORSANEX.Operation.RunType.RunTypeASync);
         }
         
         public NORSANEX.Operation CopyItemsAsCSVSyncToPath(List<NORSANEX.Message> items, string path)
         {
-            return this._CopyItemsAsCSVToPath(items, path, NORSANEX.Operation.RunType.Foreground);
+            return this._CopyItemsAsCSVToPath(items, path, NORSANEX.Operation.RunType.RunTypeSync);
         }
         
         public NORSANEX.Operation CopyItemsAttachmentsASyncToPath(List<NORSANEX.Message> items, string path)
         {
-            return this._CopyItemsAttachmentsToPath(items, path, NORSANEX.Operation.RunType.Background);
+            return this._CopyItemsAttachmentsToPath(items, path, NORSANEX.Operation.RunType.RunTypeASync);
         }
         
         public NORSANEX.Operation CopyItemsAttachmentsSyncToPath(List<NORSANEX.Message> items, string path)
         {
-            return this._CopyItemsAttachmentsToPath(items, path, NORSANEX.Operation.RunType.Foreground);
+            return this._CopyItemsAttachmentsToPath(items, path, NORSANEX.Operation.RunType.RunTypeSync);
         }
         #endregion
         
@@ -59,54 +59,54 @@ namespace DiskAid.Datasets.Messages
         /// </summary>
         public NORSANEX.Operation ExportItemsAsHTMLASync(List<NORSANEX.Message> items, string path)
         {
-            return this._ExportItemsAsHTML(items, path, NORSANEX.Operation.RunType.Background);
+            return this._ExportItemsAsHTML(items, path, NORSANEX.Operation.RunType.RunTypeASync);
         }
         
         public NORSANEX.Operation ExportItemsAsHTMLSync(List<NORSANEX.Message> items, string path)
         {
-            return this._ExportItemsAsHTML(items, path, NORSANEX.Operation.RunType.Foreground);
+            return this._ExportItemsAsHTML(items, path, NORSANEX.Operation.RunType.RunTypeSync);
         }
         
         public NORSANEX.Operation ExportItemsAsTextASync(List<NORSANEX.Message> items)
         {
-            return this._ExportItemsAsText(items, NORSANEX.Operation.RunType.Background);
+            return this._ExportItemsAsText(items, NORSANEX.Operation.RunType.RunTypeASync);
         }
         
         public NORSANEX.Operation ExportItemsAsTextSync(List<NORSANEX.Message> items)
         {
-            return this._ExportItemsAsText(items, NORSANEX.Operation.RunType.Foreground);
+            return this._ExportItemsAsText(items, NORSANEX.Operation.RunType.RunTypeSync);
         }
         
         public NORSANEX.Operation ExportItemsAsCSVASync(List<NORSANEX.Message> items)
         {
-            return this._ExportItemsAsCSV(items, NORSANEX.Operation.RunType.Background);
+            return this._ExportItemsAsCSV(items, NORSANEX.Operation.RunType.RunTypeASync);
         }
         
         public NORSANEX.Operation ExportItemsAsCSVSync(List<NORSANEX.Message> items)
         {
-            return this._ExportItemsAsCSV(items, NORSANEX.Operation.RunType.Foreground);
+            return this._ExportItemsAsCSV(items, NORSANEX.Operation.RunType.RunTypeSync);
         }
         #endregion
         
         #region Opening
         public NORSANEX.Operation OpenASync(NORSANEX.Message message)
         {
-            return this._Open(message, NORSANEX.Operation.RunType.Background);
+            return this._Open(message, NORSANEX.Operation.RunType.RunTypeASync);
         }
         
         public NORSANEX.Operation OpenSync(NORSANEX.Message message)
         {
-            return this._Open(message, NORSANEX.Operation.RunType.Foreground);
+            return this._Open(message, NORSANEX.Operation.RunType.RunTypeSync);
         }
         
         public NORSANEX.Operation OpenMultipleASync(List<NORSANEX.Message> messages)
         {
-            return this._OpenMultiple(messages, NORSANEX.Operation.RunType.Background);
+            return this._OpenMultiple(messages, NORSANEX.Operation.RunType.RunTypeASync);
         }
         
         public NORSANEX.Operation OpenMultipleSync(List<NORSANEX.Message> messages)
         {
-            return this._OpenMultiple(messages, NORSANEX.Operation.RunType.Foreground);
+            return this._OpenMultiple(messages, NORSANEX.Operation.RunType.RunTypeSync);
         }
         #endregion
         

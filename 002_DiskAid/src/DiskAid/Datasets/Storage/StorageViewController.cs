@@ -326,7 +326,7 @@ namespace DiskAid.Datasets.Storage
                 _AutoSelectionCurrentNode = RootItemNode;
                 _AutoSelectionParentStorageItems = AutoSelectionStorageItem.Parents;
                 _AutoSelectionParentStorageItems.RemoveAt(0);
-                if (AutoSelectionStorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.ApplicationDocumentsFolder)
+                if (AutoSelectionStorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderApp)
                     _AutoSelectionParentStorageItems.RemoveAt(0);
                 
                 _StorageTreeView.UnselectAll();
@@ -737,7 +737,7 @@ namespace DiskAid.Datasets.Storage
                 if (pendingOperation.Operation != operation)
                     continue;
 
-                if (operation.OperationStatus == NORSANEX.Operation.Status.Success)
+                if (operation.OperationStatus == NORSANEX.Operation.Status.StatusSuccess)
                 {
                     if (pendingOperation.OperationType == StorageOperation.Type.DragIn)
                     {
@@ -793,7 +793,7 @@ namespace DiskAid.Datasets.Storage
                         parent.RefreshData();
                     }
                 }
-                else if (operation.OperationStatus == NORSANEX.Operation.Status.Failed)
+                else if (operation.OperationStatus == NORSANEX.Operation.Status.StatusFailed)
                 {
                     // Only a failed rename is rolled back locally; other failures leave the tree
                     // as it was, and the entry is still removed from the pending list below.
@@ -921,22 +921,22 @@ namespace DiskAid.Datasets.Storage
             else if (command == MainWindowController.ActionCommands[MainWindowController.ContextMenuInstallAppCommandName])
             {
                 NORSANEX.StorageItem.FSType fsType = contentSelection.FileNode.StorageItem.FSType;
-                return ((fsType == NORSANEX.StorageItem.FSType.Container) && ((contentSelection.FileNode != null && contentSelection.FileNode.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.DiskAidFileToCopyFolder) || (contentSelection.FolderNode != null && contentSelection.FolderNode.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.DiskAidFileToCopyFolder)));
+                return ((fsType == NORSANEX.StorageItem.FSType.FSTypeiOS) && ((contentSelection.FileNode != null && contentSelection.FileNode.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderApps) || (contentSelection.FolderNode != null && contentSelection.FolderNode.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderApps)));
             }
             else if (command == MainWindowController.ActionCommands[MainWindowController.ContextMenuExtractAppCommandName])
             {
                 NORSANEX.StorageItem.FSType fsType = contentSelection.FileNode.StorageItem.FSType;
-                return ((fsType == NORSANEX.StorageItem.FSType.Container) && contentSelection.FileNode != null && contentSelection.FileNode.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.DiskAidFileToExtractFolder);
+                return ((fsType == NORSANEX.StorageItem.FSType.FSTypeiOS) && contentSelection.FileNode != null && contentSelection.FileNode.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderApp);
             }
             else if (command == MainWindowController.ActionCommands[MainWindowController.ContextMenuUninstallAppCommandName])
             {
                 NORSANEX.StorageItem.FSType fsType = contentSelection.FileNode.StorageItem.FSType;
-                return ((fsType == NORSANEX.StorageItem.FSType.Container) && contentSelection.FileNode != null && contentSelection.FileNode.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.DiskAidFileToExtractFolder);
+                return ((fsType == NORSANEX.StorageItem.FSType.FSTypeiOS) && contentSelection.FileNode != null && contentSelection.FileNode.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderApp);
             }
             else if (command == MainWindowController.ActionCommands[MainWindowController.GetInfoCommandName])
             {
                 NORSANEX.StorageItem.SpecialFolder  specialFolder = contentSelection.FileNode.StorageItem.SpecialFolder;
-                return (specialFolder != NORSANEX.StorageItem.SpecialFolder.DeviceRootFolder && specialFolder != NORSANEX.StorageItem.SpecialFolder.DiskAidFileToCopyFolder);
+                return (specialFolder != NORSANEX.StorageItem.SpecialFolder.SpecialFolderRoot && specialFolder != NORSANEX.StorageItem.SpecialFolder.SpecialFolderApps);
             }
             else if (command == MainWindowController.ActionCommands[MainWindowController.DeleteSelectedItemsCommandName])
             {
@@ -1039,7 +1039,7 @@ namespace DiskAid.Datasets.Storage
                 StorageManager.ExternalCacheNeedsUpdate = true;
                 // With an external cache, a refresh under the shared-files or applications roots
                 // reloads the whole root, and the cache flag is set only for the refresh.
-                if (folderNode.Root.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SharedFilesFolder || folderNode.Root.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.ApplicationsFolder)
+                if (folderNode.Root.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderFileApp || folderNode.Root.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderApps)
                     folderNode = folderNode.Root;
             }
 
@@ -1734,7 +1734,7 @@ namespace DiskAid.Datasets.Storage
 
             // Items under the shared-files or applications roots can never be renamed from the
             // content views.
-            if (node.StorageItem.Root.NORSANEXStorageItem.specialFolder() == NORSANEX.StorageItem.SpecialFolder.SharedFilesFolder || node.StorageItem.Root.NORSANEXStorageItem.specialFolder() == NORSANEX.StorageItem.SpecialFolder.ApplicationsFolder)
+            if (node.StorageItem.Root.NORSANEXStorageItem.specialFolder() == NORSANEX.StorageItem.SpecialFolder.SpecialFolderFileApp || node.StorageItem.Root.NORSANEXStorageItem.specialFolder() == NORSANEX.StorageItem.SpecialFolder.SpecialFolderApps)
                 return false;
 
             return (node != null && node.StorageItem != null && node.StorageItem.Editable);

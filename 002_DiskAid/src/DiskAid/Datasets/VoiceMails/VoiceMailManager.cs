@@ -20,13 +20,13 @@ namespace DiskAid.Datasets.VoiceMails
         /// Sync and async variants differ only in RunType. All of them return the Operation started
         /// by the NORSANEX manager.
         /// </summary>
-        public Operation CopyItemsASyncToPath(List<VoiceMail> items, string path) { return _CopyItemsToPath(items, path, Operation.RunType.Asynchronously); }
-        public Operation CopyItemsSyncToPath(List<VoiceMail> items, string path)  { return _CopyItemsToPath(items, path, Operation.RunType.Synchronously); }
+        public Operation CopyItemsASyncToPath(List<VoiceMail> items, string path) { return _CopyItemsToPath(items, path, Operation.RunType.RunTypeASync); }
+        public Operation CopyItemsSyncToPath(List<VoiceMail> items, string path)  { return _CopyItemsToPath(items, path, Operation.RunType.RunTypeSync); }
 
-        public Operation OpenASync(VoiceMail voiceMail) { return _Open(voiceMail, Operation.RunType.Asynchronously); }
-        public Operation OpenSync(VoiceMail voiceMail)  { return _Open(voiceMail, Operation.RunType.Synchronously); }
-        public Operation OpenMultipleASync(List<VoiceMail> voiceMails)  { return _OpenMultiple(voiceMails, Operation.RunType.Asynchronously); }
-        public Operation OpenMultipleSync(List<VoiceMail> voiceMails)   { return _OpenMultiple(voiceMails, Operation.RunType.Synchronously); }
+        public Operation OpenASync(VoiceMail voiceMail) { return _Open(voiceMail, Operation.RunType.RunTypeASync); }
+        public Operation OpenSync(VoiceMail voiceMail)  { return _Open(voiceMail, Operation.RunType.RunTypeSync); }
+        public Operation OpenMultipleASync(List<VoiceMail> voiceMails)  { return _OpenMultiple(voiceMails, Operation.RunType.RunTypeASync); }
+        public Operation OpenMultipleSync(List<VoiceMail> voiceMails)   { return _OpenMultiple(voiceMails, Operation.RunType.RunTypeSync); }
         #endregion
 
         public VoiceMailManager(NORSANEX.VoiceMailManager voiceMailManager)

@@ -56,12 +56,12 @@ namespace DiskAid.Datasets.VoiceMemos
 
         public Operation CopyItemsASyncToPath(List<VoiceMemo> items, string path)
         {
-            return _CopyItemsToPath(items, path, Operation.RunType.ASync);
+            return _CopyItemsToPath(items, path, Operation.RunType.RunTypeASync);
         }
 
         public Operation CopyItemsSyncToPath(List<VoiceMemo> items, string path)
         {
-            return _CopyItemsToPath(items, path, Operation.RunType.Sync);
+            return _CopyItemsToPath(items, path, Operation.RunType.RunTypeSync);
         }
 
         #endregion
@@ -70,22 +70,22 @@ namespace DiskAid.Datasets.VoiceMemos
 
         public Operation OpenASync(VoiceMemo voiceMemo)
         {
-            return _Open(voiceMemo, Operation.RunType.ASync);
+            return _Open(voiceMemo, Operation.RunType.RunTypeASync);
         }
 
         public Operation OpenSync(VoiceMemo voiceMemo)
         {
-            return _Open(voiceMemo, Operation.RunType.Sync);
+            return _Open(voiceMemo, Operation.RunType.RunTypeSync);
         }
 
         public Operation OpenMultipleASync(List<VoiceMemo> voiceMemos)
         {
-            return _OpenMultiple(voiceMemos, Operation.RunType.ASync);
+            return _OpenMultiple(voiceMemos, Operation.RunType.RunTypeASync);
         }
 
         public Operation OpenMultipleSync(List<VoiceMemo> voiceMemos)
         {
-            return _OpenMultiple(voiceMemos, Operation.RunType.Sync);
+            return _OpenMultiple(voiceMemos, Operation.RunType.RunTypeSync);
         }
 
         #endregion

@@ -167,7 +167,7 @@ namespace DiskAid.Datasets.iOSApps
             {
                 // Failed or cancelled operations are still removed from the pending lists, but the
                 // view is only refreshed on completion.
-                if (operation.OperationStatus == Operation.Status.COMPLETED)
+                if (operation.OperationStatus == Operation.Status.StatusSuccess)
                 {
                     // Drops the uninstalled app from navigation history so it cannot be returned
                     // to.

@@ -16,17 +16,17 @@ namespace DiskAid.Datasets.iOSApps
 
         public StorageFileAppViewController(Device device) : base(device)
         {
-            if (device.type() != Device.Type.IOS_DEVICE) return;
+            if (device.type() != Device.Type.TypeiOS) return;
 
             Device.ElementSet elementSet = (Device.ElementSet)device.elementSet();
             iOSDevice iosDevice = device.convertToType<iOSDevice>();
 
             // The Pro variant is checked first, so it is chosen when both apps are present.
-            if ((elementSet & Device.ElementSet.FILE_APP_PRO) != 0 && iosDevice.fileAppProInstalled())
+            if ((elementSet & Device.ElementSet.ElementSetFileAppPro) != 0 && iosDevice.fileAppProInstalled())
             {
                 this.RootItemNode = new StorageItemNode(StorageItem.StorageItemForFileAppProDocumentsOnDevice(device));
             }
-            else if ((elementSet & Device.ElementSet.FILE_APP) != 0 && iosDevice.fileAppInstalled())
+            else if ((elementSet & Device.ElementSet.ElementSetFileApp) != 0 && iosDevice.fileAppInstalled())
             {
                 this.RootItemNode = new StorageItemNode(StorageItem.StorageItemForFileAppDocumentsOnDevice(device));
             }

@@ -14,34 +14,34 @@ class DeviceListener {
 		_Observer = new GenericObserver(notification =>
 										{
 											var infos = notification.infos();
-											Debug.WriteLine("C# notification received: " + notification.name() + " - " + infos + " (" + infos.Count + ")");
+											Debug.Dorbetra.WriteLine("C# notification received: " + notification.name() + " - " + infos + " (" + infos.Count + ")");
 											if (notification.name() == DeviceManager.NotificationDeviceAvailable
 												|| notification.name() == DeviceManager.NotificationDeviceConnectionFailed
 												|| notification.name() == DeviceManager.NotificationDeviceRemoved
 												|| notification.name() == DeviceManager.NotificationDeviceStatusChanged)
 											{
 												iOSDevice device = null;
-												Debug.WriteLine("Device notification: ");
+												Debug.Dorbetra.WriteLine("Device notification: ");
 												// Only the first entry under the device key is
 												// converted and logged; if none matches, device
 												// stays null.
 												foreach (KeyValuePair<string, BasicObject> pair in infos) {
 													if (pair.Key == DeviceManager.NotificationInfoKeyDevice) {
 														device = pair.Value.convertToType<iOSDevice>();
-														Debug.WriteLine("    Name:        " + device.name());
-														Debug.WriteLine("    UDID:        " + device.udid());
-														Debug.WriteLine("    Type:        " + device.type());
-														Debug.WriteLine("    Color:       " + device.deviceColor());
-														Debug.WriteLine("    Status:      " + device.status());
-														Debug.WriteLine("    Interface:   " + device.interfaceType());
+														Debug.Dorbetra.WriteLine("    Name:        " + device.name());
+														Debug.Dorbetra.WriteLine("    UDID:        " + device.udid());
+														Debug.Dorbetra.WriteLine("    Type:        " + device.type());
+														Debug.Dorbetra.WriteLine("    Color:       " + device.deviceColor());
+														Debug.Dorbetra.WriteLine("    Status:      " + device.status());
+														Debug.Dorbetra.WriteLine("    Interface:   " + device.interfaceType());
 														// Casting to the enums makes the sets log by name
 														// rather than as bare numbers.
-														Debug.WriteLine("    Element set: " + (Device.ElementSet)device.elementSet());
-														Debug.WriteLine("    Feature set: " + (Device.FeatureSet)device.featureSet());
+														Debug.Dorbetra.WriteLine("    Element set: " + (Device.ElementSet)device.elementSet());
+														Debug.Dorbetra.WriteLine("    Feature set: " + (Device.FeatureSet)device.featureSet());
 														break;
 													}
 												}
-												if (device != null && device.status() == Device.Status.NotConnected) {
+												if (device != null && device.status() == Device.Status.StatusDisconnected) {
 													return;
 												}
 											}
@@ -51,11 +51,11 @@ class DeviceListener {
 													 || notification.name() == Operation.NotificationOperationPaused
 													 || notification.name() == Operation.NotificationOperationResumed)
 											{
-												Debug.WriteLine("Operation notification: " + infos);
+												Debug.Dorbetra.WriteLine("Operation notification: " + infos);
 												// Operation entries are logged as raw key and value,
 												// with no conversion of the values.
 												foreach (KeyValuePair<string, BasicObject> pair in infos) {
-													Debug.WriteLine("    " + pair.Key + ": " + pair.Value);
+													Debug.Dorbetra.WriteLine("    " + pair.Key + ": " + pair.Value);
 												}
 											}
 										}, DeviceManager.NotificationDeviceAvailable,

@@ -129,14 +129,14 @@ namespace Externals.Datasets.BaseClasses
                 key = NORSANEX.DatasetManager.NotificationInfoKeyMessage;
                 userInfo[key] = infos[key].convertToType<StringObject>().value();
 
-                if (notificationStatus == NORSANEX.DatasetManager.NotificationStatus.InProgress)
+                if (notificationStatus == NORSANEX.DatasetManager.NotificationStatus.NotificationStatusDataUpdateInProgress)
                 {
                     key = NORSANEX.DatasetManager.NotificationInfoKeyProgressPercent;
                     // A missing percent becomes 0.0, so readers can always unbox a double while
                     // the status is InProgress.
                     if (!infos.ContainsKey(key) || infos[key] == null)
                     {
-                        Debugging.Obbevik.Log("Status is 'InProgress', but NotificationInfoKeyProgressPercent is null...\nSetting 0 for DatasetManagerNotificationInfoKeyProgressPercent");
+                        NORSANEX.Debugging.Obbevik.Log("Status is 'InProgress', but NotificationInfoKeyProgressPercent is null...\nSetting 0 for DatasetManagerNotificationInfoKeyProgressPercent");
                         userInfo[key] = (double)0;
                     }
                     else
@@ -152,7 +152,7 @@ namespace Externals.Datasets.BaseClasses
             }
             else
             {
-                Debugging.Obbevik.Warning("notification.infos() is null !\nuserInfo should always contain at least 1 key (NORSANEX.ErrorObject.NotificationInfoKeyError)");
+                NORSANEX.Debugging.Obbevik.Warning("notification.infos() is null !\nuserInfo should always contain at least 1 key (NORSANEX.ErrorObject.NotificationInfoKeyError)");
                 // Notifications without infos are dropped, and the status does not change.
                 return;
             }
@@ -168,23 +168,23 @@ namespace Externals.Datasets.BaseClasses
                 }
             }
 
-            if (notificationStatus == NORSANEX.DatasetManager.NotificationStatus.Pending)
+            if (notificationStatus == NORSANEX.DatasetManager.NotificationStatus.NotificationStatusDataUpdateStarted)
             {
-                Debugging.Obbevik.Log("Update Started: " + userInfo[NORSANEX.DatasetManager.NotificationInfoKeyMessage]);
+                NORSANEX.Debugging.Obbevik.Log("Update Started: " + userInfo[NORSANEX.DatasetManager.NotificationInfoKeyMessage]);
                 UpdateRequestDidStart(notification);
                 if (DatasetManagerDelegate != null)
                     application.Dispatcher.Invoke(new System.Action(delegate() { DatasetManagerDelegate.DatasetManagerUpdateDidStart(this, notification); }));
             }
-            else if (notificationStatus == NORSANEX.DatasetManager.NotificationStatus.InProgress)
+            else if (notificationStatus == NORSANEX.DatasetManager.NotificationStatus.NotificationStatusDataUpdateInProgress)
             {
-                Debugging.Obbevik.Log("Update InProgress: " + userInfo[NORSANEX.DatasetManager.NotificationInfoKeyMessage]);
+                NORSANEX.Debugging.Obbevik.Log("Update InProgress: " + userInfo[NORSANEX.DatasetManager.NotificationInfoKeyMessage]);
                 UpdateRequestInProgress(notification);
                 if (DatasetManagerDelegate != null)
                     application.Dispatcher.Invoke(new System.Action(delegate() { DatasetManagerDelegate.DatasetManagerUpdateInProgress(this, notification); }));
             }
-            else if (notificationStatus == NORSANEX.DatasetManager.NotificationStatus.Ended)
+            else if (notificationStatus == NORSANEX.DatasetManager.NotificationStatus.NotificationStatusDataUpdateEnded)
             {
-                Debugging.Obbevik.Log("Update Ended: " + userInfo[NORSANEX.DatasetManager.NotificationInfoKeyMessage]);
+                NORSANEX.Debugging.Obbevik.Log("Update Ended: " + userInfo[NORSANEX.DatasetManager.NotificationInfoKeyMessage]);
                 // Ended is the only status that marks data as available, and it updates both the
                 // current and the fallback status.
                 CurrentUpdateStatus = UpdateStatus.DataAvaiable;
@@ -197,7 +197,7 @@ namespace Externals.Datasets.BaseClasses
             else
             {
                 // Unknown statuses are only logged; CurrentUpdateStatus is left as it was.
-                Debugging.Obbevik.Warning("Received unmanaged status number {0} for notification named: {1}", (int)notificationStatus, notification.name());
+                NORSANEX.Debugging.Obbevik.Warning("Received unmanaged status number {0} for notification named: {1}", (int)notificationStatus, notification.name());
             }
         }
 
@@ -210,7 +210,7 @@ namespace Externals.Datasets.BaseClasses
         public abstract void UpdateRequestDidEnd(Notification notification);
         public virtual void UpdateDidFailWithError(ErrorObject error)
         {
-            Debugging.Obbevik.Error("Error: Could not update the data...\nMessage: " + error.message());
+            NORSANEX.Debugging.Obbevik.Error("Error: Could not update the data...\nMessage: " + error.message());
         }
         #endregion
     }

@@ -360,7 +360,7 @@ namespace Externals.Datasets.Storage
                     }
                 }
 
-                if (status == DatasetManager.NotificationStatus.Start)
+                if (status == DatasetManager.NotificationStatus.NotificationStatusDataUpdateStarted)
                 {
                     Debugging.Obbevik.Log("Update Started: " + userInfo[DatasetManager.NotificationInfoKeyMessage]);
                     UpdateRequestDidStart(notification);
@@ -372,7 +372,7 @@ namespace Externals.Datasets.Storage
                         }));
                     }
                 }
-                else if (status == DatasetManager.NotificationStatus.InProgress)
+                else if (status == DatasetManager.NotificationStatus.NotificationStatusDataUpdateInProgress)
                 {
                     Debugging.Obbevik.Log("Update InProgress: " + userInfo[DatasetManager.NotificationInfoKeyMessage]);
                     UpdateRequestInProgress(notification);
@@ -385,7 +385,7 @@ namespace Externals.Datasets.Storage
                         }));
                     }
                 }
-                else if (status == DatasetManager.NotificationStatus.End)
+                else if (status == DatasetManager.NotificationStatus.NotificationStatusDataUpdateEnded)
                 {
                     Debugging.Obbevik.Log("Update Ended: " + userInfo[DatasetManager.NotificationInfoKeyMessage]);
                     // The children are rebuilt before the status becomes DataAvailable, so readers

@@ -34,7 +34,7 @@ namespace Externals.Datasets.Storage
 			FileSystemUtils.ShellIconSize.Large,
 			FileSystemUtils.ShellIconSize.Small,
 			FileSystemUtils.ShellIconSize.ExtraLarge,
-			FileSystemUtils.ShellIconSize.SysSmall,
+			FileSystemUtils.ShellIconSize.System,
 			FileSystemUtils.ShellIconSize.Jumbo
 		};
 
@@ -170,32 +170,32 @@ namespace Externals.Datasets.Storage
 				{
 					bool generatingThumbnail = false;
 										
-					if(this.StorageItem.SpecialFolder != NORSANEX.StorageItem.SpecialFolder.None)
+					if(this.StorageItem.SpecialFolder != NORSANEX.StorageItem.SpecialFolder.SpecialFolderNo)
 					{
-						if		(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.Root)
+						if		(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderRoot)
 							_IconNamed = "BrowserRootIcon";
-						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.Media)
+						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderMedia)
 							_IconNamed = "BrowserMediaIcon";
-						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.Apps)
+						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderApps)
 							_IconNamed = "BrowserAppsIcon";
-						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.Documents)
+						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderApp)
 							_IconNamed = "BrowserDocumentsIcon";
-						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.CameraRoll)
+						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderDCIM)
 							_IconNamed = "SidebarCameraRollIcon";
-						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.Photos)
+						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderPhotoDataSync)
 							_IconNamed = "SidebarPhotosIcon";
-						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.Pictures)
+						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderPhotoStream)
 							_IconNamed = "BrowserPicturesIcon";
-						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.FilesApp)
+						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderFileApp)
 						{
 							if (this.StorageItem.NORSANEXStorageItem.appBundleID() == NORSANEX.NORSANEXToolKit.PASSWORD_FILEAPP)
 								_IconNamed = NORSANEX.NORSANEXToolKit.PASSWORD_FILEAPP;
 							else
 								_IconNamed = NORSANEX.NORSANEXToolKit.PASSWORD_FILEAPP_PRO;
 						}
-						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.Storage)
+						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderStorage)
 							_IconNamed = "SidebarStorageIcon";
-						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.CustomIcon)
+						else if	(this.StorageItem.SpecialFolder == NORSANEX.StorageItem.SpecialFolder.SpecialFolderUSBKey)
 							_IconNamed = this.StorageItem.IconPath;
 
 

@@ -38,19 +38,19 @@ namespace Externals.Datasets.Storage {
     /// Storage OPEN section
     /// </summary>
     public NORSANEX.Operation OpenStorageItemSync(StorageItem storageItem) {
-      return _OpenStorageItem(storageItem, NORSANEX.Operation.RunType.SYNC);
+      return _OpenStorageItem(storageItem, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation OpenStorageItemASync(StorageItem storageItem) {
-      return _OpenStorageItem(storageItem, NORSANEX.Operation.RunType.ASYNC);
+      return _OpenStorageItem(storageItem, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     public NORSANEX.Operation OpenStorageItemsSync(List<StorageItem> storageItems) {
-      return _OpenStorageItems(storageItems, NORSANEX.Operation.RunType.SYNC);
+      return _OpenStorageItems(storageItems, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation OpenStorageItemsASync(List<StorageItem> storageItems) {
-      return _OpenStorageItems(storageItems, NORSANEX.Operation.RunType.ASYNC);
+      return _OpenStorageItems(storageItems, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
 
@@ -58,30 +58,30 @@ namespace Externals.Datasets.Storage {
     /// Storage SAVE LOCAL MODIFICATION
     /// </summary>
     public NORSANEX.Operation SaveLocalModificationSync(StorageItem item, StorageItem targetItem) {
-      return _SaveLocalModification(item, targetItem, NORSANEX.Operation.RunType.SYNC);
+      return _SaveLocalModification(item, targetItem, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation SaveLocalModificationASync(StorageItem item, StorageItem targetItem) {
-      return _SaveLocalModification(item, targetItem, NORSANEX.Operation.RunType.ASYNC);
+      return _SaveLocalModification(item, targetItem, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     /// <summary>
     /// Storage CREATE DIRECTORY
     /// </summary>
     public NORSANEX.Operation CreateDirectoryWithDestinationStorageItemSync(StorageItem destinationStorageItem) {
-      return _CreateDirectoryWithDestinationStorageItem(destinationStorageItem, NORSANEX.Operation.RunType.SYNC);
+      return _CreateDirectoryWithDestinationStorageItem(destinationStorageItem, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation CreateDirectoryWithDestinationStorageItemASync(StorageItem destinationStorageItem) {
-      return _CreateDirectoryWithDestinationStorageItem(destinationStorageItem, NORSANEX.Operation.RunType.ASYNC);
+      return _CreateDirectoryWithDestinationStorageItem(destinationStorageItem, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     public NORSANEX.Operation CreateDirectoryWithDestinationURLSync(string destinationURL) {
-      return _CreateDirectoryWithDestinationURL(destinationURL, NORSANEX.Operation.RunType.SYNC);
+      return _CreateDirectoryWithDestinationURL(destinationURL, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation CreateDirectoryWithDestinationURLASync(string destinationURL) {
-      return _CreateDirectoryWithDestinationURL(destinationURL, NORSANEX.Operation.RunType.ASYNC);
+      return _CreateDirectoryWithDestinationURL(destinationURL, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
 
@@ -89,35 +89,35 @@ namespace Externals.Datasets.Storage {
     /// Storage COPY
     /// </summary>
     public NORSANEX.Operation CopyStorageItemSync(StorageItem storageItem, StorageItem destinationStorageItem) {
-      return _CopyStorageItem(storageItem, destinationStorageItem, NORSANEX.Operation.RunType.SYNC);
+      return _CopyStorageItem(storageItem, destinationStorageItem, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation CopyStorageItemASync(StorageItem storageItem, StorageItem destinationStorageItem) {
-      return _CopyStorageItem(storageItem, destinationStorageItem, NORSANEX.Operation.RunType.ASYNC);
+      return _CopyStorageItem(storageItem, destinationStorageItem, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     public NORSANEX.Operation CopyStorageItemsSync(List<StorageItem> storageItems, StorageItem destinationStorageItem) {
-      return _CopyStorageItems(storageItems, destinationStorageItem, NORSANEX.Operation.RunType.SYNC);
+      return _CopyStorageItems(storageItems, destinationStorageItem, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation CopyStorageItemsASync(List<StorageItem> storageItems, StorageItem destinationStorageItem) {
-      return _CopyStorageItems(storageItems, destinationStorageItem, NORSANEX.Operation.RunType.ASYNC);
+      return _CopyStorageItems(storageItems, destinationStorageItem, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     public NORSANEX.Operation CopyURLSync(string url, string destinationURL) {
-      return _CopyURL(url, destinationURL, NORSANEX.Operation.RunType.SYNC);
+      return _CopyURL(url, destinationURL, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation CopyURLASync(string url, string destinationURL) {
-      return _CopyURL(url, destinationURL, NORSANEX.Operation.RunType.ASYNC);
+      return _CopyURL(url, destinationURL, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     public NORSANEX.Operation CopyURLsSync(List<string> urls, string destinationURL) {
-      return _CopyURLs(urls, destinationURL, NORSANEX.Operation.RunType.SYNC);
+      return _CopyURLs(urls, destinationURL, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation CopyURLsASync(List<string> urls, string destinationURL) {
-      return _CopyURLs(urls, destinationURL, NORSANEX.Operation.RunType.ASYNC);
+      return _CopyURLs(urls, destinationURL, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
 
@@ -125,35 +125,35 @@ namespace Externals.Datasets.Storage {
     /// Storage MOVE
     /// </summary>
     public NORSANEX.Operation MoveStorageItemSync(StorageItem storageItem, StorageItem destinationStorageItem) {
-      return _MoveStorageItem(storageItem, destinationStorageItem, NORSANEX.Operation.RunType.SYNC);
+      return _MoveStorageItem(storageItem, destinationStorageItem, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation MoveStorageItemASync(StorageItem storageItem, StorageItem destinationStorageItem) {
-      return _MoveStorageItem(storageItem, destinationStorageItem, NORSANEX.Operation.RunType.ASYNC);
+      return _MoveStorageItem(storageItem, destinationStorageItem, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     public NORSANEX.Operation MoveStorageItemsSync(List<StorageItem> storageItems, StorageItem destinationStorageItem) {
-      return _MoveStorageItems(storageItems, destinationStorageItem, NORSANEX.Operation.RunType.SYNC);
+      return _MoveStorageItems(storageItems, destinationStorageItem, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation MoveStorageItemsASync(List<StorageItem> storageItems, StorageItem destinationStorageItem) {
-      return _MoveStorageItems(storageItems, destinationStorageItem, NORSANEX.Operation.RunType.ASYNC);
+      return _MoveStorageItems(storageItems, destinationStorageItem, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     public NORSANEX.Operation MoveURLSync(string url, string destinationURL) {
-      return _MoveURL(url, destinationURL, NORSANEX.Operation.RunType.SYNC);
+      return _MoveURL(url, destinationURL, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation MoveURLASync(string url, string destinationURL) {
-      return _MoveURL(url, destinationURL, NORSANEX.Operation.RunType.ASYNC);
+      return _MoveURL(url, destinationURL, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     public NORSANEX.Operation MoveURLsSync(List<string> urls, string destinationURL) {
-      return _MoveURLs(urls, destinationURL, NORSANEX.Operation.RunType.SYNC);
+      return _MoveURLs(urls, destinationURL, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation MoveURLsASync(List<string> urls, string destinationURL) {
-      return _MoveURLs(urls, destinationURL, NORSANEX.Operation.RunType.ASYNC);
+      return _MoveURLs(urls, destinationURL, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
 
@@ -161,19 +161,19 @@ namespace Externals.Datasets.Storage {
     /// Storage RENAME
     /// </summary>
     public NORSANEX.Operation RenameStorageItemSync(StorageItem storageItem, string newName) {
-      return _RenameStorageItem(storageItem, newName, NORSANEX.Operation.RunType.SYNC);
+      return _RenameStorageItem(storageItem, newName, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation RenameStorageItemASync(StorageItem storageItem, string newName) {
-      return _RenameStorageItem(storageItem, newName, NORSANEX.Operation.RunType.ASYNC);
+      return _RenameStorageItem(storageItem, newName, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     public NORSANEX.Operation RenameURLSync(string url, string newName) {
-      return _RenameURL(url, newName, NORSANEX.Operation.RunType.SYNC);
+      return _RenameURL(url, newName, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation RenameURLASync(string url, string newName) {
-      return _RenameURL(url, newName, NORSANEX.Operation.RunType.ASYNC);
+      return _RenameURL(url, newName, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
 
@@ -181,35 +181,35 @@ namespace Externals.Datasets.Storage {
     /// Storage REMOVE
     /// </summary>
     public NORSANEX.Operation RemoveStorageItemSync(StorageItem storageItem) {
-      return _RemoveStorageItem(storageItem, NORSANEX.Operation.RunType.SYNC);
+      return _RemoveStorageItem(storageItem, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation RemoveStorageItemASync(StorageItem storageItem) {
-      return _RemoveStorageItem(storageItem, NORSANEX.Operation.RunType.ASYNC);
+      return _RemoveStorageItem(storageItem, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     public NORSANEX.Operation RemoveStorageItemsSync(List<StorageItem> storageItems) {
-      return _RemoveStorageItems(storageItems, NORSANEX.Operation.RunType.SYNC);
+      return _RemoveStorageItems(storageItems, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation RemoveStorageItemsASync(List<StorageItem> storageItems) {
-      return _RemoveStorageItems(storageItems, NORSANEX.Operation.RunType.ASYNC);
+      return _RemoveStorageItems(storageItems, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     public NORSANEX.Operation RemoveURLSync(string url) {
-      return _RemoveURL(url, NORSANEX.Operation.RunType.SYNC);
+      return _RemoveURL(url, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation RemoveURLASync(string url) {
-      return _RemoveURL(url, NORSANEX.Operation.RunType.ASYNC);
+      return _RemoveURL(url, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
     public NORSANEX.Operation RemoveURLsSync(List<string> urls) {
-      return _RemoveURLs(urls, NORSANEX.Operation.RunType.SYNC);
+      return _RemoveURLs(urls, NORSANEX.Operation.RunType.RunTypeSync);
     }
 
     public NORSANEX.Operation RemoveURLsASync(List<string> urls) {
-      return _RemoveURLs(urls, NORSANEX.Operation.RunType.ASYNC);
+      return _RemoveURLs(urls, NORSANEX.Operation.RunType.RunTypeASync);
     }
 
 
@@ -261,7 +261,7 @@ namespace Externals.Datasets.Storage {
     public NORSANEX.Operation InstallApp (List<StorageItem> items) {
       // App install, uninstall and extract only apply to iOS devices. Any other device type yields
       // null rather than an error.
-      if (RootItem.Device.type () != Device.Type.IOS) {
+      if (RootItem.Device.type () != Device.Type.TypeiOS) {
         return null;
       }
       NORSANEX.StorageiOSManager iOSStorageManager;
@@ -278,11 +278,11 @@ namespace Externals.Datasets.Storage {
       }
       // Always runs ASYNC whatever the caller wants. The returned Operation has to be tracked by
       // the caller to see completion.
-      return iOSStorageManager.installApp (objectVector, NORSANEX.Operation.RunType.ASYNC).unsafePointer();
+      return iOSStorageManager.installApp (objectVector, NORSANEX.Operation.RunType.RunTypeASync).unsafePointer();
     }
 
     public NORSANEX.Operation UninstallApp (List<StorageItem> items) {
-      if (RootItem.Device.type () != Device.Type.IOS) {
+      if (RootItem.Device.type () != Device.Type.TypeiOS) {
         return null;
       }
       NORSANEX.StorageiOSManager iOSStorageManager;
@@ -297,11 +297,11 @@ namespace Externals.Datasets.Storage {
       }
 			// Always ASYNC. An empty list is passed through to the NORSANEX call unchecked, unlike the
 			// private batch helpers below.
-			return iOSStorageManager.uninstallApp (objectVector, NORSANEX.Operation.RunType.ASYNC).unsafePointer();
+			return iOSStorageManager.uninstallApp (objectVector, NORSANEX.Operation.RunType.RunTypeASync).unsafePointer();
     }
 
     public NORSANEX.Operation ExtractApp (List<StorageItem> items, StorageItem destination) {
-      if (RootItem.Device.type () != Device.Type.IOS) {
+      if (RootItem.Device.type () != Device.Type.TypeiOS) {
         return null;
       }
       NORSANEX.StorageiOSManager iOSStorageManager;
@@ -316,7 +316,7 @@ namespace Externals.Datasets.Storage {
       }
 			// Always ASYNC. destination must be non-null, since its NORSANEXStorageItem is read
 			// directly.
-			return iOSStorageManager.extractApp (objectVector, destination.NORSANEXStorageItem, NORSANEX.Operation.RunType.ASYNC).unsafePointer();
+			return iOSStorageManager.extractApp (objectVector, destination.NORSANEXStorageItem, NORSANEX.Operation.RunType.RunTypeASync).unsafePointer();
     }
 
     private NORSANEX.Operation _OpenStorageItem(StorageItem storageItem, NORSANEX.Operation.RunType runType) {
@@ -474,7 +474,7 @@ namespace Externals.Datasets.Storage {
             // when using the photo library => simulate a cache for directories/ items, cause the StorageAPI cannot refresh the photolibrary data automatically
             _storageManager = new StorageManager(rootItem.Device.storagePhotoLibraryManager());
             _storageManager.HasExternalCache = true;
-          } else if (rootItem.Device.type() == Device.Type.IOS && sManager == rootItem.Device.convertToType<NORSANEX.iOSDevice>().storageCameraRollManager()) {
+          } else if (rootItem.Device.type() == Device.Type.TypeiOS && sManager == rootItem.Device.convertToType<NORSANEX.iOSDevice>().storageCameraRollManager()) {
             // uses the internal cameraroll storage manager, caches the storageItems that are needed (thumbnails after performRequestOnStorageItemsSync, fileMetaData after performRequestOnStorageItemSync, )
             _storageManager = new StorageManager(sManager);
             _storageManager.HasExternalCache = true;
