@@ -41,12 +41,16 @@ namespace DiskAid.Datasets.DeviceInfo
     // Overriden
     public override bool ValidateCommand(RoutedCommand command)
     {
-      // The base result is ignored. This view enables only refresh for every device, plus the
-      // actions, info, more, auto-backup and backup-password commands for iOS.
+      // The base result is ignored. This view enables refresh and forget for every device, plus
+      // the actions, info, more, backup, restore, clone, auto-backup, backup-password, iTunes
+      // backup deletion, rename, export and cache commands for iOS.
       base.ValidateCommand(command);
 
       if (command == DiskAid.MainWindow.MainWindowController.ActionCommands[DiskAid.MainWindow.MainWindowController.RefreshContentDataCommandName])
         return true;
+
+      if (command == MainWindowController.ActionCommands[MainWindowController.ForgetDeviceCommandName])
+        return Device != null;
 
       if ((Device != null) && (Device.type() == NORSANEX.Device.Type.TypeiOS))
       {
@@ -62,6 +66,15 @@ namespace DiskAid.Datasets.DeviceInfo
         if (command == DiskAid.MainWindow.MainWindowController.ActionCommands[DiskAid.MainWindow.MainWindowController.ToggleAutoBackupDeviceCommandName])
           return true;
         if (command == DiskAid.MainWindow.MainWindowController.ActionCommands[DiskAid.MainWindow.MainWindowController.ChangeBackupPasswordCommandName])
+          return true;
+
+        if (command == MainWindowController.ActionCommands[MainWindowController.BackupDeviceCommandName]
+          || command == MainWindowController.ActionCommands[MainWindowController.RestoreDeviceCommandName]
+          || command == MainWindowController.ActionCommands[MainWindowController.CloneDeviceCommandName]
+          || command == MainWindowController.ActionCommands[MainWindowController.DeleteDeviceiTunesBackupCommandName]
+          || command == MainWindowController.ActionCommands[MainWindowController.ChangeDeviceNameCommandName]
+          || command == MainWindowController.ActionCommands[MainWindowController.ExportDeviceInfosCommandName]
+          || command == MainWindowController.ActionCommands[MainWindowController.RemoveDeviceFromCacheCommandName])
           return true;
       }
 
@@ -110,6 +123,104 @@ namespace DiskAid.Datasets.DeviceInfo
       if (backup != null)
         backup.changePasswordASync();
     }
+
+    #region Device commands
+
+    /// <summary>
+    /// Covers the main window with the backup wizard for this device until it is cancelled or
+    /// the backup is started.
+    /// </summary>
+    public void BackupDevice(ExecutedRoutedEventArgs e)
+    {
+      var d = Device as NORSANEX.iOSDevice;
+      if (d == null)
+        return;
+
+      MainWindowController.ShowModalView(new Backups.BackupWindowPageController(d));
+    }
+
+    /// <summary>
+    /// The restore wizard lists the backups on the computer; the one chosen is restored to this
+    /// device.
+    /// </summary>
+    public void RestoreDevice(ExecutedRoutedEventArgs e)
+    {
+      var d = Device as NORSANEX.iOSDevice;
+      if (d == null)
+        return;
+
+      MainWindowController.ShowModalView(new Backups.RestoreWindowPageController(d, Backups.RestoreWindowDisplayMode.Restore));
+    }
+
+    /// <summary>
+    /// The same wizard in clone mode lists the other connected devices, which get this device's
+    /// backup.
+    /// </summary>
+    public void CloneDevice(ExecutedRoutedEventArgs e)
+    {
+      var d = Device as NORSANEX.iOSDevice;
+      if (d == null)
+        return;
+
+      MainWindowController.ShowModalView(new Backups.RestoreWindowPageController(d, Backups.RestoreWindowDisplayMode.Clone));
+    }
+
+    /// <summary>
+    /// The toolkit asks for confirmation through its user interaction notifications before it
+    /// deletes the device's iTunes backup.
+    /// </summary>
+    public void DeleteDeviceiTunesBackup(ExecutedRoutedEventArgs e)
+    {
+      var d = Device as NORSANEX.iOSDevice;
+      if (d != null)
+        d.deleteiTunesBackupASync();
+    }
+
+    /// <summary>
+    /// The toolkit asks for the new name through its user interaction notifications; the view is
+    /// updated by the device info refresh that follows.
+    /// </summary>
+    public void ChangeDeviceName(ExecutedRoutedEventArgs e)
+    {
+      var d = Device as NORSANEX.iOSDevice;
+      if (d != null)
+        d.changeNameASync();
+    }
+
+    /// <summary>
+    /// Saves the device infos to a text or CSV file, named after the device by default. A
+    /// cancelled dialog saves nothing.
+    /// </summary>
+    public void ExportDeviceInfos(ExecutedRoutedEventArgs e)
+    {
+      var d = Device as NORSANEX.iOSDevice;
+      if (d == null)
+        return;
+
+      var path = Externals.UICustom.DialogBox.DialogBoxWindow.ShowSaveDialog(null, d.name(), ".txt", "Text Files(*.txt)|*.txt|Comma Delimited(*.csv)|*.csv", MainWindowController);
+      if (path == null)
+        return;
+
+      d.exportDeviceInfos(path);
+    }
+
+    public void RemoveDeviceFromCache(ExecutedRoutedEventArgs e)
+    {
+      var d = Device as NORSANEX.iOSDevice;
+      if (d != null)
+        d.removeFromCacheASync();
+    }
+
+    /// <summary>
+    /// The device manager then posts the device's status change, which updates the sidebar.
+    /// </summary>
+    public void ForgetDevice(ExecutedRoutedEventArgs e)
+    {
+      if (Device != null)
+        Device.forgetASync();
+    }
+
+    #endregion
 
     #region Events callbacks
 
