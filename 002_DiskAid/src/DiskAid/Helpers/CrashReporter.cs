@@ -211,7 +211,9 @@ namespace DiskAid.Helpers
             str += this.ApplicationContext + "\n";
             str += "\n";
             str += this._GetExceptionInfo(e);
-            // Overwrites any earlier report, so only the last exception is kept.
+            // Overwrites any earlier report, so only the last exception is kept. The folder may
+            // not exist yet on a first run.
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(this._CrashReportPath));
             File.WriteAllText(this._CrashReportPath, str);
         }
         /// <summary>
