@@ -312,15 +312,13 @@ namespace NORSANEX.Native
 
         public bool isiCloudAvailable() { return Folder != "" && Directory.Exists(Folder); }
 
+        /// <summary>
+        /// The iCloud storage, rooted at "icloud:///" (the app routes its roots by that scheme).
+        /// </summary>
         public StorageManager storageManager()
         {
             lock (this)
-            {
-                string url = new Uri(Path.GetFullPath(Folder == "" ? "." : Folder)).AbsoluteUri;
-                if (_Storage == null || _Storage.rootItem().Text("url") != new StorageItem(url).Text("url"))
-                    _Storage = new StorageManager("StorageManager", null, url);
-                return _Storage;
-            }
+                return _Storage ?? (_Storage = new StorageManager("StorageManager", null, NORSANEXToolKitPINVOKE.SCHEME_ICLOUD_get() + ":///"));
         }
 
         public Map apps()

@@ -329,7 +329,7 @@ namespace NORSANEX.Native
 
     /// <summary>
     /// An item of a file system, named by its URL: "file:///path" on the computer,
-    /// "mobile://user[:app]@udid/path" on the device.
+    /// "mobile://user[:app]@udid/path" on the device, "icloud:///path" in the iCloud folder.
     /// </summary>
     internal class StorageItem : NObject
     {
@@ -375,6 +375,13 @@ namespace NORSANEX.Native
                 Set("fsType", FSTypeiOS);
                 Set("appBundleID", FS.AppBundleID ?? "");
                 Set("specialFolder", path != "/" ? SpecialFolderNo : FS.AppBundleID != null ? SpecialFolderApp : FS.User == NORSANEXToolKitPINVOKE.USERNAME_APPS_get() ? SpecialFolderApps : SpecialFolderRoot);
+            }
+            else if (uri.Scheme == NORSANEXToolKitPINVOKE.SCHEME_ICLOUD_get())
+            {
+                LocalPath = Path.Combine(iCloudManager.getInstance().Folder, path.TrimStart('/'));
+                Set("url", uri.Scheme + "://" + path);
+                Set("fsType", FSTypeLocal);
+                Set("specialFolder", SpecialFolderNo);
             }
             else
             {
@@ -646,16 +653,20 @@ namespace NORSANEX.Native
         }
 
         /// <summary>
-        /// Creates the folder the item names.
+        /// Creates the folder the item names or, given a folder (the app's New Folder passes the
+        /// folder it shows), a new folder in it: "New folder", else "New folder 2", 3...
         /// </summary>
         public virtual AutoPointer createDirectory(object destination, int runType = Operation.RunTypeASync)
         {
             var target = Item(destination);
             return Run("New folder", Operation.TypeInternal, runType, op =>
             {
-                if (Files.Exists(target.LocalPath))
+                string path = target.LocalPath;
+                for (int i = 1; Directory.Exists(target.LocalPath) && Files.Exists(path); i++)
+                    path = Path.Combine(target.LocalPath, "New folder" + (i > 1 ? " " + i : ""));
+                if (Files.Exists(path))
                     throw new OperationError(NORSANEXToolKitPINVOKE.StorageManager_ErrorDomain_get(), NORSANEXToolKitPINVOKE.Error_ErrorCodeUnknown_get(), "An item named so already exists: " + target.Text("path"));
-                Directory.CreateDirectory(target.LocalPath);
+                Directory.CreateDirectory(path);
             });
         }
 
