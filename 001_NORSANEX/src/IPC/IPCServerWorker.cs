@@ -58,6 +58,9 @@ namespace NORSANEX.IPC
 					}
 
 					_Thread.Name	= ToString();
+					// Closing the pipe doesn't end a wait for a client under Mono: a worker still
+					// waiting must not keep the process alive.
+					_Thread.IsBackground	= true;
 					_Thread.Start();
 				}
 				else
