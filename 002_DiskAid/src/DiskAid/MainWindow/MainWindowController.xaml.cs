@@ -209,12 +209,48 @@ namespace DiskAid.MainWindow
 		}
 
 		/// <summary>
+		/// The device commands of a sidebar device's context menu, by the device info view command
+		/// each runs.
+		/// </summary>
+		private static readonly Dictionary<string, string> _DeviceContextMenuCommands = new Dictionary<string, string>
+		{
+			{ ContextMenuBackupDeviceCommandName, BackupDeviceCommandName },
+			{ ContextMenuRestoreDeviceCommandName, RestoreDeviceCommandName },
+			{ ContextMenuCloneDeviceCommandName, CloneDeviceCommandName },
+			{ ContextMenuDeleteDeviceiTunesBackupCommandName, DeleteDeviceiTunesBackupCommandName },
+			{ ContextMenuChangeDeviceNameCommandName, ChangeDeviceNameCommandName },
+			{ ContextMenuExportDeviceInfosCommandName, ExportDeviceInfosCommandName },
+			{ ContextMenuForgetDeviceCommandName, ForgetDeviceCommandName },
+			{ ContextMenuRemoveDeviceFromCacheCommandName, RemoveDeviceFromCacheCommandName },
+		};
+
+		/// <summary>
 		/// The commands this window runs itself, whatever view is displayed.
 		/// </summary>
 		public Boolean ValidateCommand(RoutedCommand command)
 		{
-			return command == ActionCommands[ContextMenuRemoveShortcutCommandName];
+			return command == ActionCommands[ContextMenuRemoveShortcutCommandName] || _DeviceContextMenuCommands.ContainsKey(command.Name);
 		}
+
+		/// <summary>
+		/// Runs the device command of the sidebar device item whose context menu ran it (the item
+		/// is the command parameter) on that device's info view, shown or not.
+		/// </summary>
+		private void _RunDeviceContextMenuCommand(ExecutedRoutedEventArgs e)
+		{
+			var deviceItem = e.Parameter as SidebarDeviceItem;
+			if (deviceItem != null)
+				ActionCommands.SendAction(_DeviceContextMenuCommands[((RoutedCommand)e.Command).Name], _ProviderForDevice(deviceItem.Device).DeviceInfoViewController, e);
+		}
+
+		public void ContextMenuBackupDevice(ExecutedRoutedEventArgs e) { _RunDeviceContextMenuCommand(e); }
+		public void ContextMenuRestoreDevice(ExecutedRoutedEventArgs e) { _RunDeviceContextMenuCommand(e); }
+		public void ContextMenuCloneDevice(ExecutedRoutedEventArgs e) { _RunDeviceContextMenuCommand(e); }
+		public void ContextMenuDeleteDeviceiTunesBackup(ExecutedRoutedEventArgs e) { _RunDeviceContextMenuCommand(e); }
+		public void ContextMenuChangeDeviceName(ExecutedRoutedEventArgs e) { _RunDeviceContextMenuCommand(e); }
+		public void ContextMenuExportDeviceInfos(ExecutedRoutedEventArgs e) { _RunDeviceContextMenuCommand(e); }
+		public void ContextMenuForgetDevice(ExecutedRoutedEventArgs e) { _RunDeviceContextMenuCommand(e); }
+		public void ContextMenuRemoveDeviceFromCache(ExecutedRoutedEventArgs e) { _RunDeviceContextMenuCommand(e); }
 
 		/// <summary>
 		/// Removes the shortcut of the sidebar item whose context menu ran the command (the item is

@@ -16,6 +16,7 @@ using NORSANEX.Interop;
 using NORSANEX.Notifications;
 using NORSANEX.UICustom.Popover;
 using Externals.Helpers;
+using Externals.UICustom.DialogBox;
 using DiskAid.Base;
 using DiskAid.Datasets.BaseClasses;
 using DiskAid.Datasets.BaseClasses.ToolbarView;
@@ -41,11 +42,14 @@ namespace DiskAid.Datasets.DeviceInfo
     // Overriden
     public override bool ValidateCommand(RoutedCommand command)
     {
-      // The base result is ignored. This view enables only refresh for every device, plus the
-      // actions, info, more, auto-backup and backup-password commands for iOS.
+      // The base result is ignored. This view enables only refresh and forget for every device,
+      // plus the actions, info, more, backup, restore, clone, backup-password, auto-backup,
+      // delete-backup, rename, export and remove-from-cache commands for iOS.
       base.ValidateCommand(command);
 
       if (command == DiskAid.MainWindow.MainWindowController.ActionCommands[DiskAid.MainWindow.MainWindowController.RefreshContentDataCommandName])
+        return true;
+      if (command == MainWindowController.ActionCommands[MainWindowController.ForgetDeviceCommandName])
         return true;
 
       if ((Device != null) && (Device.type() == NORSANEX.Device.Type.TypeiOS))
@@ -63,6 +67,11 @@ namespace DiskAid.Datasets.DeviceInfo
           return true;
         if (command == DiskAid.MainWindow.MainWindowController.ActionCommands[DiskAid.MainWindow.MainWindowController.ChangeBackupPasswordCommandName])
           return true;
+        foreach (var name in new[] { MainWindowController.BackupDeviceCommandName, MainWindowController.RestoreDeviceCommandName, MainWindowController.CloneDeviceCommandName,
+                                     MainWindowController.DeleteDeviceiTunesBackupCommandName, MainWindowController.ChangeDeviceNameCommandName,
+                                     MainWindowController.ExportDeviceInfosCommandName, MainWindowController.RemoveDeviceFromCacheCommandName })
+          if (command == MainWindowController.ActionCommands[name])
+            return true;
       }
 
       return false;
@@ -109,6 +118,65 @@ namespace DiskAid.Datasets.DeviceInfo
       var backup = BackupManager.getInstance().backupForDevice(d);
       if (backup != null)
         backup.changePasswordASync();
+    }
+
+    /// <summary>
+    /// The backup wizard: an iTunes backup or a backup archive of the device.
+    /// </summary>
+    public void BackupDevice(ExecutedRoutedEventArgs e)
+    {
+      MainWindowController.ShowModalView(new Backups.BackupWindowPageController(Device.convertToType<iOSDevice>()));
+    }
+
+    /// <summary>
+    /// The restore wizard: one of the listed backups back onto this device.
+    /// </summary>
+    public void RestoreDevice(ExecutedRoutedEventArgs e)
+    {
+      MainWindowController.ShowModalView(new Backups.RestoreWindowPageController(Device.convertToType<iOSDevice>(), Backups.RestoreWindowDisplayMode.Restore));
+    }
+
+    /// <summary>
+    /// The restore wizard in clone mode: this device's backup onto other connected devices.
+    /// </summary>
+    public void CloneDevice(ExecutedRoutedEventArgs e)
+    {
+      MainWindowController.ShowModalView(new Backups.RestoreWindowPageController(Device.convertToType<iOSDevice>(), Backups.RestoreWindowDisplayMode.Clone));
+    }
+
+    public void DeleteDeviceiTunesBackup(ExecutedRoutedEventArgs e)
+    {
+      Device.convertToType<iOSDevice>().deleteiTunesBackupASync();
+    }
+
+    /// <summary>
+    /// The toolkit asks for the new name itself (a text box through UserInteractionManager).
+    /// </summary>
+    public void ChangeDeviceName(ExecutedRoutedEventArgs e)
+    {
+      Device.convertToType<iOSDevice>().changeNameASync();
+    }
+
+    /// <summary>
+    /// As the export button of the advanced info window: a file named after the device, nothing
+    /// when the save dialog is cancelled.
+    /// </summary>
+    public void ExportDeviceInfos(ExecutedRoutedEventArgs e)
+    {
+      var d = Device.convertToType<iOSDevice>();
+      var path = DialogBoxWindow.ShowSaveDialog(null, d.name(), ".txt", "Text Files(*.txt)|*.txt|Comma Delimited(*.csv)|*.csv", MainWindowController);
+      if (path != null)
+        d.exportDeviceInfos(path);
+    }
+
+    public void ForgetDevice(ExecutedRoutedEventArgs e)
+    {
+      Device.forgetASync();
+    }
+
+    public void RemoveDeviceFromCache(ExecutedRoutedEventArgs e)
+    {
+      Device.convertToType<iOSDevice>().removeFromCacheASync();
     }
 
     #region Events callbacks
