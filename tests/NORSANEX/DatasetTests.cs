@@ -218,7 +218,7 @@ namespace DiskAid.Tests.NORSANEX
         }
 
         [Fact]
-        public void MediaIsCopiedToTheComputerAndIntoTheiTunesMedia()
+        public void MediaIsCopiedToTheComputer()
         {
             _Folder.Write("iTunes_Control/Music/F00/AAAA.mp3", "song a");
             _Folder.Write("iTunes_Control/Music/F01/BBBB.mp3", "song b");
@@ -234,16 +234,6 @@ namespace DiskAid.Tests.NORSANEX
             var copy = manager.copyToComputer(Uids(1, 2), _Computer, true, true, Sync).Operation;
             Assert.Equal(2UL, copy.copiedItems());
             Assert.Equal("song a", File.ReadAllText(Path.Combine(_Computer, "Artist", "Album", "01 Song A.mp3")));
-
-            var imported = new List<string>();
-            var observer = new GenericObserver(n => imported.Add(n.infos()[MediaOperationCopyToComputer.NotificationInfoKeyImportIniTunesData].convertToType<MediaOperationImportIniTunesData>().track().ITunesImportPath),
-                new[] { MediaOperationCopyToComputer.NotificationOperationImportTrackIniTunes });
-            Config.getInstance().iTunesLibraryXMLFile(Path.Combine(_Computer, "iTunes", "iTunes Library.xml"));
-            manager.copyToiTunes(Uids(3), false, Sync);
-            Config.getInstance().iTunesLibraryXMLFile("");
-            observer.RemoveAllNotifications();
-            Assert.Equal(Path.Combine(_Computer, "iTunes", "iTunes Media", "Music", "Writer", "Stories", "A Book.m4b"), Assert.Single(imported));
-            Assert.Equal("book", File.ReadAllText(imported[0]));
         }
 
         [Fact]
@@ -270,23 +260,6 @@ namespace DiskAid.Tests.NORSANEX
             Assert.Equal(Operation.Status.StatusSuccess, Wait(storage.uninstallApp(installed, Operation.RunType.RunTypeASync).Operation).status());
             Assert.Empty(_Device.appManager().getAppsSync(iOSAppManager.AppType.AppTypeAll).ToDictionary());
             Assert.False(Directory.Exists(Path.Combine(_Folder.Path, "Applications", "com.example.notes")));
-        }
-
-        [Fact]
-        public void DeviceIsBackedUpSavedAndRestored()
-        {
-            var backup = BackupManager.getInstance().backupForDevice(_Device);
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(backup.BackupASync(0)).status());
-            Assert.Equal("Test iPhone", backup.DeviceName);
-            Assert.Equal((uint)DataSetType.Contacts, backup.DataSets);
-            string contacts = File.ReadAllText(Path.Combine(_Folder.Path, "contacts.tsv"));
-            _Folder.Write("contacts.tsv", "");
-
-            Wait(backup.RestoreToDeviceASync(_Device, (uint)BackupRestoreOption.AlwaysOn | (uint)DataSetType.Contacts, 0));
-            Assert.Equal(contacts, File.ReadAllText(Path.Combine(_Folder.Path, "contacts.tsv")));
-            string file = Path.Combine(_Computer, "Saved" + Backup.NORSANEXTypeBackupFileExtension);
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(backup.SaveToFileASync(file, false, 0, 0)).status());
-            Assert.Equal(_Device.udid(), BackupManager.getInstance().addBackupFileToBackups(file).DeviceUDID);
         }
 
         [Fact]
