@@ -16,6 +16,7 @@ using NORSANEX.Interop;
 using NORSANEX.Notifications;
 using NORSANEX.UICustom.Popover;
 using Externals.Helpers;
+using Externals.UICustom.DialogBox;
 using DiskAid.Base;
 using DiskAid.Datasets.BaseClasses;
 using DiskAid.Datasets.BaseClasses.ToolbarView;
@@ -41,16 +42,15 @@ namespace DiskAid.Datasets.DeviceInfo
     // Overriden
     public override bool ValidateCommand(RoutedCommand command)
     {
-      // The base result is ignored. This view enables refresh and forget for every device, plus
-      // the actions, info, more, backup, restore, clone, auto-backup, backup-password, iTunes
-      // backup deletion, rename, export and cache commands for iOS.
+      // The base result is ignored. This view enables only refresh and forget for every device,
+      // plus the actions, info, more, backup, restore, clone, backup-password, auto-backup,
+      // delete-backup, rename, export and remove-from-cache commands for iOS.
       base.ValidateCommand(command);
 
       if (command == DiskAid.MainWindow.MainWindowController.ActionCommands[DiskAid.MainWindow.MainWindowController.RefreshContentDataCommandName])
         return true;
-
       if (command == MainWindowController.ActionCommands[MainWindowController.ForgetDeviceCommandName])
-        return Device != null;
+        return true;
 
       if ((Device != null) && (Device.type() == NORSANEX.Device.Type.TypeiOS))
       {
@@ -67,15 +67,11 @@ namespace DiskAid.Datasets.DeviceInfo
           return true;
         if (command == DiskAid.MainWindow.MainWindowController.ActionCommands[DiskAid.MainWindow.MainWindowController.ChangeBackupPasswordCommandName])
           return true;
-
-        if (command == MainWindowController.ActionCommands[MainWindowController.BackupDeviceCommandName]
-          || command == MainWindowController.ActionCommands[MainWindowController.RestoreDeviceCommandName]
-          || command == MainWindowController.ActionCommands[MainWindowController.CloneDeviceCommandName]
-          || command == MainWindowController.ActionCommands[MainWindowController.DeleteDeviceiTunesBackupCommandName]
-          || command == MainWindowController.ActionCommands[MainWindowController.ChangeDeviceNameCommandName]
-          || command == MainWindowController.ActionCommands[MainWindowController.ExportDeviceInfosCommandName]
-          || command == MainWindowController.ActionCommands[MainWindowController.RemoveDeviceFromCacheCommandName])
-          return true;
+        foreach (var name in new[] { MainWindowController.BackupDeviceCommandName, MainWindowController.RestoreDeviceCommandName, MainWindowController.CloneDeviceCommandName,
+                                     MainWindowController.DeleteDeviceiTunesBackupCommandName, MainWindowController.ChangeDeviceNameCommandName,
+                                     MainWindowController.ExportDeviceInfosCommandName, MainWindowController.RemoveDeviceFromCacheCommandName })
+          if (command == MainWindowController.ActionCommands[name])
+            return true;
       }
 
       return false;
@@ -124,103 +120,64 @@ namespace DiskAid.Datasets.DeviceInfo
         backup.changePasswordASync();
     }
 
-    #region Device commands
-
     /// <summary>
-    /// Covers the main window with the backup wizard for this device until it is cancelled or
-    /// the backup is started.
+    /// The backup wizard: an iTunes backup or a backup archive of the device.
     /// </summary>
     public void BackupDevice(ExecutedRoutedEventArgs e)
     {
-      var d = Device as NORSANEX.iOSDevice;
-      if (d == null)
-        return;
-
-      MainWindowController.ShowModalView(new Backups.BackupWindowPageController(d));
+      MainWindowController.ShowModalView(new Backups.BackupWindowPageController(Device.convertToType<iOSDevice>()));
     }
 
     /// <summary>
-    /// The restore wizard lists the backups on the computer; the one chosen is restored to this
-    /// device.
+    /// The restore wizard: one of the listed backups back onto this device.
     /// </summary>
     public void RestoreDevice(ExecutedRoutedEventArgs e)
     {
-      var d = Device as NORSANEX.iOSDevice;
-      if (d == null)
-        return;
-
-      MainWindowController.ShowModalView(new Backups.RestoreWindowPageController(d, Backups.RestoreWindowDisplayMode.Restore));
+      MainWindowController.ShowModalView(new Backups.RestoreWindowPageController(Device.convertToType<iOSDevice>(), Backups.RestoreWindowDisplayMode.Restore));
     }
 
     /// <summary>
-    /// The same wizard in clone mode lists the other connected devices, which get this device's
-    /// backup.
+    /// The restore wizard in clone mode: this device's backup onto other connected devices.
     /// </summary>
     public void CloneDevice(ExecutedRoutedEventArgs e)
     {
-      var d = Device as NORSANEX.iOSDevice;
-      if (d == null)
-        return;
-
-      MainWindowController.ShowModalView(new Backups.RestoreWindowPageController(d, Backups.RestoreWindowDisplayMode.Clone));
+      MainWindowController.ShowModalView(new Backups.RestoreWindowPageController(Device.convertToType<iOSDevice>(), Backups.RestoreWindowDisplayMode.Clone));
     }
 
-    /// <summary>
-    /// The toolkit asks for confirmation through its user interaction notifications before it
-    /// deletes the device's iTunes backup.
-    /// </summary>
     public void DeleteDeviceiTunesBackup(ExecutedRoutedEventArgs e)
     {
-      var d = Device as NORSANEX.iOSDevice;
-      if (d != null)
-        d.deleteiTunesBackupASync();
+      Device.convertToType<iOSDevice>().deleteiTunesBackupASync();
     }
 
     /// <summary>
-    /// The toolkit asks for the new name through its user interaction notifications; the view is
-    /// updated by the device info refresh that follows.
+    /// The toolkit asks for the new name itself (a text box through UserInteractionManager).
     /// </summary>
     public void ChangeDeviceName(ExecutedRoutedEventArgs e)
     {
-      var d = Device as NORSANEX.iOSDevice;
-      if (d != null)
-        d.changeNameASync();
+      Device.convertToType<iOSDevice>().changeNameASync();
     }
 
     /// <summary>
-    /// Saves the device infos to a text or CSV file, named after the device by default. A
-    /// cancelled dialog saves nothing.
+    /// As the export button of the advanced info window: a file named after the device, nothing
+    /// when the save dialog is cancelled.
     /// </summary>
     public void ExportDeviceInfos(ExecutedRoutedEventArgs e)
     {
-      var d = Device as NORSANEX.iOSDevice;
-      if (d == null)
-        return;
+      var d = Device.convertToType<iOSDevice>();
+      var path = DialogBoxWindow.ShowSaveDialog(null, d.name(), ".txt", "Text Files(*.txt)|*.txt|Comma Delimited(*.csv)|*.csv", MainWindowController);
+      if (path != null)
+        d.exportDeviceInfos(path);
+    }
 
-      var path = Externals.UICustom.DialogBox.DialogBoxWindow.ShowSaveDialog(null, d.name(), ".txt", "Text Files(*.txt)|*.txt|Comma Delimited(*.csv)|*.csv", MainWindowController);
-      if (path == null)
-        return;
-
-      d.exportDeviceInfos(path);
+    public void ForgetDevice(ExecutedRoutedEventArgs e)
+    {
+      Device.forgetASync();
     }
 
     public void RemoveDeviceFromCache(ExecutedRoutedEventArgs e)
     {
-      var d = Device as NORSANEX.iOSDevice;
-      if (d != null)
-        d.removeFromCacheASync();
+      Device.convertToType<iOSDevice>().removeFromCacheASync();
     }
-
-    /// <summary>
-    /// The device manager then posts the device's status change, which updates the sidebar.
-    /// </summary>
-    public void ForgetDevice(ExecutedRoutedEventArgs e)
-    {
-      if (Device != null)
-        Device.forgetASync();
-    }
-
-    #endregion
 
     #region Events callbacks
 
