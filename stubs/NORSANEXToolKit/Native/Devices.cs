@@ -153,6 +153,18 @@ namespace NORSANEX.Native
         public Vector deviceInfos() { return _InfoPairs(new[] { "name", "productType", "productVersion", "serialNumber", "udid" }); }
         public Vector deviceAdvancedInfos() { return _InfoPairs(_InfoNames); }
 
+        /// <summary>
+        /// Writes the advanced information, one "name: value" line each, or a CSV table of names
+        /// and values when the file is a .csv.
+        /// </summary>
+        public void exportDeviceInfos(string filePath)
+        {
+            if (Path.GetExtension(filePath).Equals(".csv", StringComparison.OrdinalIgnoreCase))
+                File.WriteAllText(filePath, DatasetManager.Csv(_InfoNames.Select(n => new[] { n, Text(n) })));
+            else
+                File.WriteAllLines(filePath, _InfoNames.Select(n => n + ": " + Text(n)));
+        }
+
         private Vector _InfoPairs(IEnumerable<string> names)
         {
             return new Vector(names.Select(n =>
