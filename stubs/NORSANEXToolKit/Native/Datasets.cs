@@ -11,6 +11,9 @@
 //   comes first. Blank lines and lines starting with "#" are skipped.
 // - In a field, "\t", "\n" and "\\" stand for a tab, a line break and a backslash.
 // - uid: a number unique within its kind; a record without one gets its line number in its table.
+// - A file with a line of more fields than its table has columns, or a uid that is not a number,
+//   is not readable: reading it fails with DatasetManager's ErrorCodeDBNotReadable (its name and
+//   the line in the message) and leaves no record. A device without the file has no record.
 // - Dates (the columns date, birthday, timeAdded, timePlayed, lastSkipped and those ending in
 //   "Date"): "yyyy-MM-dd", "yyyy-MM-dd HH:mm" or "yyyy-MM-dd HH:mm:ss" in UTC, or Unix seconds.
 // - kind: the number of the toolkit's Kind, or the name of its member with or without "Kind"
@@ -134,7 +137,7 @@ namespace NORSANEX.Native
             Set("message", "");
         }
 
-        public string FilePath { get { return Path.Combine(Device.Folder, FileName); } }
+        public virtual string FilePath { get { return Path.Combine(Device.Folder, FileName); } }
 
         public iOSDevice iOSDevice() { return Device; }
         public iOSDevice device() { return Device; }
@@ -244,6 +247,7 @@ namespace NORSANEX.Native
             catch (Exception e)
             {
                 Error.Fill(error, new Error(NORSANEXToolKitPINVOKE.DatasetManager_ErrorDomain_get(), NORSANEXToolKitPINVOKE.DatasetManager_ErrorCodeDBNotReadable_get(), FileName + ": " + e.Message));
+                clearData();
                 return new Map();
             }
             lock (_Lock)
@@ -281,14 +285,19 @@ namespace NORSANEX.Native
                         _Columns[kind] = header;
                     continue;
                 }
+                if (fields.Length > header.Count)
+                    throw new FormatException(string.Format(CultureInfo.InvariantCulture, "line {0} has {1} fields for the {2} columns of its table", i + 1, fields.Length, header.Count));
                 List<Record> table;
                 if (!tables.TryGetValue(kind, out table))
                     tables[kind] = table = new List<Record>();
                 var values = new Dictionary<string, string>();
                 for (int c = 0; c < header.Count; c++)
                     values[header[c]] = c < fields.Length ? _Unescape(fields[c]) : "";
+                long uid;
                 if (!values.ContainsKey("uid") || values["uid"] == "")
                     values["uid"] = (table.Count + 1).ToString(CultureInfo.InvariantCulture);
+                else if (!long.TryParse(values["uid"], NumberStyles.Integer, CultureInfo.InvariantCulture, out uid))
+                    throw new FormatException(string.Format(CultureInfo.InvariantCulture, "line {0}: the uid \"{1}\" is not a number", i + 1, values["uid"]));
                 table.Add(Make(kind, values));
             }
             return tables;
@@ -323,7 +332,7 @@ namespace NORSANEX.Native
                     text.Append("\n");
                 }
             }
-            File.WriteAllText(FilePath, text.ToString(), new UTF8Encoding(false));
+            Write(FilePath, text.ToString());
         }
 
         // ---------------------------------------------------------------- updates
