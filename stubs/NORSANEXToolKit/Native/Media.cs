@@ -117,7 +117,7 @@ namespace NORSANEX.Native
 
         private AutoPointer _Copy(Vector items, int runType, string title, Func<Operation, string> folder, bool artist, bool album, Action<Operation, MediaTrack> copied, bool importPlaylists = false)
         {
-            var operation = new Operation("MediaOperationCopyToComputer", Operation.TypeMediaTransfer, title, op =>
+            var operation = new MediaOperationCopyToComputer(title, op =>
             {
                 var tracks = Selection(items).Cast<MediaTrack>().ToList();
                 if (trialCopy())
@@ -154,6 +154,31 @@ namespace NORSANEX.Native
             operation.Set("copyToiTunesMediaFolder", true);
             operation.Set("processedTracks", new Map());
             return new AutoPointer(operation.Run(runType));
+        }
+    }
+
+    /// <summary>
+    /// A copy of tracks to the computer or to iTunes; its processed tracks (by uid) keep their copy
+    /// status.
+    /// </summary>
+    internal class MediaOperationCopyToComputer : Operation
+    {
+        public MediaOperationCopyToComputer(string title, Action<Operation> work)
+            : base("MediaOperationCopyToComputer", Operation.TypeMediaTransfer, title, work)
+        {
+        }
+
+        /// <summary>
+        /// Writes the log of the copy: a line per processed track with its status, title, artist,
+        /// album and file (or error), as CSV for a ".csv" file, else as tab-separated text.
+        /// </summary>
+        public void exportProcessedTracks(string filePath)
+        {
+            var rows = new[] { new[] { "Status", "Title", "Artist", "Album", "Description" } }.Concat(((Map)Get("processedTracks")).Items.Values.Cast<MediaTrack>()
+                .Select(t => new[] { t.copyStatusText(), t.Text("title"), t.Text("artist"), t.Text("album"), t.copyStatusDescription() }));
+            DatasetManager.Write(filePath, Path.GetExtension(filePath).Equals(".csv", StringComparison.OrdinalIgnoreCase)
+                ? DatasetManager.Csv(rows)
+                : string.Concat(rows.Select(r => string.Join("\t", r) + "\r\n")));
         }
     }
 
