@@ -7,8 +7,9 @@
 // Installing an app adds it from an .ipa file (a zip holding Payload/Name.app, whose Info.plist, in
 // XML, gives its bundle ID, name and version; else the file name is its bundle ID) or an .app
 // folder; extracting writes it back as an .ipa.
-// iCloud: the configuration's mobileDocumentFolder is the computer's iCloud documents folder; each of
-// its folders ("com~apple~Pages") holds the documents of an app (iCloudApp).
+// iCloud: the configuration's mobileDocumentFolder is the computer's iCloud documents folder (when
+// not set, the folder /iCloud of the stand-in device's folder); each of its folders
+// ("com~apple~Pages") holds the documents of an app (iCloudApp).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -308,7 +309,19 @@ namespace NORSANEX.Native
 
         public static iCloudManager getInstance() { return _Instance; }
 
-        public string Folder { get { return Config.getInstance().Text("mobileDocumentFolder"); } }
+        /// <summary>
+        /// The configuration's mobileDocumentFolder, else the folder "iCloud" of the stand-in
+        /// device's folder.
+        /// </summary>
+        public string Folder
+        {
+            get
+            {
+                string folder = Config.getInstance().Text("mobileDocumentFolder");
+                string device = Environment.GetEnvironmentVariable(DeviceManager.DeviceFolderVariable);
+                return folder != "" || string.IsNullOrEmpty(device) ? folder : Path.Combine(device, "iCloud");
+            }
+        }
 
         public bool isiCloudAvailable() { return Folder != "" && Directory.Exists(Folder); }
 
