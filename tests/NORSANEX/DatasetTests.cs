@@ -37,9 +37,10 @@ namespace DiskAid.Tests.NORSANEX
         }
 
         /// <summary>
-        /// Starts an update and waits for the manager's notification that it ended, without error.
+        /// Starts an update and waits for the manager's notification that it ended; answers its
+        /// error, which must be none unless a failure is expected.
         /// </summary>
-        private static void Update(BasicObject manager, string notification, Action start)
+        private static ErrorObject Update(BasicObject manager, string notification, Action start, bool succeeds = true)
         {
             ErrorObject error = null;
             var ended = new ManualResetEvent(false);
@@ -55,7 +56,8 @@ namespace DiskAid.Tests.NORSANEX
             start();
             Assert.True(ended.WaitOne(TimeSpan.FromSeconds(10)));
             observer.RemoveAllNotifications();
-            Assert.True(error.success());
+            Assert.Equal(succeeds, error.success());
+            return error;
         }
 
         private static Operation Wait(Operation operation)
@@ -234,6 +236,8 @@ namespace DiskAid.Tests.NORSANEX
             var copy = manager.copyToComputer(Uids(1, 2), _Computer, true, true, Sync).Operation;
             Assert.Equal(2UL, copy.copiedItems());
             Assert.Equal("song a", File.ReadAllText(Path.Combine(_Computer, "Artist", "Album", "01 Song A.mp3")));
+            copy.convertToType<MediaOperationCopyToComputer>().exportProcessedTracks(Path.Combine(_Computer, "log.csv"));
+            Assert.Equal("Copied,Song B,Artist,Album," + Path.Combine(_Computer, "Artist", "Album", "02 Song B.mp3"), File.ReadAllLines(Path.Combine(_Computer, "log.csv"))[2]);
 
             var imported = new List<string>();
             var observer = new GenericObserver(n => imported.Add(n.infos()[MediaOperationCopyToComputer.NotificationInfoKeyImportIniTunesData].convertToType<MediaOperationImportIniTunesData>().track().ITunesImportPath),
@@ -244,6 +248,18 @@ namespace DiskAid.Tests.NORSANEX
             observer.RemoveAllNotifications();
             Assert.Equal(Path.Combine(_Computer, "iTunes", "iTunes Media", "Music", "Writer", "Stories", "A Book.m4b"), Assert.Single(imported));
             Assert.Equal("book", File.ReadAllText(imported[0]));
+        }
+
+        [Fact]
+        public void BooksAndTonesAreTheMediaTracksOfTheirKinds()
+        {
+            _Folder.Write("media.tsv", "uid\ttitle\tkind\n1\tSong\tSong\n2\tNovel\tBook\n3\tTale\tAudioBook\n4\tBell\tRingtone\n");
+            var manager = _Device.mediaManager();
+            Update(manager, MediaManager.NotificationMediaUpdate, manager.getMediaASync);
+
+            var tracks = manager.tracks().allValues().ToList();
+            Assert.Equal(new[] { "Novel", "Tale" }, tracks.Where(t => t.MediaTrackKind == MediaTrack.Kind.KindBook || t.MediaTrackKind == MediaTrack.Kind.KindAudioBook).Select(t => t.Title));
+            Assert.Equal("Bell", tracks.Single(t => t.MediaTrackKind == MediaTrack.Kind.KindRingtone).Title);
         }
 
         [Fact]
@@ -287,6 +303,67 @@ namespace DiskAid.Tests.NORSANEX
             string file = Path.Combine(_Computer, "Saved" + Backup.NORSANEXTypeBackupFileExtension);
             Assert.Equal(Operation.Status.StatusSuccess, Wait(backup.SaveToFileASync(file, false, 0, 0)).status());
             Assert.Equal(_Device.udid(), BackupManager.getInstance().addBackupFileToBackups(file).DeviceUDID);
+        }
+
+        [Fact]
+        public void BackupsAreListedWithTheDatasetsTheyHold()
+        {
+            _Folder.Write("backups/A/backup.txt", "name=Old iPad\ndeviceName=iPad\ndeviceUDID=aaaa\ndate=2024-01-02\n");
+            _Folder.Write("backups/A/notes.tsv", "uid\ttitle\n1\tA\n");
+            _Folder.Write("backups/B/backup.txt", "deviceName=Test iPhone\nencrypted=true\n");
+            _Folder.Write("backups/C/readme.txt", "not a backup");
+
+            BackupManager.getInstance().cleanupAppBackupFolder();
+            var backups = BackupManager.getInstance().getBackupsSync().ToDictionary().Values.OrderBy(b => b.BackupName).ToList();
+
+            Assert.Equal(new[] { "B", "Old iPad" }, backups.Select(b => b.BackupName));
+            Assert.Equal(new[] { true, false }, backups.Select(b => b.Encrypted));
+            Assert.Equal((uint)DataSetType.Notes, backups[1].DataSets);
+        }
+
+        [Fact]
+        public void ShortcutsAreAddedListedAndRemoved()
+        {
+            var manager = new ShortcutManager();
+            string dcim = "mobile://root@" + _Device.udid() + "/DCIM";
+            manager.addShortcut(dcim, "");
+            manager.addShortcut("mobile://root@" + _Device.udid(), "SidebarDeviceIcon");
+            manager.addShortcut(dcim, "SidebarPhotosIcon");
+
+            var shortcuts = new ShortcutManager().getShortcutsSync().ToDictionary();
+            Assert.Equal(new[] { "DCIM", "Test iPhone" }, shortcuts.Values.Select(s => s.Name).OrderBy(n => n));
+            Assert.Equal("SidebarPhotosIcon", shortcuts[dcim].IconPath);
+            manager.removeShortcut(dcim);
+            Assert.Equal("Test iPhone", new ShortcutManager().getShortcutsSync().ToDictionary().Values.Single().Name);
+        }
+
+        [Fact]
+        public void iCloudAppsAreTheFoldersOfTheiCloudDocuments()
+        {
+            _Folder.Write("iCloud/com~apple~Pages/Documents/Letter.pages", "letter");
+            _Folder.Write("iCloud/com~apple~Numbers/Documents/Sums.numbers", "sums");
+            var iCloud = iCloudManager.getInstance();
+
+            Assert.True(iCloud.isiCloudAvailable());
+            Assert.Equal(new[] { "Numbers", "Pages" }, iCloud.apps().ToDictionary().Values.Select(a => a.name()).OrderBy(n => n));
+            Assert.Equal(2, iCloud.storageManager().rootItem().getChildrenSync().ToList().Count);
+        }
+
+        [Fact]
+        public void UnreadableRecordFileFailsItsUpdateAndMissingFileHasNoRecords()
+        {
+            var calls = _Device.callManager();
+            Update(calls, CallManager.NotificationCallsUpdate, calls.getCallsASync);
+            Assert.Equal(0UL, calls.calls().count());
+
+            _Folder.Write("notes.tsv", "uid\ttitle\n1\tShopping\n2\tIdeas\textra field\n");
+            var notes = _Device.noteManager();
+            var error = Update(notes, NoteManager.NotificationNotesUpdate, notes.getNotesASync, false);
+            Assert.Equal(DatasetManager.ErrorCodeDBNotReadable, error.code());
+            Assert.Contains("notes.tsv: line 3", error.message());
+            Assert.Equal(0UL, notes.notes().count());
+            _Folder.Write("notes.tsv", "uid\ttitle\nfirst\tShopping\n");
+            Assert.Equal(0UL, notes.getNotesSync().count());
         }
 
         [Fact]
