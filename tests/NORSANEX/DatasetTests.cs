@@ -263,7 +263,7 @@ namespace DiskAid.Tests.NORSANEX
         }
 
         [Fact]
-        public void AppsAreInstalledExtractedAndUninstalled()
+        public void FilesAppDocumentsAreListedAndAppsInstalledExtractedAndUninstalled()
         {
             string ipa = Path.Combine(_Computer, "Notes.ipa");
             using (var zip = ZipFile.Open(ipa, ZipArchiveMode.Create))
@@ -271,6 +271,12 @@ namespace DiskAid.Tests.NORSANEX
                 using (var plist = new StreamWriter(zip.CreateEntry("Payload/Notes.app/Info.plist").Open()))
                     plist.Write("<?xml version=\"1.0\"?><plist version=\"1.0\"><dict><key>CFBundleIdentifier</key><string>com.example.notes</string><key>CFBundleName</key><string>Notes</string><key>CFBundleVersion</key><string>2.1</string></dict></plist>");
             }
+            Assert.False(_Device.fileAppInstalled());
+            _Folder.Write("Applications/" + NORSANEXToolKit.PASSWORD_FILEAPP + "/Documents/List.txt", "list");
+            Assert.True(_Device.fileAppInstalled() && !_Device.fileAppProInstalled());
+            var files = new StorageItem("mobile://apps:" + NORSANEXToolKit.PASSWORD_FILEAPP + "@" + _Device.udid() + "/Documents");
+            Assert.Equal("List.txt", Assert.Single(files.getChildrenSync().ToList()).name());
+
             var apps = new StorageItem("mobile://apps@" + _Device.udid());
             var storage = apps.storageManager().convertToType<StorageiOSManager>();
 

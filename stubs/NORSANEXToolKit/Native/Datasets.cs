@@ -628,5 +628,12 @@ namespace NORSANEX.Native
         public iOSAppManager appManager() { return Manager("appManager", () => new iOSAppManager(this)); }
         public StorageManager storageCameraRollManager() { return Manager("storageCameraRollManager", () => PhotoManager.Storage(this, PhotoManager.CameraRollFolder)); }
         public StorageManager storagePhotoLibraryManager() { return Manager("storagePhotoLibraryManager", () => PhotoManager.Storage(this, PhotoManager.PhotoLibraryFolder)); }
+
+        /// <summary>
+        /// The Files apps are installed when their folders (/Applications/(bundle ID)) are there;
+        /// their documents are the Documents folders in them.
+        /// </summary>
+        public bool fileAppInstalled() { return Directory.Exists(appManager().AppFolder(NORSANEXToolKitPINVOKE.PASSWORD_FILEAPP_get())); }
+        public bool fileAppProInstalled() { return Directory.Exists(appManager().AppFolder(NORSANEXToolKitPINVOKE.PASSWORD_FILEAPP_PRO_get())); }
     }
 }
