@@ -6,7 +6,8 @@
 // /Applications/(bundle ID) of the device: its bundle (Name.app) and its Documents folder.
 // Installing an app adds it from an .ipa file (a zip holding Payload/Name.app, whose Info.plist, in
 // XML, gives its bundle ID, name and version; else the file name is its bundle ID) or an .app
-// folder; extracting writes it back as an .ipa.
+// folder; extracting writes it back as an .ipa. The Files apps (bundle IDs PASSWORD_FILEAPP and
+// PASSWORD_FILEAPP_PRO) are installed when their folders are there.
 // iCloud: the configuration's mobileDocumentFolder is the computer's iCloud documents folder (when
 // not set, the folder /iCloud of the stand-in device's folder); each of its folders
 // ("com~apple~Pages") holds the documents of an app (iCloudApp).
