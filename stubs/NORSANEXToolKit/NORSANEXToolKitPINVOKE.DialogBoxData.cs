@@ -1,6 +1,7 @@
 // Part of the stand-in for the native device toolkit (see NORSANEXToolKitPINVOKE.cs): the entry
 // points of DialogBoxData (001_NORSANEX/src/DialogBoxData.cs), written like those of
-// NORSANEXToolKitPINVOKE.Generated.cs. The stand-in device posts no dialog box request.
+// NORSANEXToolKitPINVOKE.Generated.cs. The stand-in posts a request when a backup's password is
+// set, changed, removed or needed (Native/Backups.cs, Native/Notifications.cs).
 using System;
 using System.Runtime.InteropServices;
 using NORSANEX.Native;

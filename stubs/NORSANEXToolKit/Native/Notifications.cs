@@ -1,5 +1,6 @@
 // Part of the stand-in for the native device toolkit (see NORSANEXToolKitPINVOKE.cs): the
-// notification center, its observers and notifications, and the boxed values notifications carry.
+// notification center, its observers and notifications, the boxed values notifications carry,
+// and the dialog box requests posted for the app to show.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -134,6 +135,49 @@ namespace NORSANEX.Native
             if (value is IConvertible && !(value is NObject))
                 return new NumberObject((IConvertible)value);
             return value;
+        }
+    }
+
+    /// <summary>
+    /// A dialog box the toolkit asks the app to show (NotificationUserInteraction): the app writes
+    /// back the button clicked (its tag), the checkbox and the texts typed, then the request
+    /// returns. Its getters answer its fields (kind, style, title, messageText, promptTextValue...).
+    /// </summary>
+    internal class DialogBoxData : NObject
+    {
+        public const uint ButtonOK = 1, ButtonCancel = 2;
+
+        private readonly List<KeyValuePair<uint, string>> _Buttons = new List<KeyValuePair<uint, string>>
+        {
+            new KeyValuePair<uint, string>(ButtonOK, "OK"), new KeyValuePair<uint, string>(ButtonCancel, "Cancel"),
+        };
+
+        public DialogBoxData(NORSANEX.DialogBoxData.Kind kind, string title, string messageText)
+        {
+            Set("kind", (int)kind);
+            Set("style", (int)NORSANEX.DialogBoxData.Style.STQuestion);
+            Set("title", title);
+            Set("messageText", messageText);
+            Set("checkBoxText", "");
+            Set("checkBoxValue", false);
+            foreach (var prompt in new[] { "promptTextValue", "promptTextSecondValue", "promptTextThirdValue" })
+                Set(prompt, "");
+            Set("clickedButton", 0u);
+        }
+
+        public uint buttonsCount() { return (uint)_Buttons.Count; }
+        public uint buttonTagAtIndex(uint index) { return index < _Buttons.Count ? _Buttons[(int)index].Key : 0; }
+        public string buttonTextAtIndex(uint index) { return index < _Buttons.Count ? _Buttons[(int)index].Value : ""; }
+
+        /// <summary>
+        /// Posts the request and answers whether the app closed it with OK; an app that shows no
+        /// dialog leaves it closed without a button.
+        /// </summary>
+        public bool Ask()
+        {
+            NotificationCenter.Post(NORSANEXToolKitPINVOKE.DialogBoxData_NotificationUserInteraction_get(), this,
+                NORSANEXToolKitPINVOKE.DialogBoxData_NotificationInfoKeyDialogBoxData_get(), this);
+            return Runtime.To<uint>(Get("clickedButton")) == ButtonOK;
         }
     }
 
