@@ -312,6 +312,32 @@ namespace DiskAid.Tests.NORSANEX
         }
 
         [Fact]
+        public void BackupPasswordIsAskedForWhenSetAndToRestore()
+        {
+            var backup = BackupManager.getInstance().backupForDevice(_Device);
+            Wait(backup.BackupASync(0));
+            string[] typed = null;
+            var observer = new GenericObserver(n =>
+            {
+                var dialog = n.infos()[DialogBoxData.NotificationInfoKeyDialogBoxData].convertToType<DialogBoxData>();
+                dialog.promptTextValue(typed[0]);
+                dialog.promptTextSecondValue(typed[1]);
+                dialog.promptTextThirdValue(typed[2]);
+                dialog.clickedButton(dialog.buttons()[0].Key);
+            }, new[] { DialogBoxData.NotificationUserInteraction });
+            Func<Operation, string[], Operation.Status> run = (operation, answers) => { typed = answers; return Wait(operation).status(); };
+
+            Assert.Equal(Operation.Status.StatusFailed, run(backup.changePasswordASync().Operation, new[] { "", "secret", "secrte" }));
+            Assert.Equal(Operation.Status.StatusSuccess, run(backup.changePasswordASync().Operation, new[] { "", "secret", "secret" }));
+            Assert.True(backup.Encrypted);
+            Assert.Equal(Operation.Status.StatusFailed, run(backup.RestoreToDeviceASync(_Device, (uint)DataSetType.Contacts, 0), new[] { "guess", "", "" }));
+            Assert.Equal(Operation.Status.StatusSuccess, run(backup.RestoreToDeviceASync(_Device, (uint)DataSetType.Contacts, 0), new[] { "secret", "", "" }));
+            observer.RemoveAllNotifications();
+            Assert.Equal(Operation.Status.StatusFailed, Wait(backup.removePasswordASync().Operation).status());
+            Assert.True(backup.Encrypted);
+        }
+
+        [Fact]
         public void BackupsAreListedWithTheDatasetsTheyHold()
         {
             _Folder.Write("backups/A/backup.txt", "name=Old iPad\ndeviceName=iPad\ndeviceUDID=aaaa\ndate=2024-01-02\n");

@@ -4,12 +4,15 @@
 // The backups are the folders of the folder "backups" of the stand-in device's folder (the folder
 // NORSANEX_DEVICE_DIR names), or of the folder chosen by changeiTunesBackupLocation, and those added
 // from files. A backup is a folder holding "backup.txt" (lines "name=value": name, date, deviceName,
-// deviceUDID, deviceOSVersion, encrypted, cloudBackupEnabled) and copies of the device's dataset
+// deviceUDID, deviceOSVersion, encrypted, cloudBackupEnabled, passwordHash: the SHA-1 of the
+// password of an encrypted backup) and copies of the device's dataset
 // files at their paths: Contacts contacts.tsv; Messages messages.tsv and the attachments; CallHistory
 // calls.tsv; Voicemail voicemail.tsv and its recordings; Notes notes.tsv; VoiceMemos voicememos.tsv
 // and its recordings; Photos the folder /DCIM; Apps apps.tsv and the apps' bundles
 // (/Applications/(bundle ID)/Name.app); AppsData the apps' Documents folders. The datasets a backup
 // holds are those whose files it has. A backup saved to a file is that folder as a zip archive.
+// Setting, changing or removing a backup's password, and restoring an encrypted backup, ask the app
+// for the password (DialogBoxData); a wrong or cancelled password fails the operation.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -188,7 +191,7 @@ namespace NORSANEX.Native
     internal class Backup : Record
     {
         public const string InfoFile = "backup.txt";
-        private static readonly string[] _Info = { "name", "date", "deviceName", "deviceUDID", "deviceOSVersion", "encrypted", "cloudBackupEnabled" };
+        private static readonly string[] _Info = { "name", "date", "deviceName", "deviceUDID", "deviceOSVersion", "encrypted", "cloudBackupEnabled", "passwordHash" };
 
         public readonly string Folder;
 
@@ -318,7 +321,7 @@ namespace NORSANEX.Native
             if (!File.Exists(Path.Combine(Folder, InfoFile)))
                 throw _Error(NORSANEXToolKitPINVOKE.BackupOperation_ErrorBackupFileDoesNotExist_get(), "The backup " + name() + " does not exist");
             if (encrypted())
-                throw _Error(NORSANEXToolKitPINVOKE.BackupOperation_ErrorBackupFailed_get(), "The backup " + name() + " is encrypted, and the password prompt it needs is not part of this build");
+                _CheckPassword(_Ask(NORSANEX.DialogBoxData.Kind.PasswordBox, "Restore", "The backup " + name() + " is encrypted: type its password."));
             foreach (var device in devices)
             {
                 if ((options & (uint)BackupRestoreOption.Clone_EraseAllData) != 0)
@@ -353,18 +356,58 @@ namespace NORSANEX.Native
         public AutoPointer disableCloudBackupASync() { return _SetCloudBackup(false); }
 
         /// <summary>
-        /// Setting or removing the password of a backup asks the user for it (DialogBoxData), which
-        /// this build lacks: the operation fails and the backup stays as it is.
+        /// Asks the app for a password (its prompt values); a dialog closed without OK cancels.
+        /// </summary>
+        private static DialogBoxData _Ask(NORSANEX.DialogBoxData.Kind kind, string title, string message)
+        {
+            var dialog = new DialogBoxData(kind, title, message);
+            if (!dialog.Ask())
+                throw _Error(NORSANEXToolKitPINVOKE.BackupOperation_ErrorBackupCanceled_get(), "No password was given");
+            return dialog;
+        }
+
+        private void _CheckPassword(string password)
+        {
+            if (NORSANEXToolKit.sha1(password) != Text("passwordHash"))
+                throw _Error(NORSANEXToolKitPINVOKE.BackupOperation_ErrorBackupFailed_get(), "The password of the backup " + name() + " is not the one typed");
+        }
+
+        private void _CheckPassword(DialogBoxData dialog) { _CheckPassword(dialog.Text("promptTextValue")); }
+
+        /// <summary>
+        /// Sets the backup's password (typed twice), or changes it (the old one, then the new one
+        /// twice) when the backup is encrypted.
         /// </summary>
         public AutoPointer changePasswordASync()
         {
             return _Run("Backup password", (int)NORSANEX.BackupOperation.BackupType.BackupTypeOther, 0, op =>
             {
-                throw _Error(NORSANEXToolKitPINVOKE.BackupOperation_ErrorBackupFailed_get(), "The backup password prompt is not part of this build");
+                var dialog = encrypted()
+                    ? _Ask(NORSANEX.DialogBoxData.Kind.ChangePasswordBox, "Backup password", "Type the password of the backup " + name() + ", then its new password twice.")
+                    : _Ask(NORSANEX.DialogBoxData.Kind.NewPasswordBox, "Backup password", "Type the new password of the backup " + name() + " twice.");
+                if (encrypted())
+                    _CheckPassword(dialog);
+                string password = dialog.Text("promptTextSecondValue");
+                if (password == "" || password != dialog.Text("promptTextThirdValue"))
+                    throw _Error(NORSANEXToolKitPINVOKE.BackupOperation_ErrorBackupFailed_get(), "The new password is empty, or typed differently twice");
+                Set("passwordHash", NORSANEXToolKit.sha1(password));
+                Set("encrypted", "true");
+                _Write();
             });
         }
 
-        public AutoPointer removePasswordASync() { return changePasswordASync(); }
+        public AutoPointer removePasswordASync()
+        {
+            return _Run("Backup password", (int)NORSANEX.BackupOperation.BackupType.BackupTypeOther, 0, op =>
+            {
+                if (!encrypted())
+                    return;
+                _CheckPassword(_Ask(NORSANEX.DialogBoxData.Kind.PasswordBox, "Backup password", "Type the password of the backup " + name() + " to remove it."));
+                Set("passwordHash", "");
+                Set("encrypted", "false");
+                _Write();
+            });
+        }
 
         public AutoPointer deleteASync()
         {
