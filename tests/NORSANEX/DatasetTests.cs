@@ -37,9 +37,10 @@ namespace DiskAid.Tests.NORSANEX
         }
 
         /// <summary>
-        /// Starts an update and waits for the manager's notification that it ended, without error.
+        /// Starts an update and waits for the manager's notification that it ended; answers its
+        /// error, which must be none unless a failure is expected.
         /// </summary>
-        private static void Update(BasicObject manager, string notification, Action start)
+        private static ErrorObject Update(BasicObject manager, string notification, Action start, bool succeeds = true)
         {
             ErrorObject error = null;
             var ended = new ManualResetEvent(false);
@@ -55,7 +56,8 @@ namespace DiskAid.Tests.NORSANEX
             start();
             Assert.True(ended.WaitOne(TimeSpan.FromSeconds(10)));
             observer.RemoveAllNotifications();
-            Assert.True(error.success());
+            Assert.Equal(succeeds, error.success());
+            return error;
         }
 
         private static Operation Wait(Operation operation)
@@ -234,10 +236,24 @@ namespace DiskAid.Tests.NORSANEX
             var copy = manager.copyToComputer(Uids(1, 2), _Computer, true, true, Sync).Operation;
             Assert.Equal(2UL, copy.copiedItems());
             Assert.Equal("song a", File.ReadAllText(Path.Combine(_Computer, "Artist", "Album", "01 Song A.mp3")));
+            copy.convertToType<MediaOperationCopyToComputer>().exportProcessedTracks(Path.Combine(_Computer, "log.csv"));
+            Assert.Equal("Copied,Song B,Artist,Album," + Path.Combine(_Computer, "Artist", "Album", "02 Song B.mp3"), File.ReadAllLines(Path.Combine(_Computer, "log.csv"))[2]);
         }
 
         [Fact]
-        public void AppsAreInstalledExtractedAndUninstalled()
+        public void BooksAndTonesAreTheMediaTracksOfTheirKinds()
+        {
+            _Folder.Write("media.tsv", "uid\ttitle\tkind\n1\tSong\tSong\n2\tNovel\tBook\n3\tTale\tAudioBook\n4\tBell\tRingtone\n");
+            var manager = _Device.mediaManager();
+            Update(manager, MediaManager.NotificationMediaUpdate, manager.getMediaASync);
+
+            var tracks = manager.tracks().allValues().ToList();
+            Assert.Equal(new[] { "Novel", "Tale" }, tracks.Where(t => t.MediaTrackKind == MediaTrack.Kind.KindBook || t.MediaTrackKind == MediaTrack.Kind.KindAudioBook).Select(t => t.Title));
+            Assert.Equal("Bell", tracks.Single(t => t.MediaTrackKind == MediaTrack.Kind.KindRingtone).Title);
+        }
+
+        [Fact]
+        public void FilesAppDocumentsAreListedAndAppsInstalledExtractedAndUninstalled()
         {
             string ipa = Path.Combine(_Computer, "Notes.ipa");
             using (var zip = ZipFile.Open(ipa, ZipArchiveMode.Create))
@@ -245,6 +261,12 @@ namespace DiskAid.Tests.NORSANEX
                 using (var plist = new StreamWriter(zip.CreateEntry("Payload/Notes.app/Info.plist").Open()))
                     plist.Write("<?xml version=\"1.0\"?><plist version=\"1.0\"><dict><key>CFBundleIdentifier</key><string>com.example.notes</string><key>CFBundleName</key><string>Notes</string><key>CFBundleVersion</key><string>2.1</string></dict></plist>");
             }
+            Assert.False(_Device.fileAppInstalled());
+            _Folder.Write("Applications/" + NORSANEXToolKit.PASSWORD_FILEAPP + "/Documents/List.txt", "list");
+            Assert.True(_Device.fileAppInstalled() && !_Device.fileAppProInstalled());
+            var files = new StorageItem("mobile://apps:" + NORSANEXToolKit.PASSWORD_FILEAPP + "@" + _Device.udid() + "/Documents");
+            Assert.Equal("List.txt", Assert.Single(files.getChildrenSync().ToList()).name());
+
             var apps = new StorageItem("mobile://apps@" + _Device.udid());
             var storage = apps.storageManager().convertToType<StorageiOSManager>();
 
@@ -260,6 +282,81 @@ namespace DiskAid.Tests.NORSANEX
             Assert.Equal(Operation.Status.StatusSuccess, Wait(storage.uninstallApp(installed, Operation.RunType.RunTypeASync).Operation).status());
             Assert.Empty(_Device.appManager().getAppsSync(iOSAppManager.AppType.AppTypeAll).ToDictionary());
             Assert.False(Directory.Exists(Path.Combine(_Folder.Path, "Applications", "com.example.notes")));
+        }
+
+        [Fact]
+        public void BackupPasswordIsAskedForWhenSetAndToRestore()
+        {
+            var backup = BackupManager.getInstance().backupForDevice(_Device);
+            Wait(backup.BackupASync(0));
+            string[] typed = null;
+            var observer = new GenericObserver(n =>
+            {
+                var dialog = n.infos()[DialogBoxData.NotificationInfoKeyDialogBoxData].convertToType<DialogBoxData>();
+                dialog.promptTextValue(typed[0]);
+                dialog.promptTextSecondValue(typed[1]);
+                dialog.promptTextThirdValue(typed[2]);
+                dialog.clickedButton(dialog.buttons()[0].Key);
+            }, new[] { DialogBoxData.NotificationUserInteraction });
+            Func<Operation, string[], Operation.Status> run = (operation, answers) => { typed = answers; return Wait(operation).status(); };
+
+            Assert.Equal(Operation.Status.StatusFailed, run(backup.changePasswordASync().Operation, new[] { "", "secret", "secrte" }));
+            Assert.Equal(Operation.Status.StatusSuccess, run(backup.changePasswordASync().Operation, new[] { "", "secret", "secret" }));
+            Assert.True(backup.Encrypted);
+            Assert.Equal(Operation.Status.StatusFailed, run(backup.RestoreToDeviceASync(_Device, (uint)DataSetType.Contacts, 0), new[] { "guess", "", "" }));
+            Assert.Equal(Operation.Status.StatusSuccess, run(backup.RestoreToDeviceASync(_Device, (uint)DataSetType.Contacts, 0), new[] { "secret", "", "" }));
+            observer.RemoveAllNotifications();
+            Assert.Equal(Operation.Status.StatusFailed, Wait(backup.removePasswordASync().Operation).status());
+            Assert.True(backup.Encrypted);
+        }
+
+        [Fact]
+        public void BackupsAreListedWithTheDatasetsTheyHold()
+        {
+            _Folder.Write("backups/A/backup.txt", "name=Old iPad\ndeviceName=iPad\ndeviceUDID=aaaa\ndate=2024-01-02\n");
+            _Folder.Write("backups/A/notes.tsv", "uid\ttitle\n1\tA\n");
+            _Folder.Write("backups/B/backup.txt", "deviceName=Test iPhone\nencrypted=true\n");
+            _Folder.Write("backups/C/readme.txt", "not a backup");
+
+            BackupManager.getInstance().cleanupAppBackupFolder();
+            var backups = BackupManager.getInstance().getBackupsSync().ToDictionary().Values.OrderBy(b => b.BackupName).ToList();
+
+            Assert.Equal(new[] { "B", "Old iPad" }, backups.Select(b => b.BackupName));
+            Assert.Equal(new[] { true, false }, backups.Select(b => b.Encrypted));
+            Assert.Equal((uint)DataSetType.Notes, backups[1].DataSets);
+        }
+
+        [Fact]
+        public void ShortcutsAreAddedListedAndRemoved()
+        {
+            var manager = new ShortcutManager();
+            string dcim = "mobile://root@" + _Device.udid() + "/DCIM";
+            manager.addShortcut(dcim, "");
+            manager.addShortcut("mobile://root@" + _Device.udid(), "SidebarDeviceIcon");
+            manager.addShortcut(dcim, "SidebarPhotosIcon");
+
+            var shortcuts = new ShortcutManager().getShortcutsSync().ToDictionary();
+            Assert.Equal(new[] { "DCIM", "Test iPhone" }, shortcuts.Values.Select(s => s.Name).OrderBy(n => n));
+            Assert.Equal("SidebarPhotosIcon", shortcuts[dcim].IconPath);
+            manager.removeShortcut(dcim);
+            Assert.Equal("Test iPhone", new ShortcutManager().getShortcutsSync().ToDictionary().Values.Single().Name);
+        }
+
+        [Fact]
+        public void UnreadableRecordFileFailsItsUpdateAndMissingFileHasNoRecords()
+        {
+            var calls = _Device.callManager();
+            Update(calls, CallManager.NotificationCallsUpdate, calls.getCallsASync);
+            Assert.Equal(0UL, calls.calls().count());
+
+            _Folder.Write("notes.tsv", "uid\ttitle\n1\tShopping\n2\tIdeas\textra field\n");
+            var notes = _Device.noteManager();
+            var error = Update(notes, NoteManager.NotificationNotesUpdate, notes.getNotesASync, false);
+            Assert.Equal(DatasetManager.ErrorCodeDBNotReadable, error.code());
+            Assert.Contains("notes.tsv: line 3", error.message());
+            Assert.Equal(0UL, notes.notes().count());
+            _Folder.Write("notes.tsv", "uid\ttitle\nfirst\tShopping\n");
+            Assert.Equal(0UL, notes.getNotesSync().count());
         }
 
         [Fact]
