@@ -154,6 +154,8 @@ namespace NORSANEX.IPC
 				{
 					_ServerPipe.Disconnect();
 				}
+				// A stopped worker gives its pipe instance back (an abnormal hang-up restarts on it)
+				if (terminaisonStatus == TerminaisonStatus.NormalStop) _ServerPipe.Close();
 				
 				_ServerSocket		= null;
 
