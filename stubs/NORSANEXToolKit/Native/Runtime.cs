@@ -20,13 +20,30 @@ namespace NORSANEX.Native
 
         private static readonly object _Lock = new object();
         private static readonly Dictionary<IntPtr, object> _Objects = new Dictionary<IntPtr, object>();
-        private static readonly Dictionary<object, IntPtr> _Borrowed = new Dictionary<object, IntPtr>(new ReferenceComparer());
+        private static readonly Dictionary<object, IntPtr> _Handles = new Dictionary<object, IntPtr>(new ReferenceComparer());
+        private static readonly Dictionary<IntPtr, int> _Owners = new Dictionary<IntPtr, int>();
+        private static readonly HashSet<IntPtr> _Borrowed = new HashSet<IntPtr>();
         private static long _NextHandle = 0x10000;
 
         // ---------------------------------------------------------------- handles
 
         /// <summary>
-        /// The pointer a borrowed object is handed out under: always the same for one object.
+        /// An object has one pointer, as a native object has one address, however often it is
+        /// handed out: the wrappers compare objects by their pointers.
+        /// </summary>
+        private static IntPtr _Handle(object o)
+        {
+            IntPtr handle;
+            if (!_Handles.TryGetValue(o, out handle))
+            {
+                _Handles[o] = handle = new IntPtr(_NextHandle += 0x10);
+                _Objects[handle] = o;
+            }
+            return handle;
+        }
+
+        /// <summary>
+        /// The pointer of a borrowed object, which stays valid for the life of the process.
         /// </summary>
         public static IntPtr Ref(object o)
         {
@@ -34,19 +51,15 @@ namespace NORSANEX.Native
                 return IntPtr.Zero;
             lock (_Lock)
             {
-                IntPtr handle;
-                if (!_Borrowed.TryGetValue(o, out handle))
-                {
-                    handle = new IntPtr(_NextHandle += 0x10);
-                    _Objects[handle] = o;
-                    _Borrowed[o] = handle;
-                }
+                IntPtr handle = _Handle(o);
+                _Borrowed.Add(handle);
                 return handle;
             }
         }
 
         /// <summary>
-        /// A new pointer to the object, which its owner frees with the delete entry point.
+        /// The pointer of an object given to an owner, which frees it with the delete entry point;
+        /// it stays valid while an owner holds it or once it was borrowed.
         /// </summary>
         public static IntPtr Own(object o)
         {
@@ -54,8 +67,10 @@ namespace NORSANEX.Native
                 return IntPtr.Zero;
             lock (_Lock)
             {
-                var handle = new IntPtr(_NextHandle += 0x10);
-                _Objects[handle] = o;
+                IntPtr handle = _Handle(o);
+                int owners;
+                _Owners.TryGetValue(handle, out owners);
+                _Owners[handle] = owners + 1;
                 return handle;
             }
         }
@@ -80,14 +95,16 @@ namespace NORSANEX.Native
         {
             lock (_Lock)
             {
+                int owners;
                 object o;
-                if (_Objects.TryGetValue(handle.Handle, out o))
-                {
-                    _Objects.Remove(handle.Handle);
-                    IntPtr borrowed;
-                    if (_Borrowed.TryGetValue(o, out borrowed) && borrowed == handle.Handle)
-                        _Borrowed.Remove(o);
-                }
+                if (!_Owners.TryGetValue(handle.Handle, out owners) || !_Objects.TryGetValue(handle.Handle, out o))
+                    return;
+                _Owners[handle.Handle] = --owners;
+                if (owners > 0 || _Borrowed.Contains(handle.Handle))
+                    return;
+                _Owners.Remove(handle.Handle);
+                _Objects.Remove(handle.Handle);
+                _Handles.Remove(o);
             }
         }
 
