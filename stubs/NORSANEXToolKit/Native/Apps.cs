@@ -8,7 +8,8 @@
 // XML, gives its bundle ID, name and version; else the file name is its bundle ID) or an .app
 // folder; extracting writes it back as an .ipa.
 // iCloud: the configuration's mobileDocumentFolder is the computer's iCloud documents folder; each of
-// its folders ("com~apple~Pages") holds the documents of an app (iCloudApp).
+// its folders ("com~apple~Pages") holds the documents of an app (iCloudApp). Its items are named by
+// icloud URLs, "icloud:///" being that folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -316,9 +317,8 @@ namespace NORSANEX.Native
         {
             lock (this)
             {
-                string url = new Uri(Path.GetFullPath(Folder == "" ? "." : Folder)).AbsoluteUri;
-                if (_Storage == null || _Storage.rootItem().Text("url") != new StorageItem(url).Text("url"))
-                    _Storage = new StorageManager("StorageManager", null, url);
+                if (_Storage == null || _Storage.rootItem().LocalPath != Folder)
+                    _Storage = new StorageManager("StorageManager", null, NORSANEXToolKitPINVOKE.SCHEME_ICLOUD_get() + ":///");
                 return _Storage;
             }
         }

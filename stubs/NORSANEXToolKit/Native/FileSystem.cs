@@ -376,6 +376,14 @@ namespace NORSANEX.Native
                 Set("appBundleID", FS.AppBundleID ?? "");
                 Set("specialFolder", path != "/" ? SpecialFolderNo : FS.AppBundleID != null ? SpecialFolderApp : FS.User == NORSANEXToolKitPINVOKE.USERNAME_APPS_get() ? SpecialFolderApps : SpecialFolderRoot);
             }
+            else if (uri.Scheme == NORSANEXToolKitPINVOKE.SCHEME_ICLOUD_get())
+            {
+                // iCloud's documents: the folder iCloudManager names.
+                LocalPath = Path.Combine(iCloudManager.getInstance().Folder, path.TrimStart('/'));
+                Set("url", NORSANEXToolKitPINVOKE.SCHEME_ICLOUD_get() + "://" + path);
+                Set("fsType", FSTypeLocal);
+                Set("specialFolder", SpecialFolderNo);
+            }
             else
             {
                 LocalPath = uri.IsUnc ? uri.LocalPath : path;
