@@ -58,6 +58,9 @@ namespace NORSANEX.IPC
 					}
 
 					_Thread.Name	= ToString();
+					// A worker left waiting for a client (Mono does not wake it when Stop closes
+					// its pipe) must not keep the process from exiting.
+					_Thread.IsBackground	= true;
 					_Thread.Start();
 				}
 				else
