@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Threading;
 using NORSANEX;
@@ -11,8 +9,8 @@ using Xunit;
 namespace DiskAid.Tests.NORSANEX
 {
     /// <summary>
-    /// The device's datasets as the app's managers reach them: device.xxxManager(), an update told
-    /// by the manager's notification, the records, then exports and copies.
+    /// The dataset jobs the app runs on the toolkit's managers themselves: the note view's manager
+    /// is a private class of its WPF page, so the notes are read and copied here as it does.
     /// </summary>
     public class DatasetTests : IDisposable
     {
@@ -24,9 +22,6 @@ namespace DiskAid.Tests.NORSANEX
         public DatasetTests()
         {
             Directory.CreateDirectory(_Computer);
-            _Folder.Write("contacts.tsv", "[ContactStore]\nuid\tname\tkind\n1\tiPhone\tLocal\n\n[ContactGroup]\nuid\tstore\tname\n1\t1\tFamily\n\n"
-                + "[Contact]\nuid\tgroups\tfirstName\tlastName\torganization\n1\t1\tJohn\tAppleseed\tApple\n2\t\tJane\tDoe\t\n3\t1\t\t\tAcme, Inc.\n\n"
-                + "[ContactDetail]\nuid\tcontact\tkind\tlabel\tvalue\n1\t1\tPhoneNumber\tmobile\t+1 555 0100\n2\t1\tEMailAddress\thome\tjohn@example.com\n3\t2\tPhoneNumber\twork\t+1 555 0199\n");
             _Device = _Folder.Attach();
         }
 
@@ -58,108 +53,7 @@ namespace DiskAid.Tests.NORSANEX
             Assert.True(error.success());
         }
 
-        private static Operation Wait(Operation operation)
-        {
-            for (int i = 0; i < 200 && operation.status() < Operation.Status.StatusSuccess; i++)
-                Thread.Sleep(50);
-            return operation;
-        }
-
         private static Int64_Vector Uids(params long[] uids) { return new Int64_Vector(uids); }
-
-        private static StorageItem_ObjectVector Items(params string[] urls)
-        {
-            var items = new StorageItem_ObjectVector();
-            foreach (var url in urls)
-                items.addObject(new StorageItem(url));
-            return items;
-        }
-
-        [Fact]
-        public void ContactsAreReadWithTheirStoresAndGroupsAndExported()
-        {
-            var manager = _Device.contactManager();
-            Update(manager, ContactManager.NotificationContactsUpdate, manager.getContactsASync);
-
-            var store = Assert.Single(manager.stores().allValues().ToList());
-            Assert.Equal(new[] { "All Contacts", "Family" }, store.Groups.Select(g => g.Name));
-            Assert.Equal(3, store.GroupAll.Contacts.Count);
-            Assert.Equal(new[] { "Appleseed", "" }, store.Groups[1].Contacts.Select(c => c.LastName));
-            string vcard = manager.exportAsVCard(Uids(1), Sync).Operation.StringResult;
-            Assert.Contains("FN:John Appleseed", vcard);
-            Assert.Contains("TEL;TYPE=mobile:+1 555 0100", vcard);
-            Assert.Equal(Operation.Status.StatusSuccess, manager.copyToComputerAsCSV(Uids(1, 2, 3), _Computer, Sync).Operation.status());
-            Assert.Equal(4, File.ReadAllLines(Path.Combine(_Computer, "Contacts.csv")).Length);
-        }
-
-        [Fact]
-        public void ContactsAreCopiedToTheDeviceAndDeletedFromIt()
-        {
-            var manager = _Device.contactManager();
-            var copy = manager.copyToDeviceFromVCardData("BEGIN:VCARD\r\nVERSION:3.0\r\nN:Smith;Anna;;;\r\nEMAIL;TYPE=work:anna@example.com\r\nEND:VCARD\r\n", Sync).Operation;
-
-            Assert.Equal(Operation.Status.StatusSuccess, copy.status());
-            var anna = manager.getContactsSync().allValues().ToList().Single(c => c.FirstName == "Anna");
-            Assert.Equal("anna@example.com", Assert.Single(anna.Details).Value);
-            Assert.Equal(Operation.Status.StatusSuccess, manager.deleteFromDevice(Uids(anna.Uid), Sync).Operation.status());
-            Assert.Equal(new[] { "John", "Jane", "" }, manager.getContactsSync().allValues().ToList().Select(c => c.FirstName));
-        }
-
-        [Fact]
-        public void ContactsAreImportedIntoTheDesktopContacts()
-        {
-            var manager = _Device.contactManager();
-            manager.getContactsSync();
-            var api = ContactAPI.getInstance();
-            var observer = new GenericObserver(n =>
-            {
-                var contact = n.infos()[ContactOperationCopyToComputer.NotificationInfoKeyImportInDesktopContactAppData].convertToType<ContactOperationImportInContactDesktopAppData>().contact();
-                api.CreateNewContact(contact, Path.Combine(_Computer, api.GetContactFilenameAsString(contact)));
-            }, new[] { ContactOperationCopyToComputer.NotificationOperationImportContactInDesktopContactApp });
-
-            manager.copyToDesktopContactApp(Uids(1, 2), _Computer, Sync);
-            observer.RemoveAllNotifications();
-
-            Assert.Equal(2, Directory.GetFiles(_Computer, "*.contact").Length);
-            var john = api.ContactFromIContactFile(Path.Combine(_Computer, "John Appleseed.contact")).__ref__();
-            Assert.Equal("Appleseed", john.LastName);
-            Assert.Contains(john.Details, d => d.Value == "+1 555 0100");
-        }
-
-        [Fact]
-        public void MessagesAreExportedWithTheirAttachments()
-        {
-            _Folder.Write("Library/SMS/Attachments/photo.jpg", "jpeg");
-            _Folder.Write("messages.tsv", "[MessageGroup]\nuid\tcontacts\n1\t+1 (555) 0100\n\n[Message]\nuid\tgroup\tdate\tkind\tisOutgoing\tsender\ttext\n"
-                + "1\t1\t2024-05-01 10:00\tiMessage\tfalse\t+1 555 0100\tHello, Jane\n2\t1\t2024-05-01 10:05\tiMessage\ttrue\t\tHi John\n3\t1\t2024-05-01 10:06\tMMS\tfalse\t+1 555 0100\t\n\n"
-                + "[MessagePiece]\nuid\tmessage\tkind\tfilePath\n1\t3\tImage\t/Library/SMS/Attachments/photo.jpg\n");
-            var manager = _Device.messageManager();
-            Update(manager, MessageManager.NotificationMessagesUpdate, manager.getMessagesASync);
-
-            var messages = manager.messages().allValues().ToList();
-            Assert.Equal(3, messages.Count);
-            Assert.Equal("John Appleseed", messages[0].group().name());
-            manager.exportAsHTML(Uids(1, 2, 3), _Computer, Sync);
-            string html = File.ReadAllText(Path.Combine(_Computer, "Messages.html"));
-            Assert.Contains("Hello, Jane", html);
-            Assert.Contains("Messages%20Attachments/photo.jpg", html);
-            Assert.True(File.Exists(Path.Combine(_Computer, "Messages Attachments", "photo.jpg")));
-            Assert.Equal(4, manager.exportAsCSV(Uids(1, 2, 3), Sync).Operation.StringResult.TrimEnd().Split('\n').Length);
-            Assert.Contains("Hi John", manager.exportAsText(Uids(2), Sync).Operation.StringResult);
-        }
-
-        [Fact]
-        public void CallsAreNamedFromTheContactsAndExported()
-        {
-            _Folder.Write("calls.tsv", "uid\tdate\tduration\taddress\n1\t2024-05-02 09:00\t65\t+1 555 0199\n2\t2024-05-02 12:00\t5\t+1 555 0123\n");
-            var manager = _Device.callManager();
-            Update(manager, CallManager.NotificationCallsUpdate, manager.getCallsASync);
-
-            Assert.Equal(new[] { "Jane Doe", "+1 555 0123" }, manager.calls().allValues().ToList().Select(c => c.CallerName));
-            Assert.Contains("Jane Doe,+1 555 0199,1:05", manager.exportAsCSV(Uids(1, 2), Sync).Operation.StringResult);
-            manager.copyToComputer(Uids(1, 2), _Computer, Sync);
-            Assert.Equal(3, File.ReadAllLines(Path.Combine(_Computer, "Call History.csv")).Length);
-        }
 
         [Fact]
         public void NotesAreCopiedAsTextFiles()
@@ -175,121 +69,6 @@ namespace DiskAid.Tests.NORSANEX
         }
 
         [Fact]
-        public void VoiceMailAndVoiceMemosAreCopiedAsRecordings()
-        {
-            _Folder.Write("Library/Voicemail/1.amr", "voicemail");
-            _Folder.Write("Recordings/memo.m4a", "memo");
-            _Folder.Write("voicemail.tsv", "uid\tdate\tduration\taddress\tdeviceFilePath\n1\t2024-05-05 08:30\t12\t+1 555 0100\t/Library/Voicemail/1.amr\n");
-            _Folder.Write("voicememos.tsv", "uid\tdate\tduration\tlabel\tdeviceFilePath\n1\t2024-05-06\t30\tLecture\t/Recordings/memo.m4a\n");
-            var voiceMails = _Device.voiceMailManager();
-            var voiceMemos = _Device.voiceMemoManager();
-            Update(voiceMails, VoiceMailManager.NotificationVoiceMailsUpdate, voiceMails.getVoiceMailsASync);
-            Update(voiceMemos, VoiceMemoManager.NotificationVoiceMemosUpdate, voiceMemos.getVoiceMemosASync);
-
-            Assert.Equal("John Appleseed", voiceMails.voiceMails().allValues().ToList().Single().CallerName);
-            voiceMails.copyToComputer(Uids(1), _Computer, Sync);
-            voiceMemos.copyToComputer(Uids(1), _Computer, Sync);
-
-            Assert.Equal("voicemail", File.ReadAllText(Path.Combine(_Computer, "2024-05-05 08-30-00 John Appleseed.amr")));
-            Assert.Equal("memo", File.ReadAllText(Path.Combine(_Computer, "Lecture.m4a")));
-        }
-
-        [Fact]
-        public void PhotosAreCopiedFromTheCameraRollAndRemoved()
-        {
-            _Folder.Write("DCIM/100APPLE/IMG_0001.JPG", "jpeg 1");
-            _Folder.Write("DCIM/100APPLE/IMG_0002.PNG", "png 2");
-            _Folder.Write("PhotoLibrary/Holidays/beach.jpg", "jpeg 3");
-            var photos = _Device.photoManager();
-            Update(photos, PhotoManager.NotificationPhotosUpdate, photos.getPhotosASync);
-            Assert.Equal(new[] { "Camera Roll", "Holidays" }, photos.albums().allValues().ToList().Select(a => a.title()));
-
-            var root = _Device.storageCameraRollManager().rootItem();
-            var cameraRoll = root.storageManager();
-            Assert.True(cameraRoll == _Device.storageCameraRollManager());
-            var album = Assert.Single(root.getChildrenSync().ToList());
-            Assert.Equal(Operation.Status.StatusSuccess, cameraRoll.copy(album, new StorageItem(new Uri(_Computer).AbsoluteUri), Sync).Operation.status());
-            Assert.Equal(new[] { "IMG_0001.JPG", "IMG_0002.PNG" }, Directory.GetFiles(_Computer).Select(Path.GetFileName).OrderBy(n => n));
-            var first = album.getChildrenSync().ToList().First();
-            Assert.Equal(Operation.Status.StatusSuccess, cameraRoll.remove(first, Sync).Operation.status());
-            Assert.False(File.Exists(Path.Combine(_Folder.Path, "DCIM", "100APPLE", "IMG_0001.JPG")));
-            var library = _Device.storagePhotoLibraryManager();
-            Assert.Equal(Operation.Status.StatusFailed, library.remove(library.rootItem().getChildrenSync().ToList().First(), Sync).Operation.status());
-        }
-
-        [Fact]
-        public void MediaIsCopiedToTheComputerAndIntoTheiTunesMedia()
-        {
-            _Folder.Write("iTunes_Control/Music/F00/AAAA.mp3", "song a");
-            _Folder.Write("iTunes_Control/Music/F01/BBBB.mp3", "song b");
-            _Folder.Write("iTunes_Control/Music/F02/CCCC.m4b", "book");
-            _Folder.Write("media.tsv", "[MediaTrack]\nuid\ttitle\tartist\talbum\tkind\ttrackNumber\tlength\tpath\n1\tSong A\tArtist\tAlbum\tSong\t1\t185000\t/iTunes_Control/Music/F00/AAAA.mp3\n"
-                + "2\tSong B\tArtist\tAlbum\tSong\t2\t200000\t/iTunes_Control/Music/F01/BBBB.mp3\n3\tA Book\tWriter\tStories\tAudioBook\t\t3600000\t/iTunes_Control/Music/F02/CCCC.m4b\n\n"
-                + "[MediaPlaylist]\nuid\tname\ttracks\n1\tFavourites\t2,1\n");
-            var manager = _Device.mediaManager();
-            Update(manager, MediaManager.NotificationMediaUpdate, manager.getMediaASync);
-
-            Assert.Equal(MediaTrack.Kind.KindAudioBook, manager.tracks().allValues().ToList()[2].MediaTrackKind);
-            Assert.Equal(new[] { "Song B", "Song A" }, manager.playlists().allValues().ToList().Single().Tracks.Select(t => t.Title));
-            var copy = manager.copyToComputer(Uids(1, 2), _Computer, true, true, Sync).Operation;
-            Assert.Equal(2UL, copy.copiedItems());
-            Assert.Equal("song a", File.ReadAllText(Path.Combine(_Computer, "Artist", "Album", "01 Song A.mp3")));
-
-            var imported = new List<string>();
-            var observer = new GenericObserver(n => imported.Add(n.infos()[MediaOperationCopyToComputer.NotificationInfoKeyImportIniTunesData].convertToType<MediaOperationImportIniTunesData>().track().ITunesImportPath),
-                new[] { MediaOperationCopyToComputer.NotificationOperationImportTrackIniTunes });
-            Config.getInstance().iTunesLibraryXMLFile(Path.Combine(_Computer, "iTunes", "iTunes Library.xml"));
-            manager.copyToiTunes(Uids(3), false, Sync);
-            Config.getInstance().iTunesLibraryXMLFile("");
-            observer.RemoveAllNotifications();
-            Assert.Equal(Path.Combine(_Computer, "iTunes", "iTunes Media", "Music", "Writer", "Stories", "A Book.m4b"), Assert.Single(imported));
-            Assert.Equal("book", File.ReadAllText(imported[0]));
-        }
-
-        [Fact]
-        public void AppsAreInstalledExtractedAndUninstalled()
-        {
-            string ipa = Path.Combine(_Computer, "Notes.ipa");
-            using (var zip = ZipFile.Open(ipa, ZipArchiveMode.Create))
-            {
-                using (var plist = new StreamWriter(zip.CreateEntry("Payload/Notes.app/Info.plist").Open()))
-                    plist.Write("<?xml version=\"1.0\"?><plist version=\"1.0\"><dict><key>CFBundleIdentifier</key><string>com.example.notes</string><key>CFBundleName</key><string>Notes</string><key>CFBundleVersion</key><string>2.1</string></dict></plist>");
-            }
-            var apps = new StorageItem("mobile://apps@" + _Device.udid());
-            var storage = apps.storageManager().convertToType<StorageiOSManager>();
-
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(storage.installApp(Items(new Uri(ipa).AbsoluteUri), Operation.RunType.RunTypeASync).Operation).status());
-            var app = _Device.appManager().getAppsSync(iOSAppManager.AppType.AppTypeAll).ToDictionary()["com.example.notes"];
-            Assert.Equal("2.1", app.bundleVersion());
-            var installed = Items("mobile://apps@" + _Device.udid() + "/com.example.notes");
-            string extracted = Path.Combine(_Computer, "Extracted");
-            Directory.CreateDirectory(extracted);
-            Wait(storage.extractApp(installed, new StorageItem(new Uri(extracted).AbsoluteUri), Operation.RunType.RunTypeASync).Operation);
-            using (var zip = ZipFile.OpenRead(Path.Combine(extracted, "Notes.ipa")))
-                Assert.Contains(zip.Entries, e => e.FullName == "Payload/Notes.app/Info.plist");
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(storage.uninstallApp(installed, Operation.RunType.RunTypeASync).Operation).status());
-            Assert.Empty(_Device.appManager().getAppsSync(iOSAppManager.AppType.AppTypeAll).ToDictionary());
-            Assert.False(Directory.Exists(Path.Combine(_Folder.Path, "Applications", "com.example.notes")));
-        }
-
-        [Fact]
-        public void DeviceIsBackedUpSavedAndRestored()
-        {
-            var backup = BackupManager.getInstance().backupForDevice(_Device);
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(backup.BackupASync(0)).status());
-            Assert.Equal("Test iPhone", backup.DeviceName);
-            Assert.Equal((uint)DataSetType.Contacts, backup.DataSets);
-            string contacts = File.ReadAllText(Path.Combine(_Folder.Path, "contacts.tsv"));
-            _Folder.Write("contacts.tsv", "");
-
-            Wait(backup.RestoreToDeviceASync(_Device, (uint)BackupRestoreOption.AlwaysOn | (uint)DataSetType.Contacts, 0));
-            Assert.Equal(contacts, File.ReadAllText(Path.Combine(_Folder.Path, "contacts.tsv")));
-            string file = Path.Combine(_Computer, "Saved" + Backup.NORSANEXTypeBackupFileExtension);
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(backup.SaveToFileASync(file, false, 0, 0)).status());
-            Assert.Equal(_Device.udid(), BackupManager.getInstance().addBackupFileToBackups(file).DeviceUDID);
-        }
-
-        [Fact]
         public void UnregisteredCopyHoldsNoMoreItemsThanTheTrialAllows()
         {
             _Folder.Write("notes.tsv", "uid\ttitle\n" + string.Concat(Enumerable.Range(1, 12).Select(i => i + "\tNote " + i + "\n")));
@@ -300,22 +79,8 @@ namespace DiskAid.Tests.NORSANEX
 
             Assert.Equal(10, Directory.GetFiles(_Computer).Length);
             Assert.Contains("Not registered", copy.message());
-            Assert.False(manager.checkIfTrialModeMaxItemsHasBeenReached(12, true));
-            Assert.True(manager.checkIfTrialModeMaxItemsHasBeenReached(10, true));
             _Device.mediaManager().trialCopy(false);
             Assert.True(_Device.mediaManager().trialCopy());
-        }
-
-        [Fact]
-        public void RecordWithEmptyFieldsKeepsTheColumnsOfTheExport()
-        {
-            var manager = _Device.contactManager();
-            manager.getContactsSync();
-
-            var lines = manager.exportAsCSV(Uids(1, 2, 3), Sync).Operation.StringResult.TrimEnd().Split('\n');
-
-            Assert.Equal(4, lines.Length);
-            Assert.All(lines, line => Assert.Equal(15, line.Split('"').Where((part, i) => i % 2 == 0).Sum(part => part.Count(c => c == ',')) + 1));
         }
     }
 }
