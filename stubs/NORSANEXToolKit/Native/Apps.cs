@@ -10,7 +10,8 @@
 // PASSWORD_FILEAPP_PRO) are installed when their folders are there.
 // iCloud: the configuration's mobileDocumentFolder is the computer's iCloud documents folder (when
 // not set, the folder /iCloud of the stand-in device's folder); each of its folders
-// ("com~apple~Pages") holds the documents of an app (iCloudApp).
+// ("com~apple~Pages") holds the documents of an app (iCloudApp). Its items are named by icloud
+// URLs, "icloud:///" being that folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -332,7 +333,11 @@ namespace NORSANEX.Native
         public StorageManager storageManager()
         {
             lock (this)
-                return _Storage ?? (_Storage = new StorageManager("StorageManager", null, NORSANEXToolKitPINVOKE.SCHEME_ICLOUD_get() + ":///"));
+            {
+                if (_Storage == null || _Storage.rootItem().LocalPath != Folder)
+                    _Storage = new StorageManager("StorageManager", null, NORSANEXToolKitPINVOKE.SCHEME_ICLOUD_get() + ":///");
+                return _Storage;
+            }
         }
 
         public Map apps()
