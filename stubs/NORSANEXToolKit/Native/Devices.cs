@@ -154,6 +154,45 @@ namespace NORSANEX.Native
         public Vector deviceAdvancedInfos() { return _InfoPairs(_InfoNames); }
 
         /// <summary>
+        /// Asks the app for the new name through a dialog box request; the name is kept in
+        /// device.txt and the device's status change is posted.
+        /// </summary>
+        public void changeNameASync()
+        {
+            new Thread(() =>
+            {
+                var dialog = new DialogBoxData(NORSANEX.DialogBoxData.Kind.TextBox, "Device name", "Type the new name of " + name() + ".");
+                dialog.Set("promptTextValue", name());
+                string newName = dialog.Ask() ? dialog.Text("promptTextValue").Trim() : "";
+                if (newName == "" || newName == name())
+                    return;
+                Set("name", newName);
+                string info = Path.Combine(Folder, "device.txt");
+                var lines = File.Exists(info) ? File.ReadAllLines(info).Where(l => !l.StartsWith("name=")).ToList() : new List<string>();
+                File.WriteAllLines(info, new[] { "name=" + newName }.Concat(lines));
+                DeviceManager.getInstance().sendNotificationDeviceStatusChanged(this);
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Deletes the device's backups in the backups folder, then lists the backups again.
+        /// </summary>
+        public void deleteiTunesBackupASync()
+        {
+            new Thread(() =>
+            {
+                var manager = BackupManager.getInstance();
+                foreach (var backup in manager.getBackupsSync().Items.Values.Cast<Backup>().Where(b => b.deviceUDID() == udid()).ToList())
+                    manager.removeBackup(backup);
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// The device manager forgets the device and posts its removal.
+        /// </summary>
+        public void forgetASync() { DeviceManager.getInstance().removeDevice(udid()); }
+
+        /// <summary>
         /// Writes the advanced information, one "name: value" line each, or a CSV table of names
         /// and values when the file is a .csv.
         /// </summary>
