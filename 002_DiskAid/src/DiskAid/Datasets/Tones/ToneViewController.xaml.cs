@@ -1,244 +1,24 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Data;
-using System.Windows.Input;
 using NORSANEX;
 using NORSANEX.Data;
-using NORSANEX.Data.Generic;
-using NORSANEX.Debugging;
-using NORSANEX.Helpers;
-using NORSANEX.Extensions;
-using DiskAid;
-using DiskAid.Datasets;
-using DiskAid.Datasets.BaseClasses;
-using DiskAid.Datasets.BaseClasses.Dragging;
-using DiskAid.Helpers;
-using DiskAid.MainWindow;
-using DiskAid.QuickLook;
-using DatasetManager = Externals.Datasets.BaseClasses.DatasetManager;
-using MediaManager = DiskAid.Datasets.Medias.MediaManager;
+using DiskAid.Datasets.Medias;
+
+
 
 namespace DiskAid.Datasets.Tones
 {
     /// <summary>
     /// Interaction logic for ToneViewController.xaml
     /// </summary>
-    public partial class ToneViewController : iOSDeviceViewController
+    public partial class ToneViewController : MediaKindViewController
     {
-        #region Properties
-
-        public ListCollectionView TonesCollectionView { get; private set; }
-
-        #endregion
-
-        #region Variables
-
-        /// <summary>
-        /// The toolkit gives the tones of a device as the tracks of its media library whose kind is
-        /// ringtone.
-        /// </summary>
-        private const MediaTrack.Kind _ToneKind = MediaTrack.Kind.KindRingtone;
-
-        private MediaManager _MediaManager;
-
-        private MultiSortDescriptor<MediaTrack> _TonesListViewSorter = new MultiSortDescriptor<MediaTrack>();
-
-        private ListViewBehavior _TonesListViewBehavior;
-
-        #endregion
-
-        #region Initializer
-
-        public ToneViewController(iOSDevice device) : base(device)
+        public ToneViewController(iOSDevice device) : base(device, MediaTrack.Kind.KindRingtone, "SidebarTonesIcon")
         {
-            // In the designer there is no device, so the manager, sorter and views are skipped.
-            if (!DesignerProperties.GetIsInDesignMode(this))
-            {
-                _MediaManager = new MediaManager(Device.mediaManager());
-                _MediaManager.addDelegate(this);
-
-                _TonesListViewSorter.AddDefaultDescriptor(new[] { "Title", "Artist", "Length" }, null);
-
-                // The default view over the search result, so searching and sorting both show
-                // here.
-                TonesCollectionView = CollectionViewSource.GetDefaultView(_SearchDataFilter.FilteredData) as ListCollectionView;
-
-                _CreateToolbarView();
-            }
-
-            // Attached before InitializeComponent, which raises Initialized once the list exists.
-            this.Initialized += _ToneViewController_OnInitialized;
-            this.Loaded += _ToneViewController_OnLoaded;
-
-            this.InitializeComponent();
+            InitializeComponent();
         }
 
-        private void _ToneViewController_OnInitialized(object sender, EventArgs e)
-        {
-            _TonesListViewBehavior = new ListViewBehavior(_TonesListView, TonesCollectionView, _TonesListViewSorter)
-            {
-                AllowsEmptySelection = true,
-                SelectionChanged = (listView, args) => _UpdateStatusText()
-            };
-
-            // The tones selected when the drag starts are the ones copied on drop.
-            _TonesListView.StartDragAction = listView =>
-            {
-                List<MediaTrack> items = _TonesListView.SelectedItems.ToList<MediaTrack>();
-                if (items.Count == 0)
-                    return;
-
-                DatasetCopyHelper.StartDrag(_TonesListView, new DraggedIcon { ImageNamed = "SidebarTonesIcon", ItemsCount = (uint)items.Count }, path => _MediaManager.CopyItemsASyncToPath(items, path, false, false));
-            };
-
-            _TonesListView.DoubleClickAction = (listView, item) => PerformDoubleAction(null);
-
-            DefaultFocusedElement = _TonesListView;
-
-            this.Initialized -= _ToneViewController_OnInitialized;
-        }
-
-        /// <summary>
-        /// The tones are read from the device on the first load only; later loads keep them until a
-        /// refresh.
-        /// </summary>
-        private void _ToneViewController_OnLoaded(object sender, RoutedEventArgs e)
-        {
-            _MediaManager.PerformUpdateRequest();
-
-            this.Loaded -= _ToneViewController_OnLoaded;
-        }
-
-        #endregion
-
-        #region Commands
-
-        /// <summary>
-        /// While the manager is updating, every command is disabled.
-        /// </summary>
-        public override bool ValidateCommand(RoutedCommand command)
-        {
-            base.ValidateCommand(command);
-
-            if (_MediaManager.CurrentUpdateStatus == DatasetManager.UpdateStatus.Updating)
-                return false;
-
-            if (command == MainWindowController.ActionCommands[MainWindowController.SearchableDatasetCommandName])
-                return _DataFilterCollection.UnfilteredData != null && _DataFilterCollection.UnfilteredData.Count > 0;
-
-            if (command == MainWindowController.ActionCommands[MainWindowController.RefreshContentDataCommandName])
-                return true;
-
-            if (command == MainWindowController.ActionCommands[MainWindowController.OpenCommandName]
-             || command == MainWindowController.ActionCommands[MainWindowController.CopyToComputerCommandName]
-             || command == MainWindowController.ActionCommands[MainWindowController.CopyCommandName]
-             || command == MainWindowController.ActionCommands[MainWindowController.SelectAllCommandName])
-                return TonesCollectionView.Count > 0;
-
-            return false;
-        }
-
-        public override void PerformDoubleAction(ExecutedRoutedEventArgs sender)
-        {
-            Open(sender);
-        }
-
-        public override void RefreshContentData(ExecutedRoutedEventArgs sender)
-        {
-            HideUserInteractionScreenView();
-            DatasetCopyHelper.ClearClipboardCopyInfo();
-
-            _MediaManager.RefreshContentData(sender);
-        }
-
-        /// <summary>
-        /// With nothing selected, the first of the sorted list is opened.
-        /// </summary>
-        public override void Open(ExecutedRoutedEventArgs sender)
-        {
-            if (TonesCollectionView.Count == 0)
-                return;
-
-            Operation operation;
-
-            if (_TonesListView.SelectedItems.Count == 0)
-                operation = _MediaManager.OpenASync(TonesCollectionView.GetItemAt(0) as MediaTrack);
-            else
-                operation = _MediaManager.OpenMultipleASync(_TonesListView.SelectedItems.ToList<MediaTrack>());
-
-            Singleton<QuickLookHelper>.Instance.ShowQuickLookPannelForOpenOperation(operation);
-        }
-
-        /// <summary>
-        /// Nothing selected means every one listed.
-        /// </summary>
-        public override void CopyToComputer(ExecutedRoutedEventArgs sender)
-        {
-            List<MediaTrack> items = _TonesListView.SelectedItems.Count == 0 ? _TonesListView.Items.ToList<MediaTrack>() : _TonesListView.SelectedItems.ToList<MediaTrack>();
-
-            ShowCopyOpenPanel(path => _MediaManager.CopyItemsASyncToPath(items, path, false, false));
-        }
-
-        /// <summary>
-        /// The clipboard gets the copy, made when pasted in a folder. An empty selection becomes a
-        /// full one.
-        /// </summary>
-        public override void Copy(ExecutedRoutedEventArgs sender)
-        {
-            if (_TonesListView.SelectedItems.Count == 0)
-                _TonesListView.SelectAll();
-
-            List<MediaTrack> items = _TonesListView.SelectedItems.ToList<MediaTrack>();
-
-            DatasetCopyHelper.CopyToClipboard(this, path => _MediaManager.CopyItemsASyncToPath(items, path, false, false));
-        }
-
-        public override void SelectAll(ExecutedRoutedEventArgs sender)
-        {
-            _TonesListView.SelectAll();
-        }
-
-        #endregion
-
-        #region Search
-
-        public void SearchTextDidChange(object sender)
-        {
-            TextBox textBox = sender as TextBox;
-
-            if (textBox == null)
-            {
-                Obbevik.Warning("Sender is not a TextBox...");
-                return;
-            }
-
-            _SearchDataFilterCriteria.ValueToTest = textBox.Text;
-            // An empty search box turns the criteria off instead of matching against "".
-            _SearchDataFilter.FilterCriteriasEnabled = textBox.Text != "";
-
-            _DataFilterCollection.UpdateDataFilters();
-
-            _TonesListViewBehavior.ResetSelection();
-            _TonesListViewBehavior.RefreshDisplay();
-            _UpdateStatusText();
-        }
-
-        private void _UpdateStatusText()
-        {
-            WindowStatusText = L10N.Localize("MainWindowStatusBarSelectedItemText", new Dictionary<string, string>
-            {
-                {"nbSelectedItems", _TonesListView.SelectedItems.Count.ToString()},
-                {"nbDisplayedItems", _TonesListView.Items.Count.ToString()}
-            });
-        }
-
-        #endregion
-
-        #region ViewController protocol
+        protected override NORSANEX.CSharp.Windows.Controls.ListView TracksListView { get { return _TonesListView; } }
 
         public override void WillBeDisplayedByMainWindowController()
         {
@@ -250,43 +30,13 @@ namespace DiskAid.Datasets.Tones
             base.HasBeenDisplayedByMainWindowController();
         }
 
-        public override void DatasetManagerUpdateDidEnd(DatasetManager datasetManager, Notification notification)
-        {
-            _DataFilterCollection.UnfilteredData = _MediaManager.Tracks.Where(track => track != null && (track.MediaTrackKind & _ToneKind) != 0).ToList();
-
-            UpdateDisplay();
-
-            HideProgressIndicatorHudView();
-        }
-
         public override void UpdateDisplay()
         {
             // Copies the current filter value into the main window's search field so the two
             // match. A value that isn't a string is passed as null.
             MainWindowController.SetSearchString(((DataFilterCriteria)_SearchDataFilterCriteria).ValueToTest as string);
 
-            _DataFilterCollection.UpdateDataFilters();
-
-            _TonesListViewBehavior.RefreshDisplay();
-            _UpdateStatusText();
+            _RefreshTracks();
         }
-
-        #endregion
-
-        #region Toolbar View
-
-        protected override void _CreateToolbarView()
-        {
-            if (ToolbarViewController != null)
-            {
-                Obbevik.Warning("The toolbar view has already been created...");
-                return;
-            }
-
-            ToolbarViewController = new BaseClasses.ToolbarView.ToolbarViewController();
-            ToolbarViewController.AddButton("ButtonExport", "ToolbarViewExport", MainWindowController.CopyToComputerCommandName);
-        }
-
-        #endregion
     }
 }
