@@ -53,6 +53,16 @@ namespace DiskAid.Tests
             return announced;
         }
 
+        /// <summary>
+        /// Waits (10 s at most) for an operation to end, and answers its status.
+        /// </summary>
+        public static Operation.Status Done(Operation operation)
+        {
+            for (int i = 0; i < 200 && operation.status() < Operation.Status.StatusSuccess; i++)
+                Thread.Sleep(50);
+            return operation.status();
+        }
+
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("NORSANEX_DEVICE_DIR", null);

@@ -26,31 +26,24 @@ namespace DiskAid.Tests
             File.Delete(_Archive);
         }
 
-        private static Operation Wait(Operation operation)
-        {
-            for (int i = 0; i < 200 && operation.status() < Operation.Status.StatusSuccess; i++)
-                Thread.Sleep(50);
-            return operation;
-        }
-
         [Fact]
         public void BackupArchiveIsLoadedAndRestoredAndTheBackupCloned()
         {
             _Folder.Write("contacts.tsv", Contacts);
             var device = _Folder.Attach();
             var backup = BackupManager.getInstance().backupForDevice(device);
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(backup.BackupASync(1024)).status());
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(backup.SaveToFileASync(_Archive, true, 0, 1024)).status());
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(backup.BackupASync(1024)));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(backup.SaveToFileASync(_Archive, true, 0, 1024)));
             Assert.Equal((uint)DataSetType.Contacts, backup.DataSets);
 
             var loaded = Datasets.Backups.BackupManager.Instance.AddBackupFileToBackups(_Archive);
             _Folder.Write("contacts.tsv", "");
-            Wait(loaded.RestoreToDeviceASync(device, (uint)BackupRestoreOption.AlwaysOn | loaded.DataSets, (uint)BackupRestoreOption.Restore_RebootAfterRestore));
+            DeviceFolder.Done(loaded.RestoreToDeviceASync(device, (uint)BackupRestoreOption.AlwaysOn | loaded.DataSets, (uint)BackupRestoreOption.Restore_RebootAfterRestore));
             Assert.Equal(Contacts, File.ReadAllText(Path.Combine(_Folder.Path, "contacts.tsv")));
 
             _Other.Write("notes.tsv", "uid\ttitle\n1\tIdeas\n");
             var target = _Other.Attach();
-            Wait(backup.CloneToDevicesASync(new List<iOSDevice> { target }, (uint)BackupRestoreOption.AlwaysOn | (uint)DataSetType.Contacts, (uint)BackupRestoreOption.Clone_EraseAllData));
+            DeviceFolder.Done(backup.CloneToDevicesASync(new List<iOSDevice> { target }, (uint)BackupRestoreOption.AlwaysOn | (uint)DataSetType.Contacts, (uint)BackupRestoreOption.Clone_EraseAllData));
             Assert.Equal(Contacts, File.ReadAllText(Path.Combine(_Other.Path, "contacts.tsv")));
             Assert.False(File.Exists(Path.Combine(_Other.Path, "notes.tsv")));
         }

@@ -102,13 +102,6 @@ namespace DiskAid.Tests
             return item.Children;
         }
 
-        private static Operation.Status Done(Operation operation)
-        {
-            for (int i = 0; i < 200 && operation.status() < Operation.Status.StatusSuccess; i++)
-                Thread.Sleep(50);
-            return operation.status();
-        }
-
         private string Computer(params string[] path) { return File.ReadAllText(Path.Combine(new[] { _Computer }.Concat(path).ToArray())); }
 
         [Fact]
@@ -120,9 +113,9 @@ namespace DiskAid.Tests
             Assert.Equal(new[] { "All Contacts", "Family" }, store.Groups.Select(g => g.Name));
             Assert.Equal(new[] { "Appleseed", "" }, store.Groups[1].Contacts.Select(c => c.LastName));
             var contacts = store.Groups[0].Contacts.ToList();
-            Assert.Equal(Operation.Status.StatusSuccess, Done(manager.CopyItemsAsVCardASyncToPath(contacts.Take(1).ToList(), _Computer)));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(manager.CopyItemsAsVCardASyncToPath(contacts.Take(1).ToList(), _Computer)));
             Assert.Contains("TEL;TYPE=mobile:+1 555 0100", Computer("John Appleseed.vcf"));
-            Assert.Equal(Operation.Status.StatusSuccess, Done(manager.CopyItemsAsCSVASyncToPath(contacts, _Computer)));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(manager.CopyItemsAsCSVASyncToPath(contacts, _Computer)));
             var lines = Computer("Contacts.csv").TrimEnd().Split('\n');
             Assert.Equal(4, lines.Length);
             // The contact with empty names and no details keeps the columns of the others.
@@ -137,11 +130,11 @@ namespace DiskAid.Tests
             var manager = new ContactManager(_Device.contactManager());
 
             var dropped = Contact.contactsFromVCardFile(_Device.contactManager(), card).ToList();
-            Assert.Equal(Operation.Status.StatusSuccess, Done(manager.CopyToDeviceASync(dropped)));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(manager.CopyToDeviceASync(dropped)));
             Updated(manager, _Device.contactManager(), TK.ContactManager.NotificationContactsUpdate);
             var anna = manager.Stores[0].GroupAll.Contacts.Single(c => c.FirstName == "Anna");
             Assert.Equal("anna@example.com", Assert.Single(anna.Details).Value);
-            Assert.Equal(Operation.Status.StatusSuccess, Done(manager.DeleteFromDeviceASync(new List<Contact> { anna })));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(manager.DeleteFromDeviceASync(new List<Contact> { anna })));
 
             Assert.DoesNotContain("Anna", File.ReadAllText(Path.Combine(_Folder.Path, "contacts.tsv")));
         }
@@ -158,7 +151,7 @@ namespace DiskAid.Tests
                 api.CreateNewContact(contact, Path.Combine(_Computer, api.GetContactFilenameAsString(contact)));
             }, ContactOperationCopyToComputer.NotificationOperationImportContactInDesktopContactApp);
 
-            var status = Done(manager.CopyToContactDesktopAppASync(manager.Stores[0].GroupAll.Contacts.Take(2).ToList(), _Computer));
+            var status = DeviceFolder.Done(manager.CopyToContactDesktopAppASync(manager.Stores[0].GroupAll.Contacts.Take(2).ToList(), _Computer));
             observer.RemoveAllNotifications();
 
             Assert.Equal(Operation.Status.StatusSuccess, status);
@@ -181,16 +174,16 @@ namespace DiskAid.Tests
             // The view copies no more messages than the trial allows.
             Assert.True(manager.CheckIfTrialModeMaxItemsHasBeenReached(messages.Count));
             Assert.False(manager.CheckIfTrialModeMaxItemsHasBeenReached(11));
-            Assert.Equal(Operation.Status.StatusSuccess, Done(manager.CopyItemsAsTextASyncToPath(messages, _Computer)));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(manager.CopyItemsAsTextASyncToPath(messages, _Computer)));
             Assert.Contains("Hello, Jane", Computer("John Appleseed.txt"));
-            Done(manager.CopyItemsAsCSVASyncToPath(messages, _Computer));
+            DeviceFolder.Done(manager.CopyItemsAsCSVASyncToPath(messages, _Computer));
             Assert.Equal(4, Computer("Messages.csv").TrimEnd().Split('\n').Length);
-            Done(manager.CopyItemsAttachmentsASyncToPath(messages, _Computer));
+            DeviceFolder.Done(manager.CopyItemsAttachmentsASyncToPath(messages, _Computer));
             Assert.Equal("jpeg", Computer("photo.jpg"));
             // Copy: the text now, the HTML page when pasted in a folder.
             Assert.Contains("Hi John", manager.ExportItemsAsTextSync(messages).StringResult);
             Directory.CreateDirectory(Path.Combine(_Computer, "Pasted"));
-            Done(manager.CopyItemsAsHTMLASyncToPath(messages, Path.Combine(_Computer, "Pasted")));
+            DeviceFolder.Done(manager.CopyItemsAsHTMLASyncToPath(messages, Path.Combine(_Computer, "Pasted")));
             Assert.Contains("Messages%20Attachments/photo.jpg", Computer("Pasted", "Messages.html"));
         }
 
@@ -201,7 +194,7 @@ namespace DiskAid.Tests
             var manager = Updated(new CallManager(_Device.callManager()), _Device.callManager(), TK.CallManager.NotificationCallsUpdate);
 
             Assert.Equal(new[] { "Jane Doe", "+1 555 0123" }, manager.Calls.Select(c => c.CallerName));
-            Assert.Equal(Operation.Status.StatusSuccess, Done(manager.CopyItemsASyncToPath(manager.Calls, _Computer)));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(manager.CopyItemsASyncToPath(manager.Calls, _Computer)));
             Assert.Equal(3, Computer("Call History.csv").TrimEnd().Split('\n').Length);
             Assert.Contains("Jane Doe,+1 555 0199,1:05", manager.ExportItemsAsCSVSync(manager.Calls).StringResult);
         }
@@ -218,8 +211,8 @@ namespace DiskAid.Tests
 
             Assert.Equal("John Appleseed", Assert.Single(voiceMails.VoiceMails).CallerName);
             Assert.Equal(2, voiceMemos.VoiceMemos.Count);
-            Done(voiceMails.CopyItemsASyncToPath(voiceMails.VoiceMails, _Computer));
-            Done(voiceMemos.CopyItemsASyncToPath(voiceMemos.VoiceMemos.Take(1).ToList(), _Computer));
+            DeviceFolder.Done(voiceMails.CopyItemsASyncToPath(voiceMails.VoiceMails, _Computer));
+            DeviceFolder.Done(voiceMemos.CopyItemsASyncToPath(voiceMemos.VoiceMemos.Take(1).ToList(), _Computer));
 
             Assert.Equal("voicemail", Computer("2024-05-05 08-30-00 John Appleseed.amr"));
             Assert.Equal("memo", Computer("Lecture.m4a"));
@@ -238,9 +231,9 @@ namespace DiskAid.Tests
             Assert.Equal(new[] { "IMG_0001.JPG", "IMG_0002.PNG" }, photos.Select(p => p.Name).OrderBy(n => n));
             Assert.Equal("Holidays", Assert.Single(Listed(library.RootItem)).Name);
             var first = photos.Single(p => p.Name == "IMG_0001.JPG");
-            Assert.Equal(Operation.Status.StatusSuccess, Done(cameraRoll.CopyStorageItemsASync(new List<StorageItem> { first }, StorageItem.StorageItemWithStringURL(_Computer))));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(cameraRoll.CopyStorageItemsASync(new List<StorageItem> { first }, StorageItem.StorageItemWithStringURL(_Computer))));
             Assert.Equal("jpeg 1", Computer("IMG_0001.JPG"));
-            Assert.Equal(Operation.Status.StatusSuccess, Done(cameraRoll.RemoveStorageItemsASync(new List<StorageItem> { first })));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(cameraRoll.RemoveStorageItemsASync(new List<StorageItem> { first })));
             Assert.False(File.Exists(Path.Combine(_Folder.Path, "DCIM", "100APPLE", "IMG_0001.JPG")));
         }
 
@@ -276,10 +269,10 @@ namespace DiskAid.Tests
             var tone = manager.Tracks.Single(t => (t.MediaTrackKind & MediaTrack.Kind.KindRingtone) != 0);
             Assert.Equal(new[] { "A Book", "Bell" }, new[] { book.Title, tone.Title });
             var copy = manager.CopyItemsASyncToPath(manager.Playlists[0].Tracks.ToList(), _Computer, true, true);
-            Assert.Equal(Operation.Status.StatusSuccess, Done(copy));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(copy));
             Assert.Equal(2UL, copy.copiedItems());
             Assert.Equal("song a", Computer("Artist", "Album", "01 Song A.mp3"));
-            Done(manager.CopyItemsASyncToPath(new List<MediaTrack> { book, tone }, _Computer, false, false));
+            DeviceFolder.Done(manager.CopyItemsASyncToPath(new List<MediaTrack> { book, tone }, _Computer, false, false));
             Assert.Equal(new[] { "A Book.epub", "Bell.m4r" }, Directory.GetFiles(_Computer).Select(Path.GetFileName).OrderBy(n => n));
         }
 
@@ -293,13 +286,13 @@ namespace DiskAid.Tests
             var apps = StorageItem.StorageItemForAppsOnDevice(_Device);
             var storage = StorageManager.StorageManagerForRootItem(apps);
 
-            Assert.Equal(Operation.Status.StatusSuccess, Done(storage.InstallApp(new List<StorageItem> { StorageItem.StorageItemWithStringURL(ipa) })));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(storage.InstallApp(new List<StorageItem> { StorageItem.StorageItemWithStringURL(ipa) })));
             var app = Assert.Single(Listed(apps));
             Directory.CreateDirectory(Path.Combine(_Computer, "Extracted"));
-            Assert.Equal(Operation.Status.StatusSuccess, Done(storage.ExtractApp(new List<StorageItem> { app }, StorageItem.StorageItemWithStringURL(Path.Combine(_Computer, "Extracted")))));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(storage.ExtractApp(new List<StorageItem> { app }, StorageItem.StorageItemWithStringURL(Path.Combine(_Computer, "Extracted")))));
             using (var zip = ZipFile.OpenRead(Path.Combine(_Computer, "Extracted", "Notes.ipa")))
                 Assert.Contains(zip.Entries, e => e.FullName == "Payload/Notes.app/Info.plist");
-            Assert.Equal(Operation.Status.StatusSuccess, Done(storage.UninstallApp(new List<StorageItem> { app })));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(storage.UninstallApp(new List<StorageItem> { app })));
 
             Assert.Empty(Listed(apps));
             Assert.False(Directory.Exists(Path.Combine(_Folder.Path, "Applications", "com.example.notes")));
@@ -309,7 +302,7 @@ namespace DiskAid.Tests
         public void BackupsAreMadeAndListed()
         {
             // The backup window backs up through the toolkit's backup of the device.
-            Assert.Equal(Operation.Status.StatusSuccess, Done(TK.BackupManager.getInstance().backupForDevice(_Device).BackupASync(0)));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(TK.BackupManager.getInstance().backupForDevice(_Device).BackupASync(0)));
             var manager = Updated(BackupManager.Instance, TK.BackupManager.getInstance(), TK.BackupManager.NotificationBackupsUpdate);
 
             var backup = Assert.Single(manager.Backups, b => b.DeviceUDID == _Device.udid());

@@ -70,13 +70,6 @@ namespace DiskAid.Tests.Storage
             return item;
         }
 
-        private static Operation.Status Wait(Operation operation)
-        {
-            for (int i = 0; i < 250 && operation.status() < Operation.Status.StatusSuccess; i++)
-                Thread.Sleep(20);
-            return operation.status();
-        }
-
         private static List<StorageItem> List(params StorageItem[] items) { return items.ToList(); }
 
         /// <summary>
@@ -143,7 +136,7 @@ namespace DiskAid.Tests.Storage
             var message = Decode(DataMessageID.GetDataMessageID("DropLocation"), _Computer, CopyDataMessage.HeaderSize + (_Computer.Length + 1) * 2);
             Assert.Equal("DropLocation", message.Name);
 
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(_Storage.CopyStorageItemsASync(List(Item("Books/a.txt"), Item("DCIM")), StorageItem.StorageItemWithStringURL(message.Content))));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(_Storage.CopyStorageItemsASync(List(Item("Books/a.txt"), Item("DCIM")), StorageItem.StorageItemWithStringURL(message.Content))));
             Assert.Equal("abc", File.ReadAllText(Path.Combine(_Computer, "a.txt")));
             Assert.Equal("0123456789", File.ReadAllText(Path.Combine(_Computer, "DCIM", "100APPLE", "IMG_0001.JPG")));
         }
@@ -169,7 +162,7 @@ namespace DiskAid.Tests.Storage
             string local = Path.Combine(_Computer, "notes.txt");
             File.WriteAllText(local, "hello");
 
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(_Storage.CopyStorageItemsASync(List(StorageItem.StorageItemWithStringURL(local)), Item("Books"))));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(_Storage.CopyStorageItemsASync(List(StorageItem.StorageItemWithStringURL(local)), Item("Books"))));
             Assert.Equal("hello", File.ReadAllText(Path.Combine(_Folder.Path, "Books", "notes.txt")));
         }
 
@@ -178,10 +171,10 @@ namespace DiskAid.Tests.Storage
         {
             var books = Item("Books");
 
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(_Storage.CreateDirectoryWithDestinationStorageItemASync(books)));
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(_Storage.RenameStorageItemASync(Item("Books/a.txt"), "b.txt")));
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(_Storage.MoveStorageItemsASync(List(Item("DCIM/100APPLE")), books)));
-            Assert.Equal(Operation.Status.StatusSuccess, Wait(_Storage.RemoveStorageItemsASync(List(Item("DCIM")))));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(_Storage.CreateDirectoryWithDestinationStorageItemASync(books)));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(_Storage.RenameStorageItemASync(Item("Books/a.txt"), "b.txt")));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(_Storage.MoveStorageItemsASync(List(Item("DCIM/100APPLE")), books)));
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(_Storage.RemoveStorageItemsASync(List(Item("DCIM")))));
 
             Assert.Equal(new[] { "100APPLE", "New folder", "b.txt" }, Children(books).Select(c => c.Name));
             Assert.Equal(new[] { "Applications", "Books", "device.txt" }, Children(_Storage.RootItem).Select(c => c.Name));
@@ -194,13 +187,13 @@ namespace DiskAid.Tests.Storage
             var a = Item("Books/a.txt");
 
             var rename = _Storage.RenameStorageItemASync(a, "b.txt");
-            Assert.Equal(Operation.Status.StatusFailed, Wait(rename));
+            Assert.Equal(Operation.Status.StatusFailed, DeviceFolder.Done(rename));
             Assert.Contains("b.txt", rename.error().message());
             Assert.Equal("abc", File.ReadAllText(Path.Combine(_Folder.Path, "Books", "a.txt")));
 
             File.Delete(Path.Combine(_Folder.Path, "Books", "a.txt"));
             var remove = _Storage.RemoveStorageItemsASync(List(a));
-            Assert.Equal(Operation.Status.StatusFailed, Wait(remove));
+            Assert.Equal(Operation.Status.StatusFailed, DeviceFolder.Done(remove));
             Assert.Contains("a.txt", remove.error().message());
 
             // The view tracks what the manager returns: nothing for an empty selection.

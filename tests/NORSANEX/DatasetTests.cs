@@ -55,13 +55,6 @@ namespace DiskAid.Tests.NORSANEX
             return error;
         }
 
-        private static Operation Wait(Operation operation)
-        {
-            for (int i = 0; i < 200 && operation.status() < Operation.Status.StatusSuccess; i++)
-                Thread.Sleep(50);
-            return operation;
-        }
-
         private static Int64_Vector Uids(params long[] uids) { return new Int64_Vector(uids); }
 
         [Fact]
@@ -81,7 +74,7 @@ namespace DiskAid.Tests.NORSANEX
         public void BackupPasswordIsAskedForWhenSetAndToRestore()
         {
             var backup = BackupManager.getInstance().backupForDevice(_Device);
-            Wait(backup.BackupASync(0));
+            DeviceFolder.Done(backup.BackupASync(0));
             string[] typed = null;
             var observer = new GenericObserver(n =>
             {
@@ -91,7 +84,7 @@ namespace DiskAid.Tests.NORSANEX
                 dialog.promptTextThirdValue(typed[2]);
                 dialog.clickedButton(dialog.buttons()[0].Key);
             }, new[] { DialogBoxData.NotificationUserInteraction });
-            Func<Func<Operation>, string[], Operation.Status> run = (start, answers) => { typed = answers; return Wait(start()).status(); };
+            Func<Func<Operation>, string[], Operation.Status> run = (start, answers) => { typed = answers; return DeviceFolder.Done(start()); };
 
             Assert.Equal(Operation.Status.StatusFailed, run(() => backup.changePasswordASync().Operation, new[] { "", "secret", "secrte" }));
             Assert.Equal(Operation.Status.StatusSuccess, run(() => backup.changePasswordASync().Operation, new[] { "", "secret", "secret" }));
@@ -99,7 +92,7 @@ namespace DiskAid.Tests.NORSANEX
             Assert.Equal(Operation.Status.StatusFailed, run(() => backup.RestoreToDeviceASync(_Device, (uint)DataSetType.Contacts, 0), new[] { "guess", "", "" }));
             Assert.Equal(Operation.Status.StatusSuccess, run(() => backup.RestoreToDeviceASync(_Device, (uint)DataSetType.Contacts, 0), new[] { "secret", "", "" }));
             observer.RemoveAllNotifications();
-            Assert.Equal(Operation.Status.StatusFailed, Wait(backup.removePasswordASync().Operation).status());
+            Assert.Equal(Operation.Status.StatusFailed, DeviceFolder.Done(backup.removePasswordASync().Operation));
             Assert.True(backup.Encrypted);
         }
 
