@@ -63,12 +63,12 @@ public class BasicObject : IDisposable {
   }
 
   /// <summary>
-  /// A wrapper of type T over the same native object, which it does not own. Throws
-  /// InvalidCastException when the native object is not a T.
+  /// A wrapper of type T over the same native object, which it does not own; null when the
+  /// native object is not a T (callers test the result, e.g. an operation of another kind).
   /// </summary>
   public T convertToType<T>() where T : BasicObject {
     if (!isKindOfClass(typeof(T).Name)) {
-      throw new InvalidCastException("The native object is not a " + typeof(T).Name);
+      return null;
     }
     return (T)Activator.CreateInstance(typeof(T), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { swigCPtr.Handle, false }, null);
   }

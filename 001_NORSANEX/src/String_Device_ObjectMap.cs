@@ -63,11 +63,12 @@ public class String_Device_ObjectMap : ObjectMapBase<string, Device> , IDisposab
   }
 
   /// <summary>
-  /// A missing key yields null. The device returned is borrowed from the map.
+  /// A missing key yields null. The device returned is borrowed from the map, as its most
+  /// specific wrapper (iOSDevice, iPodDevice).
   /// </summary>
   protected Device _objectForKey(string key) {
     IntPtr cPtr = NORSANEXToolKitPINVOKE.String_Device_ObjectMap__objectForKey(swigCPtr, key);
-    Device ret = (cPtr == IntPtr.Zero) ? null : new Device(cPtr, false);
+    Device ret = (cPtr == IntPtr.Zero) ? null : Device.DeviceFromNORSANEXObject(new Device(cPtr, false));
     if (NORSANEXToolKitPINVOKE.SWIGPendingException.Pending) throw NORSANEXToolKitPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }

@@ -134,7 +134,15 @@ namespace DiskAid.Tests
             Updated(manager, _Device.contactManager(), TK.ContactManager.NotificationContactsUpdate);
             var anna = manager.Stores[0].GroupAll.Contacts.Single(c => c.FirstName == "Anna");
             Assert.Equal("anna@example.com", Assert.Single(anna.Details).Value);
+            // The contacts view tells a copy to the computer from the other operations that end
+            // by converting each to that kind.
+            var converted = new List<ContactOperationCopyToComputer>();
+            var ended = new ManualResetEvent(false);
+            var observer = new GenericObserver(n => { converted.Add(n.infos()[Operation.NotificationInfoKeyOperation].convertToType<ContactOperationCopyToComputer>()); ended.Set(); }, Operation.NotificationOperationEnded);
             Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(manager.DeleteFromDeviceASync(new List<Contact> { anna })));
+            Assert.True(ended.WaitOne(TimeSpan.FromSeconds(10)));
+            observer.RemoveAllNotifications();
+            Assert.All(converted, Assert.Null);
 
             Assert.DoesNotContain("Anna", File.ReadAllText(Path.Combine(_Folder.Path, "contacts.tsv")));
         }

@@ -26,7 +26,8 @@ namespace DiskAid.Tests.NORSANEX
             Assert.Equal("F2LXK0ABCD", device.serialNumber());
             Assert.Equal("16.1", device.productVersion());
             Assert.True(device.availableDiskSpace() > 0);
-            Assert.Contains(DeviceManager.getInstance().Devices, d => d.udid() == device.udid());
+            // The sidebar's device list hands it out as an iOSDevice, which the iOS views need.
+            Assert.IsType<iOSDevice>(Assert.Single(DeviceManager.getInstance().Devices, d => d.udid() == device.udid()));
         }
     }
 }
