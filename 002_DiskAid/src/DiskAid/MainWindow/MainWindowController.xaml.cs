@@ -364,6 +364,9 @@ namespace DiskAid.MainWindow
 			viewController.WillBeDisplayedByMainWindowController();
 
 			CurrentViewController = viewController;
+			// The shown view takes the screens, hints and status bar notices the toolkit posts
+			// for its device and section.
+			UserInteractionManager.Instance.DelegateObject = viewController;
 			_NavigatingViewController = viewController;
 			_ContentFrame.Navigate(viewController);
 
@@ -415,6 +418,7 @@ namespace DiskAid.MainWindow
 		public void ShowCameraRollViewForDevice(Device device) { _ShowViewController(_ProviderForDevice(device).CameraRollViewController, LocationScheme.CameraRollDataSet); }
 		public void ShowPhotoLibraryForDevice(Device device) { _ShowViewController(_ProviderForDevice(device).PhotoLibraryViewController, LocationScheme.PhotosDataSet); }
 		public void ShowiBooksViewForDevice(Device device) { _ShowViewController(_ProviderForDevice(device).BookViewController, LocationScheme.iBooksSection); }
+		public void ShowTonesViewForDevice(Device device) { _ShowViewController(_ProviderForDevice(device).ToneViewController, LocationScheme.MediaGroup); }
 		public void ShowContactsViewForDevice(Device device) { _ShowViewController(_ProviderForDevice(device).ContactViewController, LocationScheme.ContactsDataSet); }
 		public void ShowMessagesViewForDevice(Device device) { _ShowViewController(_ProviderForDevice(device).MessageViewController, LocationScheme.MessagesDataSet); }
 		public void ShowNotesViewForDevice(Device device) { _ShowViewController(_ProviderForDevice(device).NoteViewController, LocationScheme.NotesDataSet); }

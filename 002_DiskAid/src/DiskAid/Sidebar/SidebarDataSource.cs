@@ -174,6 +174,10 @@ namespace DiskAid.Sidebar
                     _AddiTunesUSectionForSidebarItem(sidebarItem, device);
                 }
 
+                if (Elements.HasFlag(Device.ElementSet.ElementSetiBooks)) {
+                    _AddiBooksSectionForSidebarItem(sidebarItem, device);
+                }
+
                 if (Elements.HasFlag(Device.ElementSet.ElementSetMessages)) {
                     _AddMessagesSectionForSidebarItem(sidebarItem, device);
                 }
@@ -305,6 +309,15 @@ namespace DiskAid.Sidebar
                 Action   = new Action<object>(_SidebarView.ShowMediaView),
                 LocationScheme = LocationScheme.MusicDataSet
             });
+            musicItem.AddChildNode(new SidebarItem() {
+                Level    = SidebarItem.ItemLevel.Subsection,
+                IconPath = "SidebarTonesIcon",
+                IconPathAlt = "SidebarTonesIconAlt",
+                Label    = L10N.Localize("SidebarTonesLabel"),
+                DatasetName = "Tones",
+                Action   = new Action<object>(_SidebarView.ShowTonesView),
+                LocationScheme = LocationScheme.MediaGroup
+            });
             /////
             musicItem.AddChildrenNode(                
             new SidebarItem() {
@@ -428,6 +441,21 @@ namespace DiskAid.Sidebar
             };
             /////
             sidebarItem.AddChildNode(iTunesUItem);
+        }
+
+        private void _AddiBooksSectionForSidebarItem(
+            SidebarItem sidebarItem, Device device)
+        {
+            SidebarItem iBooksItem = new SidebarItem() {
+                Level    = SidebarItem.ItemLevel.Section,
+                IconPath = "SidebariBooksIcon",
+                Label    = L10N.Localize("SidebariBooksSectionLabel"),
+                DatasetName = "iBooks",
+                Action   = new Action<object>(_SidebarView.ShowiBooksView),
+                LocationScheme = LocationScheme.iBooksSection
+            };
+            /////
+            sidebarItem.AddChildNode(iBooksItem);
         }
 
         private void _AddContactsSectionForSidebarItem(

@@ -86,6 +86,12 @@ namespace DiskAid.Sidebar
 			var sidebarItem = (SelectedItem as SidebarItem);
 			_MainWindowController.ShowiBooksViewForDevice(sidebarItem.OwnerDevice);
 		}
+
+		public void ShowTonesView(object sender)
+		{
+			var sidebarItem = (SelectedItem as SidebarItem);
+			_MainWindowController.ShowTonesViewForDevice(sidebarItem.OwnerDevice);
+		}
 		
 		public void ShowContactsView(object sender)
 		{
@@ -417,6 +423,10 @@ namespace DiskAid.Sidebar
 			{
 				this.Dispatcher.BeginInvoke(new Action(() =>
 														{
+															// The content area leaves the removed device's view for the connect screen.
+															var shownDevice = _MainWindowController.CurrentViewController == null ? null : _MainWindowController.CurrentViewController.Device;
+															if (shownDevice != null && shownDevice.udid() == device.udid())
+																_MainWindowController.ShowConnectScreen();
 															RebuildDataSource();
 														}));
 			}

@@ -192,8 +192,19 @@ namespace Externals.UICustom.DialogBox
 
         #region Static dialogs
 
+        /// <summary>
+        /// True when called from another thread than the application's, where a window can't be
+        /// made (a worker's check or import): the static dialogs then run again on the
+        /// application's dispatcher and their caller waits for the answer.
+        /// </summary>
+        private static bool _CalledOffApplicationDispatcher
+        {
+            get { return Application.Current != null && !Application.Current.Dispatcher.CheckAccess(); }
+        }
+
         public static int? ShowDialogBoxWithCustomButtons(string title, string message, DialogKind kind, List<DialogButton> buttons, Window owner = null)
         {
+            if (_CalledOffApplicationDispatcher) return Application.Current.Dispatcher.Invoke(() => ShowDialogBoxWithCustomButtons(title, message, kind, buttons, owner));
             var dialog = new DialogBoxWindow(title, message, kind, DialogButtonsKind.NoButton, owner);
             foreach (var button in buttons)
                 dialog.AddButton(button.Text, button.BehaviorType, button.ResultValue ?? 0);
@@ -206,6 +217,7 @@ namespace Externals.UICustom.DialogBox
         /// </summary>
         public static int? ShowDialogBoxWitchCheckBoxAndCustomButtons(string title, string message, DialogKind kind, List<DialogButton> buttons, string checkBoxText, bool checkBoxValue, string settingsKey, DialogResultDelegate resultDelegate = null, Window owner = null)
         {
+            if (_CalledOffApplicationDispatcher) return Application.Current.Dispatcher.Invoke(() => ShowDialogBoxWitchCheckBoxAndCustomButtons(title, message, kind, buttons, checkBoxText, checkBoxValue, settingsKey, resultDelegate, owner));
             var dialog = new DialogBoxWindow(title, message, kind, DialogButtonsKind.NoButton, owner, resultDelegate, checkBoxText, checkBoxValue);
             foreach (var button in buttons)
                 dialog.AddButton(button.Text, button.BehaviorType, button.ResultValue ?? 0);
@@ -217,6 +229,7 @@ namespace Externals.UICustom.DialogBox
 
         public static int? ShowDialogBoxOK(string title, string message, DialogKind kind, Window owner = null)
         {
+            if (_CalledOffApplicationDispatcher) return Application.Current.Dispatcher.Invoke(() => ShowDialogBoxOK(title, message, kind, owner));
             var dialog = new DialogBoxWindow(title, message, kind, DialogButtonsKind.OK, owner);
             dialog.ShowDialog();
             return dialog.Result;
@@ -239,6 +252,7 @@ namespace Externals.UICustom.DialogBox
 
         public static bool ShowDialogBoxQuestionOKCancel(string title, string message, Window owner = null)
         {
+            if (_CalledOffApplicationDispatcher) return Application.Current.Dispatcher.Invoke(() => ShowDialogBoxQuestionOKCancel(title, message, owner));
             return new DialogBoxWindow(title, message, DialogKind.Question, DialogButtonsKind.OKCancel, owner).ShowDialog() == true;
         }
 
@@ -248,6 +262,7 @@ namespace Externals.UICustom.DialogBox
         /// </summary>
         public static string ShowFolderBrowserDialog(string path = null, Window owner = null)
         {
+            if (_CalledOffApplicationDispatcher) return Application.Current.Dispatcher.Invoke(() => ShowFolderBrowserDialog(path, owner));
             bool remembers = ApplicationSettings != null && FolderBrowserDialogLastPathSettingsKey != null;
             using (var dialog = new System.Windows.Forms.FolderBrowserDialog())
             {
@@ -280,6 +295,7 @@ namespace Externals.UICustom.DialogBox
 
         private static bool _ShowDialog(Microsoft.Win32.CommonDialog dialog, Window owner)
         {
+            if (_CalledOffApplicationDispatcher) return Application.Current.Dispatcher.Invoke(() => _ShowDialog(dialog, owner));
             owner = owner ?? (DefaultOwnerWindowGetter != null ? DefaultOwnerWindowGetter() : null);
             return (owner != null ? dialog.ShowDialog(owner) : dialog.ShowDialog()) == true;
         }
