@@ -129,6 +129,7 @@ namespace DiskAid.Tests.NORSANEX
             Assert.Equal(0UL, notes.getNotesSync().count());
         }
 
+        [Fact]
         public void UnregisteredCopyHoldsNoMoreItemsThanTheTrialAllows()
         {
             _Folder.Write("notes.tsv", "uid\ttitle\n" + string.Concat(Enumerable.Range(1, 12).Select(i => i + "\tNote " + i + "\n")));
