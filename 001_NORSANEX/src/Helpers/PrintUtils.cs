@@ -103,10 +103,8 @@ namespace NORSANEX.Helpers
             PrintDialog printDialog     = new PrintDialog();
             FixedDocument fixedDoc      = GetFixedDocument(frameworkElement, printDialog);
 
-            MemoryStream    output      = new MemoryStream();
-            // The XPS package is written to a memory stream. filePath is never used here and the
-            // stream is never saved.
-            Package         package     = Package.Open(output, FileMode.Create);
+            // The document is written to filePath as an XPS package.
+            Package         package     = Package.Open(filePath, FileMode.Create);
             XpsDocument     document    = new XpsDocument(package);
             XpsDocumentWriter writer    = XpsDocument.CreateXpsDocumentWriter(document);
 

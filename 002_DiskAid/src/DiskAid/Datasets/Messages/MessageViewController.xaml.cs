@@ -237,7 +237,7 @@ namespace DiskAid.Datasets.Messages
             if (messages == null)
                 return;
 
-            ShowCopyOpenPanelWithProposedFileName(L10N.Localize("SidebarMessagesLabel") + ".pdf", path =>
+            ShowCopyOpenPanelWithProposedFileName(L10N.Localize("SidebarMessagesLabel") + ".xps", path =>
             {
                 MessagePrint messagePrint = new MessagePrint(_PiecesCollectionViewForMessages(messages), new PrintDialog().PrintableAreaWidth);
                 PrintUtils.SaveToPDFDocument(messagePrint, path);
