@@ -311,6 +311,9 @@ namespace DiskAid.Datasets.Storage
         {
             SetContentLayout(ContentLayout.DefaultView);
             StorageManager.DatasetManagerDelegate = this;
+            // Every storage view builds a node on the device's shared root item, and the last one
+            // built is its delegate, so the displayed view takes it back.
+            RootItemNode.StorageItem.StorageItemDelegate = RootItemNode;
         }
 
         /// <summary>
