@@ -44,6 +44,7 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow {
             // InitializeComponent is called here rather than in the constructor, because the empty
             // constructor exists only for the designer.
             InitializeComponent();
+            _ListViewLog.ItemsSource = ListViewLogCollectionView;
         }
 
         // event handlers
