@@ -174,6 +174,15 @@ namespace DiskAid.MainWindow
             e.Handled = true;
         }
 
+        /// <summary>
+        /// The current view fills the menu through the ShowPath command, which is handed the item.
+        /// </summary>
+        private void _OnPathMenuItem_SubmenuOpened(object sender, RoutedEventArgs e)
+        {
+            MainWindowController.ActionCommands[MainWindowController.ShowPathCommandName].Execute(sender, this);
+            e.Handled = true;
+        }
+
         private void _OnActionsMenuItem_SubmenuOpened(object sender, RoutedEventArgs e)
         {
             var toolbarMenuItem = sender as MainWindowToolbarMenuItem;
@@ -201,5 +210,6 @@ namespace DiskAid.MainWindow
         }
 
         public MainWindowToolbarItem OperationsButton { get { return _OperationsButton; } }
+        public MainWindowToolbarMenuItem PathMenuItem { get { return _PathMenuItem; } }
     }
 }
