@@ -239,6 +239,15 @@ namespace DiskAid.QuickLook
         }
 
         /// <summary>
+        /// The file of the open operation handed to ShowQuickLookPannelForOpenOperation is offered,
+        /// when it ends, to the system's "Open with" choice instead of its default application.
+        /// </summary>
+        public void ShowOpenWithForOpenOperation()
+        {
+            _OnOpenOperationDidEnd = operation => Process.Start("rundll32.exe", "shell32.dll,OpenAs_RunDLL " + operation.DestinationFilenames[0]);
+        }
+
+        /// <summary>
         /// Open the specified storage item based on its Type (ftp file are open using default
         /// app, etc...). 
         /// </summary>

@@ -116,7 +116,8 @@ namespace DiskAid.Datasets.Calls {
         }
 
         public override void OpenWith(ExecutedRoutedEventArgs sender) {
-            throw new NotImplementedException("This method is not implemented yet...");
+            this.Open(sender);
+            Singleton<QuickLookHelper>.Instance.ShowOpenWithForOpenOperation();
         }
 
         public override void CopyToComputer(ExecutedRoutedEventArgs sender) {

@@ -672,7 +672,8 @@ namespace DiskAid.Datasets.Contacts
 
         public override void OpenWith(ExecutedRoutedEventArgs sender)
         {
-            throw new NotImplementedException("This method is not implemented yet...");
+            Open(sender);
+            Singleton<QuickLookHelper>.Instance.ShowOpenWithForOpenOperation();
         }
 
         /// <summary>

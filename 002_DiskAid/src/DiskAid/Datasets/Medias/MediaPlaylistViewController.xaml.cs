@@ -277,7 +277,8 @@ namespace DiskAid.Datasets.Medias
 
         public override void OpenWith (ExecutedRoutedEventArgs sender)
         {
-            throw new NotImplementedException("This method is not implemented yet...");
+            Open(sender);
+            Singleton<QuickLookHelper>.Instance.ShowOpenWithForOpenOperation();
         }
 
         public override void CopyToComputer (ExecutedRoutedEventArgs sender)

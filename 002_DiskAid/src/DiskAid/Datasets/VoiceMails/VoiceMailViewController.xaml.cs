@@ -218,7 +218,8 @@ namespace DiskAid.Datasets.VoiceMails
 
         public override void OpenWith(ExecutedRoutedEventArgs sender)
         {
-            throw new NotImplementedException("This method is not implemented yet...");
+            Open(sender);
+            Singleton<QuickLookHelper>.Instance.ShowOpenWithForOpenOperation();
         }
 
         /// <summary>

@@ -228,6 +228,12 @@ namespace DiskAid.Datasets.VoiceMemos
             Singleton<QuickLookHelper>.Instance.ShowQuickLookPannelForOpenOperation(operation);
         }
 
+        public override void OpenWith(ExecutedRoutedEventArgs sender)
+        {
+            this.Open(sender);
+            Singleton<QuickLookHelper>.Instance.ShowOpenWithForOpenOperation();
+        }
+
         public override void CopyToComputer(ExecutedRoutedEventArgs sender)
         {
             // Selected items are used without asking. The all-or-nothing prompt appears only when
