@@ -215,18 +215,12 @@ namespace DiskAid.QuickLook
 
 
         /// <summary>
-        /// Opens the first file of the given array of paths.
+        /// Presents the QuickLook Panel on the first file of the given array of paths (on the UI
+        /// thread, as operations end on theirs).
         /// </summary>
         public void ShowQuickLookPannelForPaths(IList<string> paths)
         {
-            try
-            {
-                var process = new Process();
-		        process.StartInfo.FileName = paths[0];
-                process.Start();
-
-            }
-            catch { }
+            App.Current.Dispatcher.Invoke(new Action(() => new QuickLookPannelController(paths[0]).Show()));
         }
 
         private Operation _QuickLookOperation = null;

@@ -911,6 +911,8 @@ namespace DiskAid.Datasets.Storage
                 return true;
             else if (command == MainWindowController.ActionCommands[MainWindowController.OpenCommandName] || command == MainWindowController.ActionCommands[MainWindowController.ContextMenuOpenCommandName])
                 return true;
+            else if (command == MainWindowController.ActionCommands[MainWindowController.QuickLookCommandName])
+                return true;
             else if (command == MainWindowController.ActionCommands[MainWindowController.CopyCommandName])
                 return true;
             else if (command == MainWindowController.ActionCommands[MainWindowController.PasteCommandName])
@@ -1083,6 +1085,20 @@ namespace DiskAid.Datasets.Storage
                 return;
 
             NORSANEX.Singleton<DiskAid.QuickLook.QuickLookHelper>.Instance.OpenStorageItem(fileNodes[0].StorageItem, true);
+        }
+
+        /// <summary>
+        /// Previews the first selected file in the QuickLook panel once its open has brought it to
+        /// the computer.
+        /// </summary>
+        public override void QuickLook(ExecutedRoutedEventArgs sender)
+        {
+            List<Externals.Datasets.Storage.StorageItemNode> fileNodes = CurrentSelection.SelectedNodes.FindAll(node => !node.IsDirectory);
+            if (fileNodes.Count == 0)
+                return;
+
+            DiskAid.QuickLook.QuickLookHelper quickLookHelper = NORSANEX.Singleton<DiskAid.QuickLook.QuickLookHelper>.Instance;
+            quickLookHelper.ShowQuickLookPannelForOpenOperation(StorageManager.OpenStorageItemASync(fileNodes[0].StorageItem), operation => quickLookHelper.ShowQuickLookPannelForPath(operation.DestinationFilenames[0]));
         }
 
         #endregion
