@@ -215,18 +215,12 @@ namespace DiskAid.QuickLook
 
 
         /// <summary>
-        /// Opens the first file of the given array of paths.
+        /// Presents the QuickLook Panel on the first file of the given array of paths (on the UI
+        /// thread, as operations end on theirs).
         /// </summary>
         public void ShowQuickLookPannelForPaths(IList<string> paths)
         {
-            try
-            {
-                var process = new Process();
-		        process.StartInfo.FileName = paths[0];
-                process.Start();
-
-            }
-            catch { }
+            App.Current.Dispatcher.Invoke(new Action(() => new QuickLookPannelController(paths[0]).Show()));
         }
 
         private Operation _QuickLookOperation = null;
@@ -236,6 +230,15 @@ namespace DiskAid.QuickLook
         {
             _QuickLookOperation = operation;
             _OnOpenOperationDidEnd = operationDidEndCallback;
+        }
+
+        /// <summary>
+        /// The file of the open operation handed to ShowQuickLookPannelForOpenOperation is offered,
+        /// when it ends, to the system's "Open with" choice instead of its default application.
+        /// </summary>
+        public void ShowOpenWithForOpenOperation()
+        {
+            _OnOpenOperationDidEnd = operation => Process.Start("rundll32.exe", "shell32.dll,OpenAs_RunDLL " + operation.DestinationFilenames[0]);
         }
 
         /// <summary>
