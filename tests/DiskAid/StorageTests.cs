@@ -8,6 +8,7 @@ using System.Threading;
 using NORSANEX;
 using NORSANEX.Interop;
 using NORSANEX.Interop.WndProc;
+using NORSANEX.Notifications;
 using ShellExtCopyHandler;
 using Xunit;
 using StorageItem = Externals.Datasets.Storage.StorageItem;
@@ -27,6 +28,8 @@ namespace DiskAid.Tests.Storage
         private readonly TextWriter _Error = Console.Error;
         private readonly iOSDevice _Device;
         private readonly StorageManager _Storage;
+        private readonly GenericObserver _Updates;
+        private readonly List<Tuple<string, bool>> _Ended = new List<Tuple<string, bool>>();
 
         public StorageTests()
         {
@@ -39,11 +42,27 @@ namespace DiskAid.Tests.Storage
             _Folder.Write("Applications/com.diskaid.fileapp/Documents/todo.txt", "milk");
             _Device = _Folder.Attach();
             _Storage = StorageManager.StorageManagerForDevice(_Device);
+            // What StorageViewController.DatasetManagerUpdateDidEnd gets through the handler of
+            // the app's StorageManager (WPF-bound): the ended updates of the toolkit manager it
+            // wraps, each with its item's path and whether it failed.
+            _Updates = new GenericObserver(n =>
+            {
+                var infos = n.infos();
+                if (n.sender() == _Device.storageManager() && infos[global::NORSANEX.DatasetManager.NotificationInfoKeyStatus].convertToType<NumberObject>().int32Value() == (int)global::NORSANEX.DatasetManager.NotificationStatus.NotificationStatusDataUpdateEnded)
+                    lock (_Ended)
+                        _Ended.Add(Tuple.Create(infos[global::NORSANEX.StorageManager.NotificationInfoKeyStorageItem].convertToType<global::NORSANEX.StorageItem>().path(), infos[ErrorObject.NotificationInfoKeyError].convertToType<ErrorObject>().failure()));
+            }, global::NORSANEX.StorageManager.NotificationStorageUpdate);
+        }
+
+        private bool Ended(string path, bool failed)
+        {
+            return SpinWait.SpinUntil(() => { lock (_Ended) return _Ended.Contains(Tuple.Create(path, failed)); }, 5000);
         }
 
         public void Dispose()
         {
             ((IDisposable)_Storage).Dispose();
+            _Updates.RemoveAllNotifications();
             Console.SetError(_Error);
             _Folder.Dispose();
             Directory.Delete(_Computer, true);
@@ -111,6 +130,7 @@ namespace DiskAid.Tests.Storage
             Assert.Equal(global::NORSANEX.StorageItem.Kind.KindFile, photo.Kind);
             Assert.False(photo.IsDirectory);
             Assert.Same(folder, photo.Parent);
+            Assert.True(Ended("/DCIM/100APPLE", false));
         }
 
         [Fact]
@@ -189,6 +209,7 @@ namespace DiskAid.Tests.Storage
             var rename = _Storage.RenameStorageItemASync(a, "b.txt");
             Assert.Equal(Operation.Status.StatusFailed, DeviceFolder.Done(rename));
             Assert.Contains("b.txt", rename.error().message());
+            Assert.True(Ended("/Books", true));
             Assert.Equal("abc", File.ReadAllText(Path.Combine(_Folder.Path, "Books", "a.txt")));
 
             File.Delete(Path.Combine(_Folder.Path, "Books", "a.txt"));

@@ -99,11 +99,12 @@ namespace NORSANEX.Native
         }
 
         /// <summary>
-        /// The real path of a device path; a path that climbs out of the partition gives its root.
+        /// The real path of a device path (a folder's without its last '/', so a parent's URL names
+        /// it as its children's do); a path that climbs out of the partition gives its root.
         /// </summary>
         public string Local(string path)
         {
-            string full = Path.GetFullPath(Path.Combine(Root, (path ?? "").TrimStart('/', '\\')));
+            string full = Path.GetFullPath(Path.Combine(Root, (path ?? "").TrimStart('/', '\\'))).TrimEnd(Path.DirectorySeparatorChar);
             return full.StartsWith(Root, StringComparison.Ordinal) ? full : Root;
         }
 
@@ -422,13 +423,14 @@ namespace NORSANEX.Native
 
         /// <summary>
         /// The storage the item is shown in: the camera roll or the photo library for the items of
-        /// their folders (as their storages name them), else the device's or the computer's.
+        /// their folders (as their storages name them), else the device's, iCloud's or the
+        /// computer's.
         /// </summary>
         public StorageManager storageManager()
         {
             var device = Get("device") as iOSDevice;
             if (device == null)
-                return _LocalStorage;
+                return Text("url").StartsWith(NORSANEXToolKitPINVOKE.SCHEME_ICLOUD_get() + ":") ? iCloudManager.getInstance().storageManager() : _LocalStorage;
             string path = Text("path").TrimEnd('/') + "/";
             if (FS.User == NORSANEXToolKitPINVOKE.USERNAME_ROOT_get() && path.StartsWith(PhotoManager.CameraRollFolder + "/"))
                 return device.storageCameraRollManager();
@@ -506,12 +508,21 @@ namespace NORSANEX.Native
             }) { IsBackground = true, Name = "StorageItem" }.Start();
         }
 
+        /// <summary>
+        /// Tells the item's observers, then those of its storage (the storage views), naming the
+        /// item.
+        /// </summary>
         private void _PostUpdate(int status, Error error)
         {
             NotificationCenter.Post(NORSANEXToolKitPINVOKE.StorageItem_NotificationStorageItemUpdate_get(), this,
                 NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyStatus_get(), status,
                 NORSANEXToolKitPINVOKE.ErrorObject_NotificationInfoKeyError_get(), new ErrorObject(error),
                 NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyMessage_get(), Text("name"));
+            NotificationCenter.Post(NORSANEXToolKitPINVOKE.StorageManager_NotificationStorageUpdate_get(), storageManager(),
+                NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyStatus_get(), status,
+                NORSANEXToolKitPINVOKE.ErrorObject_NotificationInfoKeyError_get(), new ErrorObject(error),
+                NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyMessage_get(), Text("name"),
+                NORSANEXToolKitPINVOKE.StorageManager_NotificationInfoKeyStorageItem_get(), this);
         }
     }
 
@@ -572,12 +583,16 @@ namespace NORSANEX.Native
 
         protected static StorageItem Item(object item) { return item as StorageItem ?? new StorageItem((string)item); }
 
-        protected AutoPointer Run(string title, int type, int runType, Action<Operation> work)
+        protected AutoPointer Run(string title, int type, int runType, Action<Operation> work, StorageItem item = null)
         {
-            return Run("Operation", title, type, runType, work);
+            return Run("Operation", title, type, runType, work, item);
         }
 
-        protected AutoPointer Run(string className, string title, int type, int runType, Action<Operation> work)
+        /// <summary>
+        /// Runs the work as an operation, then tells its end (with its error) by
+        /// NotificationStorageUpdate, naming the folder it changed (the root when not given).
+        /// </summary>
+        protected AutoPointer Run(string className, string title, int type, int runType, Action<Operation> work, StorageItem item = null)
         {
             var operation = new Operation(className, type, title, op =>
             {
@@ -585,13 +600,15 @@ namespace NORSANEX.Native
                 {
                     work(op);
                 }
-                finally
+                catch (Exception e)
                 {
-                    NotificationCenter.Post(NORSANEXToolKitPINVOKE.StorageManager_NotificationStorageUpdate_get(), this,
-                        NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyStatus_get(), StorageItem.StatusEnded,
-                        NORSANEXToolKitPINVOKE.ErrorObject_NotificationInfoKeyError_get(), new ErrorObject(op.Error),
-                        NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyMessage_get(), title);
+                    op.Fail(e);
                 }
+                NotificationCenter.Post(NORSANEXToolKitPINVOKE.StorageManager_NotificationStorageUpdate_get(), this,
+                    NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyStatus_get(), StorageItem.StatusEnded,
+                    NORSANEXToolKitPINVOKE.ErrorObject_NotificationInfoKeyError_get(), new ErrorObject(op.Error),
+                    NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyMessage_get(), title,
+                    NORSANEXToolKitPINVOKE.StorageManager_NotificationInfoKeyStorageItem_get(), item ?? rootItem());
             });
             return new AutoPointer(operation.Run(runType));
         }
@@ -619,7 +636,7 @@ namespace NORSANEX.Native
                     });
                     op.Set("currentItem", (ulong)op.Number("currentItem") + 1);
                 }
-            });
+            }, target);
         }
 
         public virtual AutoPointer move(object items, object destination, int runType = Operation.RunTypeASync)
@@ -630,7 +647,7 @@ namespace NORSANEX.Native
             {
                 foreach (var source in sources)
                     Files.Move(source.LocalPath, Path.Combine(target.LocalPath, Path.GetFileName(source.LocalPath.TrimEnd(Path.DirectorySeparatorChar))));
-            });
+            }, target);
         }
 
         public virtual AutoPointer rename(object item, string newName, int runType = Operation.RunTypeASync)
@@ -639,7 +656,7 @@ namespace NORSANEX.Native
             return Run("Rename", Operation.TypeInternal, runType, op =>
             {
                 Files.Move(source.LocalPath, Path.Combine(Path.GetDirectoryName(source.LocalPath.TrimEnd(Path.DirectorySeparatorChar)), newName));
-            });
+            }, source.parentStorageItem());
         }
 
         public virtual AutoPointer remove(object items, int runType = Operation.RunTypeASync)
@@ -649,7 +666,7 @@ namespace NORSANEX.Native
             {
                 foreach (var source in sources)
                     Files.Remove(source.LocalPath);
-            });
+            }, sources.Count > 0 ? sources[0].parentStorageItem() : null);
         }
 
         /// <summary>
@@ -667,7 +684,7 @@ namespace NORSANEX.Native
                 if (Files.Exists(path))
                     throw new OperationError(NORSANEXToolKitPINVOKE.StorageManager_ErrorDomain_get(), NORSANEXToolKitPINVOKE.Error_ErrorCodeUnknown_get(), "An item named so already exists: " + target.Text("path"));
                 Directory.CreateDirectory(path);
-            });
+            }, target);
         }
 
         public AutoPointer open(object items, int runType = Operation.RunTypeASync)

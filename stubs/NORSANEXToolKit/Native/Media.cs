@@ -429,7 +429,7 @@ namespace NORSANEX.Native
                     op.Set("currentItem", (ulong)op.Number("currentItem") + 1);
                     op.Progress((ulong)op.Number("currentItem"), (ulong)files.Count, Path.GetFileName(file));
                 }
-            });
+            }, target);
         }
 
         public override AutoPointer remove(object items, int runType = Operation.RunTypeASync)
@@ -446,7 +446,7 @@ namespace NORSANEX.Native
                         NORSANEXToolKitPINVOKE.Operation_NotificationInfoKeyOperation_get(), op,
                         NORSANEXToolKitPINVOKE.PhotoOperationRemove_NotificationInfoKeyPhotoName_get(), Path.GetFileName(source.LocalPath));
                 }
-            });
+            }, sources.Count > 0 ? sources[0].parentStorageItem() : null);
         }
 
         public override AutoPointer createDirectory(object destination, int runType = Operation.RunTypeASync)

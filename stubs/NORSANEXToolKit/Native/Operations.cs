@@ -116,19 +116,27 @@ namespace NORSANEX.Native
             {
                 _Work(this);
             }
-            catch (OperationError e)
-            {
-                Error.setInfo(e.Domain, e.Code, e.Message);
-            }
             catch (Exception e)
             {
-                Error.setInfo(NORSANEXToolKitPINVOKE.Operation_ErrorDomain_get(), NORSANEXToolKitPINVOKE.Error_ErrorCodeUnknown_get(), e.Message, e.StackTrace);
+                Fail(e);
             }
             Set("status", Error.failure() ? StatusFailed : StatusSuccess);
             if (Error.failure())
                 Set("message", Error.Text("message"));
             _Post(NORSANEXToolKitPINVOKE.Operation_NotificationOperationWillEnd_get());
             _Post(NORSANEXToolKitPINVOKE.Operation_NotificationOperationEnded_get());
+        }
+
+        /// <summary>
+        /// Sets the error the work failed with: an OperationError's own, else an unknown error.
+        /// </summary>
+        public void Fail(Exception e)
+        {
+            var error = e as OperationError;
+            if (error != null)
+                Error.setInfo(error.Domain, error.Code, error.Message);
+            else
+                Error.setInfo(NORSANEXToolKitPINVOKE.Operation_ErrorDomain_get(), NORSANEXToolKitPINVOKE.Error_ErrorCodeUnknown_get(), e.Message, e.StackTrace);
         }
 
         private void _Post(string name)
