@@ -73,6 +73,9 @@ namespace DiskAid.Tests
             Assert.True(copy.IsSuccessfull);
             Assert.Equal(1.0, copy.ProgressBarValue);
             Assert.Same(copy, _List.GetItemForOperationWithUUID(operation.UUID));
+            // Reveal and Preview are offered for the files the copy wrote.
+            Assert.Equal(new[] { Path.Combine(_Computer, "DCIM") }, operation.DestinationFilenames);
+            Assert.True(copy.HasLocalFiles);
             // The finished copy is reported to the agent once.
             var reports = Reports();
             Assert.Equal(operation.UUID, Assert.Single(reports[0]).UUID);

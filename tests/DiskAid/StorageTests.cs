@@ -187,6 +187,18 @@ namespace DiskAid.Tests.Storage
         }
 
         [Fact]
+        public void DeviceFileIsOpenedFromACopyOnTheComputer()
+        {
+            // QuickLookHelper.OpenStorageItem opens the operation's first file.
+            var open = _Storage.OpenStorageItemASync(Item("Books/a.txt"));
+
+            Assert.Equal(Operation.Status.StatusSuccess, DeviceFolder.Done(open));
+            string file = Assert.Single(open.DestinationFilenames);
+            Assert.Equal("abc", File.ReadAllText(file));
+            Assert.False(file.StartsWith(_Folder.Path));
+        }
+
+        [Fact]
         public void NewFolderRenameMoveAndDeleteChangeTheDevice()
         {
             var books = Item("Books");

@@ -173,6 +173,7 @@ namespace NORSANEX.Native
                 ulong total = (ulong)list.Sum(p => (decimal)Files.Size(p.Key)), done = 0;
                 op.Set("totalItems", (ulong)list.Count);
                 op.Set("totalBytes", total);
+                op.Set("destinationFilenames", new Vector());
                 foreach (var pair in list)
                 {
                     string target = intoFolder ? Path.Combine(pair.Value, Path.GetFileName(pair.Key.TrimEnd(Path.DirectorySeparatorChar))) : pair.Value;
@@ -184,6 +185,7 @@ namespace NORSANEX.Native
                     });
                     op.Set("currentItem", (ulong)op.Number("currentItem") + 1);
                     op.Set("destinationPath", target);
+                    ((Vector)op.Get("destinationFilenames")).addObject(target);
                 }
             });
         }
@@ -626,15 +628,18 @@ namespace NORSANEX.Native
                 op.Set("totalItems", (ulong)sources.Count);
                 op.Set("totalBytes", total);
                 op.Set("destinationPath", target.LocalPath);
+                op.Set("destinationFilenames", new Vector());
                 foreach (var source in sources)
                 {
-                    Files.Copy(source.LocalPath, Path.Combine(target.LocalPath, Path.GetFileName(source.LocalPath.TrimEnd(Path.DirectorySeparatorChar))), true, file =>
+                    string copy = Path.Combine(target.LocalPath, Path.GetFileName(source.LocalPath.TrimEnd(Path.DirectorySeparatorChar)));
+                    Files.Copy(source.LocalPath, copy, true, file =>
                     {
                         done += Files.Size(file);
                         op.Set("processedBytes", done);
                         op.Progress(done, total, Path.GetFileName(file));
                     });
                     op.Set("currentItem", (ulong)op.Number("currentItem") + 1);
+                    ((Vector)op.Get("destinationFilenames")).addObject(copy);
                 }
             }, target);
         }
@@ -687,6 +692,10 @@ namespace NORSANEX.Native
             }, target);
         }
 
+        /// <summary>
+        /// Opening: the device's items are copied to a folder of the temporary folder, the
+        /// computer's are opened where they are; the operation names the files to open.
+        /// </summary>
         public AutoPointer open(object items, int runType = Operation.RunTypeASync)
         {
             var sources = Items(items).ToList();
@@ -694,7 +703,17 @@ namespace NORSANEX.Native
             {
                 foreach (var source in sources.Where(s => !s.exists()))
                     throw new OperationError(NORSANEXToolKitPINVOKE.StorageManager_ErrorDomain_get(), NORSANEXToolKitPINVOKE.Error_ErrorCodeUnknown_get(), Files.Missing(source.Text("path")));
-                op.Set("destinationPath", sources.Count == 1 ? sources[0].LocalPath : "");
+                string folder = Path.Combine(Config.getInstance().Text("tempFolder"), "Open", Guid.NewGuid().ToString("N"));
+                var files = sources.Select(s => s.FS == null ? s.LocalPath : Path.Combine(folder, Path.GetFileName(s.LocalPath))).ToList();
+                for (int i = 0; i < sources.Count; i++)
+                {
+                    if (sources[i].FS == null)
+                        continue;
+                    Directory.CreateDirectory(folder);
+                    Files.Copy(sources[i].LocalPath, files[i], true, file => { });
+                }
+                op.Set("destinationPath", files.Count == 1 ? files[0] : "");
+                op.Set("destinationFilenames", new Vector(files));
             });
         }
 

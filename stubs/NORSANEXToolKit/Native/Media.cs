@@ -126,11 +126,13 @@ namespace NORSANEX.Native
                 op.Set("totalBytes", (ulong)tracks.Sum(t => (decimal)t.size()));
                 string target = folder(op);
                 var processed = new Map();
+                op.Set("destinationFilenames", new Vector());
                 foreach (var track in tracks)
                 {
                     try
                     {
                         string file = track.CopyTo(op, target, artist, album);
+                        ((Vector)op.Get("destinationFilenames")).addObject(file);
                         track.iTunesImportPath(file);
                         op.Set(track.copyStatus() == (int)NORSANEX.MediaTrack.CopyStatus.CopyStatusDuplicate ? "duplicatedItems" : "copiedItems",
                             (ulong)op.Number(track.copyStatus() == (int)NORSANEX.MediaTrack.CopyStatus.CopyStatusDuplicate ? "duplicatedItems" : "copiedItems") + 1);
@@ -423,9 +425,12 @@ namespace NORSANEX.Native
                     files = manager.TrialSelection(files, op);
                 op.Set("totalItems", (ulong)files.Count);
                 op.Set("destinationPath", target.LocalPath);
+                op.Set("destinationFilenames", new Vector());
                 foreach (var file in files)
                 {
-                    DatasetManager.CopyFile(op, file, DatasetManager.NewFile(target.LocalPath, Path.GetFileNameWithoutExtension(file), Path.GetExtension(file)));
+                    string copy = DatasetManager.NewFile(target.LocalPath, Path.GetFileNameWithoutExtension(file), Path.GetExtension(file));
+                    DatasetManager.CopyFile(op, file, copy);
+                    ((Vector)op.Get("destinationFilenames")).addObject(copy);
                     op.Set("currentItem", (ulong)op.Number("currentItem") + 1);
                     op.Progress((ulong)op.Number("currentItem"), (ulong)files.Count, Path.GetFileName(file));
                 }
