@@ -1,6 +1,6 @@
 // Part of the stand-in for the native device toolkit (see NORSANEXToolKitPINVOKE.cs): the
 // notification center, its observers and notifications, the boxed values notifications carry,
-// and the dialog box requests posted for the app to show.
+// and the dialog box requests and screens posted for the app to show.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -178,6 +178,57 @@ namespace NORSANEX.Native
             NotificationCenter.Post(NORSANEXToolKitPINVOKE.DialogBoxData_NotificationUserInteraction_get(), this,
                 NORSANEXToolKitPINVOKE.DialogBoxData_NotificationInfoKeyDialogBoxData_get(), this);
             return Runtime.To<uint>(Get("clickedButton")) == ButtonOK;
+        }
+    }
+
+    /// <summary>
+    /// A screen the toolkit asks the app to show over a device's view (NotificationUserInteraction):
+    /// its HTML page, and the buttons its links name (by URL).
+    /// </summary>
+    internal class ScreenData : NObject
+    {
+        public ScreenData(string htmlURL, Map buttons)
+        {
+            Set("htmlURL", htmlURL);
+            Set("buttons", buttons ?? new Map());
+        }
+
+        public void sendNotificationUserInteraction(NObject device = null) { sendNotificationUserInteraction(null, device); }
+
+        /// <summary>
+        /// Posts the screen, for the device's view (any when none is given) in the section the
+        /// scheme names (any when none is given).
+        /// </summary>
+        public void sendNotificationUserInteraction(string scheme, NObject device = null)
+        {
+            var infos = new List<object> { NORSANEXToolKitPINVOKE.ScreenData_NotificationInfoKeyScreenData_get(), this };
+            if (device != null)
+                infos.AddRange(new object[] { NORSANEXToolKitPINVOKE.ScreenData_NotificationInfoKeyDevice_get(), device });
+            if (scheme != null)
+                infos.AddRange(new object[] { NORSANEXToolKitPINVOKE.ScreenData_NotificationInfoKeyScheme_get(), scheme });
+            NotificationCenter.Post(NORSANEXToolKitPINVOKE.ScreenData_NotificationUserInteraction_get(), this, infos.ToArray());
+        }
+    }
+
+    /// <summary>
+    /// A screen's button: the app calls invokeAction when the page's link to it is followed.
+    /// </summary>
+    internal class ButtonData : NObject
+    {
+        private readonly Action _Action;
+
+        public ButtonData() : this(null, null) { }
+
+        public ButtonData(NObject target, Action action)
+        {
+            Set("target", target);
+            _Action = action;
+        }
+
+        public void invokeAction()
+        {
+            if (_Action != null)
+                _Action();
         }
     }
 
