@@ -2,8 +2,13 @@
 // manager and the one stand-in device. The device is attached when the environment variable
 // NORSANEX_DEVICE_DIR names a folder: that folder is its file system, its file "device.txt"
 // (lines "name=value", names as the device's getters: name, udid, model, productType,
-// productVersion, serialNumber, totalDiskSpace...) gives its information, and its free space is
-// the free space of the disk that holds the folder.
+// productVersion, serialNumber, totalDiskSpace, autoBackupOn, wirelessConnectionOn...) gives its
+// information, and its free space is the free space of the disk that holds the folder. Its
+// elementSet and featureSet are all bits unless device.txt names them (a number, or the flags'
+// names without their prefix: "Storage, Music, Contacts"); the Files app bits are set only while
+// the Files app is installed. The device's settings (name, auto backup, Wi-Fi) are kept in
+// device.txt; what the computer keeps of it is its cache folder (the configuration's cacheFolder,
+// a folder per udid).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -116,19 +121,7 @@ namespace NORSANEX.Native
         public iOSDevice(string folder)
         {
             Folder = Path.GetFullPath(folder);
-            string info = Path.Combine(Folder, "device.txt");
-            if (File.Exists(info))
-            {
-                foreach (var line in File.ReadAllLines(info))
-                {
-                    int equal = line.IndexOf('=');
-                    if (equal > 0)
-                    {
-                        _InfoNames.Add(line.Substring(0, equal).Trim());
-                        Set(line.Substring(0, equal).Trim(), line.Substring(equal + 1).Trim());
-                    }
-                }
-            }
+            _ReadInfo();
             if (Text("udid") == "")
                 Set("udid", NORSANEXToolKit.sha1(Folder));
             if (Text("name") == "")
@@ -138,9 +131,78 @@ namespace NORSANEX.Native
             Set("interfaceType", InterfaceTypeUSB);
             Set("reachabilityStatus", ReachabilityStatusUSB);
             Set("reachable", true);
-            Set("elementSet", uint.MaxValue);
-            Set("featureSet", uint.MaxValue);
             Set("timeLastConnection", DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+        }
+
+        private string _InfoFile { get { return Path.Combine(Folder, "device.txt"); } }
+
+        /// <summary>
+        /// Reads device.txt: each line's value answers the getter of its name.
+        /// </summary>
+        private void _ReadInfo()
+        {
+            if (!File.Exists(_InfoFile))
+                return;
+            lock (_InfoNames)
+            {
+                _InfoNames.Clear();
+                foreach (var line in File.ReadAllLines(_InfoFile))
+                {
+                    int equal = line.IndexOf('=');
+                    if (equal > 0)
+                    {
+                        _InfoNames.Add(line.Substring(0, equal).Trim());
+                        Set(line.Substring(0, equal).Trim(), line.Substring(equal + 1).Trim());
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets a piece of the device's information and keeps it in device.txt.
+        /// </summary>
+        private void _Save(string name, object value)
+        {
+            Set(name, value);
+            lock (_InfoNames)
+            {
+                var lines = File.Exists(_InfoFile) ? File.ReadAllLines(_InfoFile).Where(l => !l.StartsWith(name + "=")).ToList() : new List<string>();
+                File.WriteAllLines(_InfoFile, lines.Concat(new[] { name + "=" + Text(name) }));
+                if (!_InfoNames.Contains(name))
+                    _InfoNames.Add(name);
+            }
+        }
+
+        /// <summary>
+        /// The device's datasets: those device.txt names, else all; the Files app bits only while
+        /// the Files app is installed.
+        /// </summary>
+        public uint elementSet()
+        {
+            uint set = _Flags("elementSet", typeof(NORSANEX.Device.ElementSet));
+            if (!fileAppInstalled())
+                set &= ~(uint)NORSANEX.Device.ElementSet.ElementSetFileApp;
+            if (!fileAppProInstalled())
+                set &= ~(uint)NORSANEX.Device.ElementSet.ElementSetFileAppPro;
+            return set;
+        }
+
+        public uint featureSet() { return _Flags("featureSet", typeof(NORSANEX.Device.FeatureSet)); }
+
+        /// <summary>
+        /// The flags device.txt gives under that name, as a number or as names of the flags
+        /// without their prefix (names it doesn't know are left out); all bits when it gives none.
+        /// </summary>
+        private uint _Flags(string name, Type flags)
+        {
+            string text = Text(name);
+            uint number;
+            if (text == "")
+                return uint.MaxValue;
+            if (uint.TryParse(text, out number))
+                return number;
+            string prefix = char.ToUpperInvariant(name[0]) + name.Substring(1);
+            return text.Split(',').Select(n => prefix + n.Trim()).Where(n => Enum.IsDefined(flags, n)).Aggregate(0u, (set, n) => set | Convert.ToUInt32(Enum.Parse(flags, n)));
         }
 
         public string udid() { return Text("udid"); }
@@ -151,11 +213,11 @@ namespace NORSANEX.Native
         /// of name and value; the advanced information is every line of device.txt.
         /// </summary>
         public Vector deviceInfos() { return _InfoPairs(new[] { "name", "productType", "productVersion", "serialNumber", "udid" }); }
-        public Vector deviceAdvancedInfos() { return _InfoPairs(_InfoNames); }
+        public Vector deviceAdvancedInfos() { lock (_InfoNames) return _InfoPairs(_InfoNames.ToList()); }
 
         /// <summary>
         /// Asks the app for the new name through a dialog box request; the name is kept in
-        /// device.txt and the device's status change is posted.
+        /// device.txt and the device's status change and information refresh are posted.
         /// </summary>
         public void changeNameASync()
         {
@@ -166,11 +228,89 @@ namespace NORSANEX.Native
                 string newName = dialog.Ask() ? dialog.Text("promptTextValue").Trim() : "";
                 if (newName == "" || newName == name())
                     return;
-                Set("name", newName);
-                string info = Path.Combine(Folder, "device.txt");
-                var lines = File.Exists(info) ? File.ReadAllLines(info).Where(l => !l.StartsWith("name=")).ToList() : new List<string>();
-                File.WriteAllLines(info, new[] { "name=" + newName }.Concat(lines));
+                _Save("name", newName);
                 DeviceManager.getInstance().sendNotificationDeviceStatusChanged(this);
+                _PostInfosRefresh();
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Reads device.txt again, then tells the device's views (NotificationDeviceInfosRefresh).
+        /// </summary>
+        public void refreshDeviceInfosASync()
+        {
+            new Thread(() =>
+            {
+                _ReadInfo();
+                _PostInfosRefresh();
+            }) { IsBackground = true }.Start();
+        }
+
+        private void _PostInfosRefresh() { NotificationCenter.Post(NORSANEXToolKitPINVOKE.Device_NotificationDeviceInfosRefresh_get(), this); }
+
+        public void setAutoBackup(bool enabled) { _Save("autoBackupOn", enabled ? "true" : "false"); }
+
+        public void activateWiFiASync() { _SetWiFiASync(true); }
+        public void disableWiFiASync() { _SetWiFiASync(false); }
+
+        private void _SetWiFiASync(bool on)
+        {
+            new Thread(() =>
+            {
+                _Save("wirelessConnectionOn", on ? "true" : "false");
+                _PostInfosRefresh();
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Asks the app to show the screen that tells how to connect the device by Wi-Fi; its
+        /// button turns the Wi-Fi connection on.
+        /// </summary>
+        public void showEnableWiFiScreenASync()
+        {
+            new Thread(() =>
+            {
+                var buttons = new Map();
+                buttons.Items["http://com.privaza.diskaid/activate_wifi"] = new ButtonData(this, activateWiFiASync);
+                new ScreenData(Path.Combine(Config.getInstance().Text("toolKitResourceFolder"), "screen_activate_wifi.html"), buttons).sendNotificationUserInteraction(this);
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// The folder where the computer keeps what it knows of the device.
+        /// </summary>
+        public string cacheFolder() { return Path.Combine(Config.getInstance().Text("cacheFolder"), udid()); }
+
+        /// <summary>
+        /// Once the Files app is installed, asks the app (once per device, as the cache folder
+        /// remembers) to show the Files app's welcome bubble.
+        /// </summary>
+        public void checkFileAppWelcomeBubbleASync()
+        {
+            new Thread(() =>
+            {
+                string shown = Path.Combine(cacheFolder(), "FileAppWelcomeBubbleShown");
+                if (!(fileAppInstalled() || fileAppProInstalled()) || File.Exists(shown))
+                    return;
+                Directory.CreateDirectory(cacheFolder());
+                File.WriteAllText(shown, "");
+                NotificationCenter.Post(NORSANEXToolKitPINVOKE.FileAppManager_NotificationDisplayFileAppWelcomeBubble_get(), this,
+                    NORSANEXToolKitPINVOKE.FileAppManager_NotificationInfoKeyDevice_get(), this);
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// The computer forgets what it keeps of the device (its cache folder, its information
+        /// and loaded datasets): the device manager removes it and posts its removal; while its
+        /// folder is still named, the next start of notifications announces it anew.
+        /// </summary>
+        public void removeFromCacheASync()
+        {
+            new Thread(() =>
+            {
+                if (Directory.Exists(cacheFolder()))
+                    Directory.Delete(cacheFolder(), true);
+                DeviceManager.getInstance().removeDevice(udid());
             }) { IsBackground = true }.Start();
         }
 

@@ -23,6 +23,7 @@ namespace NORSANEX.Native
         public static ulong itemSize(string path) { return Files.Size(path); }
         public static ulong itemSize(Vector paths) { return (ulong)paths.Items.Sum(p => (decimal)Files.Size((string)p)); }
         public static ulong childrenCount(string path) { return Directory.Exists(path) ? (ulong)Directory.EnumerateFileSystemEntries(path).Count() : 0; }
+        public static string bytesToHumanReadable(ulong size) { return NORSANEX.Helpers.FileSize.StringForDataSizeAppleFlavor(size); }
         public static string fileExtension(string path) { return Path.GetExtension(path).TrimStart('.'); }
         public static string pathSeparator() { return Path.DirectorySeparatorChar.ToString(); }
 
