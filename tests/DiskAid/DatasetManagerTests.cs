@@ -171,6 +171,8 @@ namespace DiskAid.Tests
 
             var messages = manager.Messages;
             Assert.Equal(new[] { "John Appleseed", "John Appleseed", "John Appleseed" }, messages.Select(m => m.Group.Name));
+            // The conversation shows the photo's thumbnail: its file.
+            Assert.Equal("jpeg", File.ReadAllText(new Datasets.Messages.MessageItem(messages[2]).Pieces.Single().ImageNamed));
             // The view copies no more messages than the trial allows.
             Assert.True(manager.CheckIfTrialModeMaxItemsHasBeenReached(messages.Count));
             Assert.False(manager.CheckIfTrialModeMaxItemsHasBeenReached(11));

@@ -112,6 +112,7 @@ namespace NORSANEX.Native
             {
                 case "Message": return new Message(this, fields);
                 case "MessageGroup": return new MessageGroup(this, fields);
+                case "MessagePiece": return new MessagePiece(this, fields);
             }
             return new Record(kind, this, fields);
         }
@@ -353,6 +354,20 @@ namespace NORSANEX.Native
         }
 
         private const string _Template = "<div class=\"message %direction%\">\n<p class=\"title\"><b>%sender%</b> %date%</p>\n%text%%attachments%</div>\n";
+    }
+
+    internal class MessagePiece : Record
+    {
+        public MessagePiece(MessageManager manager, IDictionary<string, string> fields) : base("MessagePiece", manager, fields) { }
+
+        /// <summary>
+        /// An image's or a video's thumbnail: its file.
+        /// </summary>
+        public string tumbnailPath()
+        {
+            bool picture = Number("kind") == (int)NORSANEX.MessagePiece.Kind.KindImage || Number("kind") == (int)NORSANEX.MessagePiece.Kind.KindVideo;
+            return picture ? LocalFile("filePath") : "";
+        }
     }
 
     // ==================================================================== calls
