@@ -229,7 +229,8 @@ namespace DiskAid.Tests
             var cameraRoll = StorageManager.StorageManagerForCameraRollOnDevice(_Device);
             var library = StorageManager.StorageManagerForPhotoLibraryOnDevice(_Device);
 
-            var photos = Listed(Assert.Single(Listed(cameraRoll.RootItem)));
+            // The camera roll's view shows no folder tree: its root has the photos.
+            var photos = Listed(cameraRoll.RootItem);
             Assert.Equal(new[] { "IMG_0001.JPG", "IMG_0002.PNG" }, photos.Select(p => p.Name).OrderBy(n => n));
             Assert.Equal("Holidays", Assert.Single(Listed(library.RootItem)).Name);
             var first = photos.Single(p => p.Name == "IMG_0001.JPG");

@@ -474,6 +474,7 @@ namespace NORSANEX.Native
 
         /// <summary>
         /// Reads the children now; an item that is not a folder gives none and fills the error.
+        /// The camera roll's root (its view shows no folders) has its photos, from any depth.
         /// </summary>
         public Vector getChildrenSync(Error error = null)
         {
@@ -484,6 +485,9 @@ namespace NORSANEX.Native
                 Error.Fill(error, new Error(NORSANEXToolKitPINVOKE.StorageManager_ErrorDomain_get(), NORSANEXToolKitPINVOKE.Error_ErrorCodeUnknown_get(), Files.Missing(Text("path"))));
                 children = new Vector();
             }
+            else if (FS != null && FS.User == NORSANEXToolKitPINVOKE.USERNAME_ROOT_get() && Text("path") == PhotoManager.CameraRollFolder)
+                children = new Vector(Directory.GetFiles(LocalPath, "*", SearchOption.AllDirectories).Where(PhotoManager.IsPhoto).OrderBy(f => f, StringComparer.Ordinal)
+                    .Select(f => (object)Child(f.Substring(LocalPath.Length + 1).Replace(Path.DirectorySeparatorChar, '/'))));
             else
                 children = new Vector(Directory.EnumerateFileSystemEntries(LocalPath).OrderBy(e => e, StringComparer.Ordinal).Select(e => (object)Child(Path.GetFileName(e))));
             lock (this)
