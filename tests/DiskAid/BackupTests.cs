@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using NORSANEX;
+using NORSANEX.Notifications;
 using Xunit;
 
 namespace DiskAid.Tests
@@ -46,6 +47,19 @@ namespace DiskAid.Tests
             DeviceFolder.Done(backup.CloneToDevicesASync(new List<iOSDevice> { target }, (uint)BackupRestoreOption.AlwaysOn | (uint)DataSetType.Contacts, (uint)BackupRestoreOption.Clone_EraseAllData));
             Assert.Equal(Contacts, File.ReadAllText(Path.Combine(_Other.Path, "contacts.tsv")));
             Assert.False(File.Exists(Path.Combine(_Other.Path, "notes.tsv")));
+
+            // A file that is no backup archive loads no backup: the backups' update ends with its error.
+            File.WriteAllText(_Archive, "not a backup");
+            string error = null;
+            var observer = new GenericObserver(n =>
+            {
+                var e = n.infos()[ErrorObject.NotificationInfoKeyError].convertToType<ErrorObject>();
+                if (e.failure())
+                    error = e.message();
+            }, BackupManager.NotificationBackupsUpdate);
+            Assert.Null(Datasets.Backups.BackupManager.Instance.AddBackupFileToBackups(_Archive));
+            observer.RemoveAllNotifications();
+            Assert.StartsWith(Path.GetFileName(_Archive), error);
         }
     }
 }

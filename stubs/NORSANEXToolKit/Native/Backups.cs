@@ -90,14 +90,25 @@ namespace NORSANEX.Native
         }
 
         /// <summary>
-        /// Unpacks a backup saved to a file into the app's backup folder, and lists it.
+        /// Unpacks a backup saved to a file into the app's backup folder, and lists it. A file that
+        /// is no backup archive gives no backup: the backups' update ends with its error.
         /// </summary>
         public Backup addBackupFileToBackups(string backupFilePath)
         {
             string folder = Path.Combine(appBackupPath(), Path.GetFileNameWithoutExtension(backupFilePath));
             if (Directory.Exists(folder))
                 Directory.Delete(folder, true);
-            ZipFile.ExtractToDirectory(backupFilePath, folder);
+            try
+            {
+                ZipFile.ExtractToDirectory(backupFilePath, folder);
+            }
+            catch (InvalidDataException e)
+            {
+                var error = new Error(NORSANEXToolKitPINVOKE.DatasetManager_ErrorDomain_get(), NORSANEXToolKitPINVOKE.DatasetManager_ErrorCodeDBNotReadable_get(), Path.GetFileName(backupFilePath) + ": " + e.Message);
+                Set("error", error);
+                PostUpdate(NORSANEXToolKitPINVOKE.BackupManager_NotificationBackupsUpdate_get(), StatusEnded, error, error.Text("message"));
+                return null;
+            }
             Read();
             return Records().Cast<Backup>().FirstOrDefault(b => b.Folder == Path.GetFullPath(folder));
         }
