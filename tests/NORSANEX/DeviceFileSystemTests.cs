@@ -64,5 +64,27 @@ namespace DiskAid.Tests.NORSANEX
             Assert.True(Posted(DeviceManager.NotificationDeviceRemoved, device.removeFromCacheASync));
             Assert.DoesNotContain(DeviceManager.getInstance().Devices, d => d.udid() == device.udid());
         }
+
+        [Fact]
+        public void RegisteredIPodIsListedWithItsMountFolderThenRemoved()
+        {
+            // iTunesServiceManager registers each iPod the iPod service reports by its drive.
+            _Folder.Write("Music/song.mp3", "song");
+            var manager = DeviceManager.getInstance();
+            Assert.True(Posted(DeviceManager.NotificationDeviceAvailable, () => manager.registeriPodDevice("8K1234", "My iPod", _Folder.Path)));
+
+            var iPod = manager.DeviceWithUDID("8K1234");
+            Assert.Equal(Device.Type.TypeiPod, iPod.type());
+            Assert.Equal("My iPod", iPod.name());
+            // Its storage view lists its mount folder.
+            var root = Externals.Datasets.Storage.StorageManager.StorageManagerForDevice(iPod).RootItem;
+            root.RefreshData();
+            Assert.True(SpinWait.SpinUntil(() => !root.NORSANEXStorageItem.loadingInProgress(), 5000));
+            root.UpdateRequestDidEnd(null);
+            Assert.Contains(root.Children, c => c.Name == "Music");
+
+            Assert.True(Posted(DeviceManager.NotificationDeviceRemoved, () => manager.unregisteriPodDevice("8K1234")));
+            Assert.Null(manager.DeviceWithUDID("8K1234"));
+        }
     }
 }

@@ -8,7 +8,8 @@
 // names without their prefix: "Storage, Music, Contacts"); the Files app bits are set only while
 // the Files app is installed. The device's settings (name, auto backup, Wi-Fi) are kept in
 // device.txt; what the computer keeps of it is its cache folder (the configuration's cacheFolder,
-// a folder per udid).
+// a folder per udid). The iPods the app's iPod service client registers are announced too, each
+// with the folder it is mounted at as its file system.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +24,7 @@ namespace NORSANEX.Native
 
         private static readonly DeviceManager _Instance = new DeviceManager();
         private readonly Dictionary<string, iOSDevice> _Devices = new Dictionary<string, iOSDevice>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, iPodDevice> _iPods = new Dictionary<string, iPodDevice>();
         private readonly NObject _OperationManager = new NObject("OperationManager");
 
         public static DeviceManager getInstance() { return _Instance; }
@@ -46,8 +48,50 @@ namespace NORSANEX.Native
             {
                 foreach (var device in _Devices.Values)
                     map.Items[device.udid()] = device;
+                foreach (var iPod in _iPods.Values)
+                    map.Items[iPod.Text("udid")] = iPod;
             }
             return map;
+        }
+
+        /// <summary>
+        /// Announces an iPod the app found mounted; its serial number is its udid.
+        /// </summary>
+        public void registeriPodDevice(string serialNumber, string name, string mountPoint)
+        {
+            var iPod = new iPodDevice(serialNumber, name, mountPoint);
+            lock (_Devices)
+                _iPods[serialNumber] = iPod;
+            sendNotificationDeviceAvailable(iPod);
+        }
+
+        public void registeriPodDeviceASync(string serialNumber, string name, string mountPoint)
+        {
+            new Thread(() => registeriPodDevice(serialNumber, name, mountPoint)) { IsBackground = true }.Start();
+        }
+
+        public void unregisteriPodDevice(string serialNumber)
+        {
+            iPodDevice iPod;
+            lock (_Devices)
+            {
+                if (!_iPods.TryGetValue(serialNumber, out iPod))
+                    return;
+                _iPods.Remove(serialNumber);
+            }
+            sendNotificationDeviceRemoved(iPod);
+        }
+
+        /// <summary>
+        /// The storage of the iPod mounted at a folder holding the path, or null.
+        /// </summary>
+        public static StorageManager iPodStorage(string path)
+        {
+            lock (_Instance._Devices)
+            {
+                var iPod = _Instance._iPods.Values.FirstOrDefault(i => (path + Path.DirectorySeparatorChar).StartsWith(i.MountPoint.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.Ordinal));
+                return iPod == null ? null : iPod.storageManager();
+            }
         }
 
         /// <summary>
@@ -212,8 +256,8 @@ namespace NORSANEX.Native
         /// The device's main information (name, model, system, serial number, udid) as pairs
         /// of name and value; the advanced information is every line of device.txt.
         /// </summary>
-        public Vector deviceInfos() { return _InfoPairs(new[] { "name", "productType", "productVersion", "serialNumber", "udid" }); }
-        public Vector deviceAdvancedInfos() { lock (_InfoNames) return _InfoPairs(_InfoNames.ToList()); }
+        public Vector deviceInfos() { return InfoPairs(this, new[] { "name", "productType", "productVersion", "serialNumber", "udid" }); }
+        public Vector deviceAdvancedInfos() { lock (_InfoNames) return InfoPairs(this, _InfoNames.ToList()); }
 
         /// <summary>
         /// Asks the app for the new name through a dialog box request; the name is kept in
@@ -344,13 +388,13 @@ namespace NORSANEX.Native
                 File.WriteAllLines(filePath, _InfoNames.Select(n => n + ": " + Text(n)));
         }
 
-        private Vector _InfoPairs(IEnumerable<string> names)
+        public static Vector InfoPairs(NObject device, IEnumerable<string> names)
         {
             return new Vector(names.Select(n =>
             {
                 var pair = new NObject("String_String_Pair");
                 pair.Set("first", n);
-                pair.Set("second", Text(n));
+                pair.Set("second", device.Text(n));
                 return (object)pair;
             }));
         }
@@ -363,9 +407,14 @@ namespace NORSANEX.Native
 
         public ulong availableDiskSpace() { return (ulong)_Drive().AvailableFreeSpace; }
 
-        private DriveInfo _Drive()
+        private DriveInfo _Drive() { return Drive(Folder); }
+
+        /// <summary>
+        /// The disk that holds the folder.
+        /// </summary>
+        public static DriveInfo Drive(string folder)
         {
-            return DriveInfo.GetDrives().Where(d => Folder.StartsWith(d.Name, StringComparison.Ordinal)).OrderByDescending(d => d.Name.Length).First();
+            return DriveInfo.GetDrives().Where(d => folder.StartsWith(d.Name, StringComparison.Ordinal)).OrderByDescending(d => d.Name.Length).First();
         }
 
         public bool connect(Error error = null)
@@ -423,5 +472,42 @@ namespace NORSANEX.Native
         {
             return Manager("storageManager", () => new StorageManager("StorageiOSManager", this, StorageItem.DeviceUrl(this, NORSANEXToolKitPINVOKE.USERNAME_MEDIA_get(), null, "")));
         }
+    }
+
+    /// <summary>
+    /// An iPod mounted as a disk: its file system (its storage, Storage being its one element) is
+    /// the folder it is mounted at.
+    /// </summary>
+    internal class iPodDevice : NObject
+    {
+        public const int TypeiPod = 1;
+
+        public readonly string MountPoint;
+        private readonly StorageManager _Storage;
+
+        public iPodDevice(string serialNumber, string name, string mountPoint)
+        {
+            MountPoint = Path.GetFullPath(mountPoint);
+            Set("udid", serialNumber);
+            Set("serialNumber", serialNumber);
+            Set("name", name);
+            Set("type", TypeiPod);
+            Set("status", iOSDevice.StatusConnected);
+            Set("interfaceType", iOSDevice.InterfaceTypeUSB);
+            Set("reachable", true);
+            Set("elementSet", (uint)NORSANEX.Device.ElementSet.ElementSetStorage);
+            Set("featureSet", 0u);
+            Set("timeLastConnection", DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            _Storage = new StorageManager("StorageiPodManager", null, new Uri(MountPoint).AbsoluteUri);
+        }
+
+        public string udid() { return Text("udid"); }
+        public string name() { return Text("name"); }
+        public string mountPoint() { return MountPoint; }
+        public StorageManager storageManager() { return _Storage; }
+        public Vector deviceInfos() { return iOSDevice.InfoPairs(this, new[] { "name", "serialNumber" }); }
+        public Vector deviceAdvancedInfos() { return deviceInfos(); }
+        public ulong totalDiskSpace() { return (ulong)iOSDevice.Drive(MountPoint).TotalSize; }
+        public ulong availableDiskSpace() { return (ulong)iOSDevice.Drive(MountPoint).AvailableFreeSpace; }
     }
 }

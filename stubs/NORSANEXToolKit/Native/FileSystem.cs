@@ -425,14 +425,14 @@ namespace NORSANEX.Native
 
         /// <summary>
         /// The storage the item is shown in: the camera roll or the photo library for the items of
-        /// their folders (as their storages name them), else the device's, iCloud's or the
-        /// computer's.
+        /// their folders (as their storages name them), else the device's, iCloud's, an iPod's (in
+        /// its mount folder) or the computer's.
         /// </summary>
         public StorageManager storageManager()
         {
             var device = Get("device") as iOSDevice;
             if (device == null)
-                return Text("url").StartsWith(NORSANEXToolKitPINVOKE.SCHEME_ICLOUD_get() + ":") ? iCloudManager.getInstance().storageManager() : _LocalStorage;
+                return Text("url").StartsWith(NORSANEXToolKitPINVOKE.SCHEME_ICLOUD_get() + ":") ? iCloudManager.getInstance().storageManager() : DeviceManager.iPodStorage(LocalPath) ?? _LocalStorage;
             string path = Text("path").TrimEnd('/') + "/";
             if (FS.User == NORSANEXToolKitPINVOKE.USERNAME_ROOT_get() && path.StartsWith(PhotoManager.CameraRollFolder + "/"))
                 return device.storageCameraRollManager();
