@@ -179,6 +179,8 @@ namespace DiskAid.Tests
 
             var messages = manager.Messages;
             Assert.Equal(new[] { "John Appleseed", "John Appleseed", "John Appleseed" }, messages.Select(m => m.Group.Name));
+            // The conversation shows the photo's thumbnail: its file.
+            Assert.Equal("jpeg", File.ReadAllText(new Datasets.Messages.MessageItem(messages[2]).Pieces.Single().ImageNamed));
             // The view copies no more messages than the trial allows.
             Assert.True(manager.CheckIfTrialModeMaxItemsHasBeenReached(messages.Count));
             Assert.False(manager.CheckIfTrialModeMaxItemsHasBeenReached(11));
@@ -235,7 +237,8 @@ namespace DiskAid.Tests
             var cameraRoll = StorageManager.StorageManagerForCameraRollOnDevice(_Device);
             var library = StorageManager.StorageManagerForPhotoLibraryOnDevice(_Device);
 
-            var photos = Listed(Assert.Single(Listed(cameraRoll.RootItem)));
+            // The camera roll's view shows no folder tree: its root has the photos.
+            var photos = Listed(cameraRoll.RootItem);
             Assert.Equal(new[] { "IMG_0001.JPG", "IMG_0002.PNG" }, photos.Select(p => p.Name).OrderBy(n => n));
             Assert.Equal("Holidays", Assert.Single(Listed(library.RootItem)).Name);
             var first = photos.Single(p => p.Name == "IMG_0001.JPG");

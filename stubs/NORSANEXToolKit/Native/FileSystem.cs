@@ -99,11 +99,12 @@ namespace NORSANEX.Native
         }
 
         /// <summary>
-        /// The real path of a device path; a path that climbs out of the partition gives its root.
+        /// The real path of a device path (a folder's without its last '/', so a parent's URL names
+        /// it as its children's do); a path that climbs out of the partition gives its root.
         /// </summary>
         public string Local(string path)
         {
-            string full = Path.GetFullPath(Path.Combine(Root, (path ?? "").TrimStart('/', '\\')));
+            string full = Path.GetFullPath(Path.Combine(Root, (path ?? "").TrimStart('/', '\\'))).TrimEnd(Path.DirectorySeparatorChar);
             return full.StartsWith(Root, StringComparison.Ordinal) ? full : Root;
         }
 
@@ -172,6 +173,7 @@ namespace NORSANEX.Native
                 ulong total = (ulong)list.Sum(p => (decimal)Files.Size(p.Key)), done = 0;
                 op.Set("totalItems", (ulong)list.Count);
                 op.Set("totalBytes", total);
+                op.Set("destinationFilenames", new Vector());
                 foreach (var pair in list)
                 {
                     string target = intoFolder ? Path.Combine(pair.Value, Path.GetFileName(pair.Key.TrimEnd(Path.DirectorySeparatorChar))) : pair.Value;
@@ -183,6 +185,7 @@ namespace NORSANEX.Native
                     });
                     op.Set("currentItem", (ulong)op.Number("currentItem") + 1);
                     op.Set("destinationPath", target);
+                    ((Vector)op.Get("destinationFilenames")).addObject(target);
                 }
             });
         }
@@ -422,13 +425,14 @@ namespace NORSANEX.Native
 
         /// <summary>
         /// The storage the item is shown in: the camera roll or the photo library for the items of
-        /// their folders (as their storages name them), else the device's or the computer's.
+        /// their folders (as their storages name them), else the device's, iCloud's, an iPod's (in
+        /// its mount folder) or the computer's.
         /// </summary>
         public StorageManager storageManager()
         {
             var device = Get("device") as iOSDevice;
             if (device == null)
-                return _LocalStorage;
+                return Text("url").StartsWith(NORSANEXToolKitPINVOKE.SCHEME_ICLOUD_get() + ":") ? iCloudManager.getInstance().storageManager() : DeviceManager.iPodStorage(LocalPath) ?? _LocalStorage;
             string path = Text("path").TrimEnd('/') + "/";
             if (FS.User == NORSANEXToolKitPINVOKE.USERNAME_ROOT_get() && path.StartsWith(PhotoManager.CameraRollFolder + "/"))
                 return device.storageCameraRollManager();
@@ -470,6 +474,7 @@ namespace NORSANEX.Native
 
         /// <summary>
         /// Reads the children now; an item that is not a folder gives none and fills the error.
+        /// The camera roll's root (its view shows no folders) has its photos, from any depth.
         /// </summary>
         public Vector getChildrenSync(Error error = null)
         {
@@ -480,6 +485,9 @@ namespace NORSANEX.Native
                 Error.Fill(error, new Error(NORSANEXToolKitPINVOKE.StorageManager_ErrorDomain_get(), NORSANEXToolKitPINVOKE.Error_ErrorCodeUnknown_get(), Files.Missing(Text("path"))));
                 children = new Vector();
             }
+            else if (FS != null && FS.User == NORSANEXToolKitPINVOKE.USERNAME_ROOT_get() && Text("path") == PhotoManager.CameraRollFolder)
+                children = new Vector(Directory.GetFiles(LocalPath, "*", SearchOption.AllDirectories).Where(PhotoManager.IsPhoto).OrderBy(f => f, StringComparer.Ordinal)
+                    .Select(f => (object)Child(f.Substring(LocalPath.Length + 1).Replace(Path.DirectorySeparatorChar, '/'))));
             else
                 children = new Vector(Directory.EnumerateFileSystemEntries(LocalPath).OrderBy(e => e, StringComparer.Ordinal).Select(e => (object)Child(Path.GetFileName(e))));
             lock (this)
@@ -506,12 +514,21 @@ namespace NORSANEX.Native
             }) { IsBackground = true, Name = "StorageItem" }.Start();
         }
 
+        /// <summary>
+        /// Tells the item's observers, then those of its storage (the storage views), naming the
+        /// item.
+        /// </summary>
         private void _PostUpdate(int status, Error error)
         {
             NotificationCenter.Post(NORSANEXToolKitPINVOKE.StorageItem_NotificationStorageItemUpdate_get(), this,
                 NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyStatus_get(), status,
                 NORSANEXToolKitPINVOKE.ErrorObject_NotificationInfoKeyError_get(), new ErrorObject(error),
                 NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyMessage_get(), Text("name"));
+            NotificationCenter.Post(NORSANEXToolKitPINVOKE.StorageManager_NotificationStorageUpdate_get(), storageManager(),
+                NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyStatus_get(), status,
+                NORSANEXToolKitPINVOKE.ErrorObject_NotificationInfoKeyError_get(), new ErrorObject(error),
+                NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyMessage_get(), Text("name"),
+                NORSANEXToolKitPINVOKE.StorageManager_NotificationInfoKeyStorageItem_get(), this);
         }
     }
 
@@ -572,12 +589,16 @@ namespace NORSANEX.Native
 
         protected static StorageItem Item(object item) { return item as StorageItem ?? new StorageItem((string)item); }
 
-        protected AutoPointer Run(string title, int type, int runType, Action<Operation> work)
+        protected AutoPointer Run(string title, int type, int runType, Action<Operation> work, StorageItem item = null)
         {
-            return Run("Operation", title, type, runType, work);
+            return Run("Operation", title, type, runType, work, item);
         }
 
-        protected AutoPointer Run(string className, string title, int type, int runType, Action<Operation> work)
+        /// <summary>
+        /// Runs the work as an operation, then tells its end (with its error) by
+        /// NotificationStorageUpdate, naming the folder it changed (the root when not given).
+        /// </summary>
+        protected AutoPointer Run(string className, string title, int type, int runType, Action<Operation> work, StorageItem item = null)
         {
             var operation = new Operation(className, type, title, op =>
             {
@@ -585,13 +606,15 @@ namespace NORSANEX.Native
                 {
                     work(op);
                 }
-                finally
+                catch (Exception e)
                 {
-                    NotificationCenter.Post(NORSANEXToolKitPINVOKE.StorageManager_NotificationStorageUpdate_get(), this,
-                        NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyStatus_get(), StorageItem.StatusEnded,
-                        NORSANEXToolKitPINVOKE.ErrorObject_NotificationInfoKeyError_get(), new ErrorObject(op.Error),
-                        NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyMessage_get(), title);
+                    op.Fail(e);
                 }
+                NotificationCenter.Post(NORSANEXToolKitPINVOKE.StorageManager_NotificationStorageUpdate_get(), this,
+                    NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyStatus_get(), StorageItem.StatusEnded,
+                    NORSANEXToolKitPINVOKE.ErrorObject_NotificationInfoKeyError_get(), new ErrorObject(op.Error),
+                    NORSANEXToolKitPINVOKE.DatasetManager_NotificationInfoKeyMessage_get(), title,
+                    NORSANEXToolKitPINVOKE.StorageManager_NotificationInfoKeyStorageItem_get(), item ?? rootItem());
             });
             return new AutoPointer(operation.Run(runType));
         }
@@ -609,17 +632,20 @@ namespace NORSANEX.Native
                 op.Set("totalItems", (ulong)sources.Count);
                 op.Set("totalBytes", total);
                 op.Set("destinationPath", target.LocalPath);
+                op.Set("destinationFilenames", new Vector());
                 foreach (var source in sources)
                 {
-                    Files.Copy(source.LocalPath, Path.Combine(target.LocalPath, Path.GetFileName(source.LocalPath.TrimEnd(Path.DirectorySeparatorChar))), true, file =>
+                    string copy = Path.Combine(target.LocalPath, Path.GetFileName(source.LocalPath.TrimEnd(Path.DirectorySeparatorChar)));
+                    Files.Copy(source.LocalPath, copy, true, file =>
                     {
                         done += Files.Size(file);
                         op.Set("processedBytes", done);
                         op.Progress(done, total, Path.GetFileName(file));
                     });
                     op.Set("currentItem", (ulong)op.Number("currentItem") + 1);
+                    ((Vector)op.Get("destinationFilenames")).addObject(copy);
                 }
-            });
+            }, target);
         }
 
         public virtual AutoPointer move(object items, object destination, int runType = Operation.RunTypeASync)
@@ -630,7 +656,7 @@ namespace NORSANEX.Native
             {
                 foreach (var source in sources)
                     Files.Move(source.LocalPath, Path.Combine(target.LocalPath, Path.GetFileName(source.LocalPath.TrimEnd(Path.DirectorySeparatorChar))));
-            });
+            }, target);
         }
 
         public virtual AutoPointer rename(object item, string newName, int runType = Operation.RunTypeASync)
@@ -639,7 +665,7 @@ namespace NORSANEX.Native
             return Run("Rename", Operation.TypeInternal, runType, op =>
             {
                 Files.Move(source.LocalPath, Path.Combine(Path.GetDirectoryName(source.LocalPath.TrimEnd(Path.DirectorySeparatorChar)), newName));
-            });
+            }, source.parentStorageItem());
         }
 
         public virtual AutoPointer remove(object items, int runType = Operation.RunTypeASync)
@@ -649,7 +675,7 @@ namespace NORSANEX.Native
             {
                 foreach (var source in sources)
                     Files.Remove(source.LocalPath);
-            });
+            }, sources.Count > 0 ? sources[0].parentStorageItem() : null);
         }
 
         /// <summary>
@@ -667,9 +693,13 @@ namespace NORSANEX.Native
                 if (Files.Exists(path))
                     throw new OperationError(NORSANEXToolKitPINVOKE.StorageManager_ErrorDomain_get(), NORSANEXToolKitPINVOKE.Error_ErrorCodeUnknown_get(), "An item named so already exists: " + target.Text("path"));
                 Directory.CreateDirectory(path);
-            });
+            }, target);
         }
 
+        /// <summary>
+        /// Opening: the device's items are copied to a folder of the temporary folder, the
+        /// computer's are opened where they are; the operation names the files to open.
+        /// </summary>
         public AutoPointer open(object items, int runType = Operation.RunTypeASync)
         {
             var sources = Items(items).ToList();
@@ -677,7 +707,17 @@ namespace NORSANEX.Native
             {
                 foreach (var source in sources.Where(s => !s.exists()))
                     throw new OperationError(NORSANEXToolKitPINVOKE.StorageManager_ErrorDomain_get(), NORSANEXToolKitPINVOKE.Error_ErrorCodeUnknown_get(), Files.Missing(source.Text("path")));
-                op.Set("destinationPath", sources.Count == 1 ? sources[0].LocalPath : "");
+                string folder = Path.Combine(Config.getInstance().Text("tempFolder"), "Open", Guid.NewGuid().ToString("N"));
+                var files = sources.Select(s => s.FS == null ? s.LocalPath : Path.Combine(folder, Path.GetFileName(s.LocalPath))).ToList();
+                for (int i = 0; i < sources.Count; i++)
+                {
+                    if (sources[i].FS == null)
+                        continue;
+                    Directory.CreateDirectory(folder);
+                    Files.Copy(sources[i].LocalPath, files[i], true, file => { });
+                }
+                op.Set("destinationPath", files.Count == 1 ? files[0] : "");
+                op.Set("destinationFilenames", new Vector(files));
             });
         }
 

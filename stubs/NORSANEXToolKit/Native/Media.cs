@@ -126,11 +126,13 @@ namespace NORSANEX.Native
                 op.Set("totalBytes", (ulong)tracks.Sum(t => (decimal)t.size()));
                 string target = folder(op);
                 var processed = new Map();
+                op.Set("destinationFilenames", new Vector());
                 foreach (var track in tracks)
                 {
                     try
                     {
                         string file = track.CopyTo(op, target, artist, album);
+                        ((Vector)op.Get("destinationFilenames")).addObject(file);
                         track.iTunesImportPath(file);
                         op.Set(track.copyStatus() == (int)NORSANEX.MediaTrack.CopyStatus.CopyStatusDuplicate ? "duplicatedItems" : "copiedItems",
                             (ulong)op.Number(track.copyStatus() == (int)NORSANEX.MediaTrack.CopyStatus.CopyStatusDuplicate ? "duplicatedItems" : "copiedItems") + 1);
@@ -423,13 +425,16 @@ namespace NORSANEX.Native
                     files = manager.TrialSelection(files, op);
                 op.Set("totalItems", (ulong)files.Count);
                 op.Set("destinationPath", target.LocalPath);
+                op.Set("destinationFilenames", new Vector());
                 foreach (var file in files)
                 {
-                    DatasetManager.CopyFile(op, file, DatasetManager.NewFile(target.LocalPath, Path.GetFileNameWithoutExtension(file), Path.GetExtension(file)));
+                    string copy = DatasetManager.NewFile(target.LocalPath, Path.GetFileNameWithoutExtension(file), Path.GetExtension(file));
+                    DatasetManager.CopyFile(op, file, copy);
+                    ((Vector)op.Get("destinationFilenames")).addObject(copy);
                     op.Set("currentItem", (ulong)op.Number("currentItem") + 1);
                     op.Progress((ulong)op.Number("currentItem"), (ulong)files.Count, Path.GetFileName(file));
                 }
-            });
+            }, target);
         }
 
         public override AutoPointer remove(object items, int runType = Operation.RunTypeASync)
@@ -446,7 +451,7 @@ namespace NORSANEX.Native
                         NORSANEXToolKitPINVOKE.Operation_NotificationInfoKeyOperation_get(), op,
                         NORSANEXToolKitPINVOKE.PhotoOperationRemove_NotificationInfoKeyPhotoName_get(), Path.GetFileName(source.LocalPath));
                 }
-            });
+            }, sources.Count > 0 ? sources[0].parentStorageItem() : null);
         }
 
         public override AutoPointer createDirectory(object destination, int runType = Operation.RunTypeASync)
