@@ -2,8 +2,9 @@
 // members Helpers/Updater.cs calls. A check reads the update feed at the address it was given (an
 // appcast: RSS items whose enclosure names a version, sparkle:version, and its download url),
 // compares the newest version the feed names with the app's (the entry assembly's) and speaks of
-// an update only when that one is newer, offering its download; a feed that can't be read (there
-// is no network here) names no update.
+// an update only when that one is newer, offering its download. A feed that can't be read (there
+// is no network here) names no update to the quiet check; at the user's request the check says
+// that it could not be made.
 namespace NetSparkle
 {
     using System;
@@ -46,7 +47,17 @@ namespace NetSparkle
         {
             var thread = new Thread(() =>
             {
-                XElement update = _NewerUpdate();
+                XElement update;
+                try
+                {
+                    update = _NewerUpdate();
+                }
+                catch (Exception)
+                {
+                    if (atUserRequest)
+                        MessageBox.Show("The update check could not be made.", "Update", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
                 if (update != null)
                 {
                     string text = "Version " + (string)update.Attribute(_SparkleNamespace + "version") + " is available. Download it now?";
@@ -62,21 +73,14 @@ namespace NetSparkle
 
         /// <summary>
         /// The enclosure of the newest version the feed names when it is newer than the app's;
-        /// null when it is not, or when the feed can't be read.
+        /// null when it is not. Throws when the feed can't be read.
         /// </summary>
         private XElement _NewerUpdate()
         {
-            try
-            {
-                Version current = Assembly.GetEntryAssembly().GetName().Version;
-                XElement newest = XDocument.Load(_AppcastUrl).Descendants("enclosure").Where(e => e.Attribute(_SparkleNamespace + "version") != null)
-                    .OrderByDescending(e => new Version((string)e.Attribute(_SparkleNamespace + "version"))).FirstOrDefault();
-                return newest != null && new Version((string)newest.Attribute(_SparkleNamespace + "version")) > current ? newest : null;
-            }
-            catch (Exception)
-            {
-                return null;
-            }
+            Version current = Assembly.GetEntryAssembly().GetName().Version;
+            XElement newest = XDocument.Load(_AppcastUrl).Descendants("enclosure").Where(e => e.Attribute(_SparkleNamespace + "version") != null)
+                .OrderByDescending(e => new Version((string)e.Attribute(_SparkleNamespace + "version"))).FirstOrDefault();
+            return newest != null && new Version((string)newest.Attribute(_SparkleNamespace + "version")) > current ? newest : null;
         }
     }
 }

@@ -73,8 +73,9 @@ namespace DiskAid.Tests
             Assert.True(copy.IsSuccessfull);
             Assert.Equal(1.0, copy.ProgressBarValue);
             Assert.Same(copy, _List.GetItemForOperationWithUUID(operation.UUID));
-            // Reveal and Preview are offered for the files the copy wrote.
+            // Preview is offered for the files the copy wrote, Reveal opens the folder it wrote into.
             Assert.Equal(new[] { Path.Combine(_Computer, "DCIM") }, operation.DestinationFilenames);
+            Assert.Equal(_Computer, operation.DestinationPath);
             Assert.True(copy.HasLocalFiles);
             // The finished copy is reported to the agent once.
             var reports = Reports();

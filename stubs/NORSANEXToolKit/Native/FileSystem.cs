@@ -184,7 +184,7 @@ namespace NORSANEX.Native
                         op.Progress(done, total, Path.GetFileName(file));
                     });
                     op.Set("currentItem", (ulong)op.Number("currentItem") + 1);
-                    op.Set("destinationPath", target);
+                    op.Set("destinationPath", Path.GetDirectoryName(target));
                     ((Vector)op.Get("destinationFilenames")).addObject(target);
                 }
             });

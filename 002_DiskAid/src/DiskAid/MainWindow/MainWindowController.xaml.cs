@@ -565,6 +565,9 @@ namespace DiskAid.MainWindow
 				case "Register": ShowRegisterWindow(); break;
 				case "Operations": ShowOperations(null); break;
 				case "Quit": Application.Current.MainWindow.Close(); break;
+				// Opened once the main menu has closed; its opening fills it through ShowPath.
+				case "ShowPath": Dispatcher.BeginInvoke(new Action(Toolbar.PathMenuItem.OpenSubmenu)); break;
+				case "CheckForUpdates": DiskAid.Helpers.Updater.GetInstance().CheckForUpdateASync(); break;
 			}
 		}
 

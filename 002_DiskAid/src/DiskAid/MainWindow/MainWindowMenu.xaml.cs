@@ -339,6 +339,17 @@ namespace DiskAid.MainWindow
             }
         }
 
+        /// <summary>
+        /// The Auto Backup item is ticked from the device info view's AutoBackupEnabled each time
+        /// the Device menu opens, as that view's More menu is.
+        /// </summary>
+        private void _DeviceMenuItem_SubmenuOpened(object sender, RoutedEventArgs e)
+        {
+            var deviceInfoViewController = App.DiskAidWindowController.CurrentViewController as Datasets.DeviceInfo.DeviceInfoViewController;
+            if (deviceInfoViewController != null)
+                _AutoBackupMenuItem.IsChecked = deviceInfoViewController.AutoBackupEnabled;
+        }
+
         #endregion
     }
 }

@@ -183,6 +183,15 @@ namespace DiskAid.MainWindow
             e.Handled = true;
         }
 
+        /// <summary>
+        /// The current view fills the menu through the ShowHistory command, which is handed the item.
+        /// </summary>
+        private void _OnHistoryMenuItem_SubmenuOpened(object sender, RoutedEventArgs e)
+        {
+            MainWindowController.ActionCommands[MainWindowController.ShowHistoryCommandName].Execute(sender, this);
+            e.Handled = true;
+        }
+
         private void _OnActionsMenuItem_SubmenuOpened(object sender, RoutedEventArgs e)
         {
             var toolbarMenuItem = sender as MainWindowToolbarMenuItem;

@@ -79,6 +79,14 @@ namespace DiskAid.MainWindow
             e.Handled = true;
         }
 
+        /// <summary>
+        /// Opens the menu as a click on the button does.
+        /// </summary>
+        public void OpenSubmenu()
+        {
+            _MenuItem.IsSubmenuOpen = true;
+        }
+
         private void _OnSubmenuOpened(object sender, RoutedEventArgs e)
         {
             if (_SubmenuOpenCount == 0)

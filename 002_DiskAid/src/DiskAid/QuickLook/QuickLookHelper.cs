@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace DiskAid.QuickLook
 {
@@ -238,7 +239,14 @@ namespace DiskAid.QuickLook
         /// </summary>
         public void ShowOpenWithForOpenOperation()
         {
-            _OnOpenOperationDidEnd = operation => Process.Start("rundll32.exe", "shell32.dll,OpenAs_RunDLL " + operation.DestinationFilenames[0]);
+            _OnOpenOperationDidEnd = operation =>
+            {
+                string file = operation.DestinationFilenames.FirstOrDefault();
+                if (File.Exists(file))
+                    Process.Start("rundll32.exe", "shell32.dll,OpenAs_RunDLL " + file);
+                else
+                    Mac.Warning("Cannot start process (open with)... File does not exist");
+            };
         }
 
         /// <summary>

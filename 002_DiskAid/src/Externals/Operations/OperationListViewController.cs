@@ -172,11 +172,11 @@ namespace Externals.Operations
             if(notificationName == NORSANEX.Operation.NotificationOperationStarted)
             {
                     
-                // _Lock is held across a synchronous Invoke onto the UI thread. If the UI thread
-                // is itself waiting on _Lock, for example in the ended branch, both threads block.
-                lock(this._Lock)
+                // _Lock is taken on the UI thread, as in the ended branch, so no thread holds it
+                // while it waits for the UI thread.
+                this.Dispatcher.Invoke(new Action(() =>
                 {
-                    this.Dispatcher.Invoke(new Action(() =>
+                    lock(this._Lock)
                     {
                         // New operations are inserted at index 0, so the newest job appears at the
                         // top of the list.
@@ -189,8 +189,8 @@ namespace Externals.Operations
                         // HasOperations is a dependency property, so it must be set on the
                         // dispatcher thread.
                         HasOperations = true;
-                    }));
-                }
+                    }
+                }));
                     
                 
 
