@@ -130,7 +130,9 @@ namespace DiskAid.QuickLook
                 if (operation == _QuickLookOperation)
                 {
 
-                    if (_OnOpenOperationDidEnd != null)
+                    // The callback is handed only an open that gave a file; one that gave none ends
+                    // as the plain open does, with a warning.
+                    if (_OnOpenOperationDidEnd != null && File.Exists(operation.DestinationFilenames.FirstOrDefault()))
                         _OnOpenOperationDidEnd(_QuickLookOperation);
                     else
                         try
@@ -239,14 +241,7 @@ namespace DiskAid.QuickLook
         /// </summary>
         public void ShowOpenWithForOpenOperation()
         {
-            _OnOpenOperationDidEnd = operation =>
-            {
-                string file = operation.DestinationFilenames.FirstOrDefault();
-                if (File.Exists(file))
-                    Process.Start("rundll32.exe", "shell32.dll,OpenAs_RunDLL " + file);
-                else
-                    Mac.Warning("Cannot start process (open with)... File does not exist");
-            };
+            _OnOpenOperationDidEnd = operation => Process.Start("rundll32.exe", "shell32.dll,OpenAs_RunDLL " + operation.DestinationFilenames[0]);
         }
 
         /// <summary>

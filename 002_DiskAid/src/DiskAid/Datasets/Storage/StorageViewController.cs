@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Media;
 using System.Windows;
 using System.Windows.Controls;
@@ -1099,14 +1098,7 @@ namespace DiskAid.Datasets.Storage
                 return;
 
             DiskAid.QuickLook.QuickLookHelper quickLookHelper = NORSANEX.Singleton<DiskAid.QuickLook.QuickLookHelper>.Instance;
-            quickLookHelper.ShowQuickLookPannelForOpenOperation(StorageManager.OpenStorageItemASync(fileNodes[0].StorageItem), operation =>
-            {
-                string file = operation.DestinationFilenames.FirstOrDefault();
-                if (File.Exists(file))
-                    quickLookHelper.ShowQuickLookPannelForPath(file);
-                else
-                    NORSANEX.Debugging.Mac.Warning("Cannot show QuickLook panel... File does not exist");
-            });
+            quickLookHelper.ShowQuickLookPannelForOpenOperation(StorageManager.OpenStorageItemASync(fileNodes[0].StorageItem), operation => quickLookHelper.ShowQuickLookPannelForPath(operation.DestinationFilenames[0]));
         }
 
         #endregion
