@@ -40,6 +40,12 @@ namespace NORSANEX.CSharp.ComponentModel
 					return (false);
 				}
 
+				// A non-null value is false for ze and true for nz.
+				if (_Binding.Operator == ComparisonOperator.ze || _Binding.Operator == ComparisonOperator.nz)
+				{
+					return (_Binding.Operator == ComparisonOperator.nz);
+				}
+
 				Type valueType = value.GetType();
 
 				object comparisonValue = null;
@@ -49,6 +55,9 @@ namespace NORSANEX.CSharp.ComponentModel
 					// value's runtime type so that CompareTo compares like with like. For example,
 					// "3" becomes the int 3 when the value is an int.
 					comparisonValue = System.Convert.ChangeType(_Binding.ComparisonValue, valueType);
+				} catch (FormatException)
+				{
+					return (false);
 				} catch (InvalidCastException)
 				{
 					TypeConverter typeConverter = TypeDescriptor.GetConverter(value);
@@ -95,7 +104,7 @@ namespace NORSANEX.CSharp.ComponentModel
 					return (false);
 				}
 
-				// ze and nz have no case here, so a non-null value with ze or nz ends in false.
+				// ze and nz are handled above, so they have no case here.
 				switch (_Binding.Operator)
 				{
 					case ComparisonOperator.eq:
