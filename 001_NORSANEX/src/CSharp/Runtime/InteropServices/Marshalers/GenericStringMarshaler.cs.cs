@@ -26,11 +26,20 @@ namespace NORSANEX.CSharp.Runtime.InteropServices.Marshalers
         }
         
         /// <summary>
-        /// Left empty, so neither the NativeInfo block nor its data buffer is freed here; both
-        /// allocations stay in _NativePointers.
+        /// Frees the NativeInfo block and its data buffer recorded in _NativePointers and drops the entry.
         /// </summary>
         void ICustomMarshaler.CleanUpNativeData(IntPtr p)
         {
+            NativeInfo info;
+            if (p != IntPtr.Zero && _NativePointers.TryGetValue(p, out info))
+            {
+                _NativePointers.Remove(p);
+                if (info.Data != IntPtr.Zero)
+                {
+                    Marshal.FreeHGlobal(info.Data);
+                }
+                Marshal.FreeHGlobal(p);
+            }
         }
         
         int ICustomMarshaler.GetNativeDataSize()
