@@ -104,9 +104,10 @@ namespace System.Windows.Controls {
                 return;
             }
 
-            // When both indexes are equal, the method returns right after the earlier UnselectAll.
+            // Equal indexes select that single item.
             if (startIndex == endIndex)
             {
+                source.SelectedItems.Add(source.Items[startIndex]);
                 return;
             }
             else if (startIndex < endIndex)

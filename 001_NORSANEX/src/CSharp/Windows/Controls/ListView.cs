@@ -101,7 +101,7 @@ namespace NORSANEX.CSharp.Windows.Controls
 			
 			/// <summary>
 			/// Any existing selection is cleared first, so even invalid indices leave nothing
-			/// selected. Equal indices also end with nothing selected.
+			/// selected. Equal indices select that single item.
 			/// </summary>
 			public void SelectItemsInRange(int startIndex, int endIndex)
 			{
@@ -117,6 +117,7 @@ namespace NORSANEX.CSharp.Windows.Controls
 				
 				if (startIndex == endIndex)
 				{
+					SelectedItems.Add(Items[endIndex]);
 					return;
 				}
 				
