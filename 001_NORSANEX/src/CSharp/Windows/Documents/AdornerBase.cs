@@ -103,7 +103,7 @@ namespace NORSANEX.CSharp.Windows.Documents
 			{
 				// Width and height are the container size minus the right and bottom padding only;
 				// the clip stays pushed for the rest of the subclass's drawing.
-				drawingContext.PushClip(new System.Windows.Media.RectangleGeometry(new Rect(ClipPadding.Left, ClipPadding.Top, ClippingContainer.RenderSize.Width - ClipPadding.Right, ClippingContainer.RenderSize.Height - ClipPadding.Bottom)));
+				drawingContext.PushClip(new System.Windows.Media.RectangleGeometry(new Rect(ClipPadding.Left, ClipPadding.Top, Math.Max(0, ClippingContainer.RenderSize.Width - ClipPadding.Right), Math.Max(0, ClippingContainer.RenderSize.Height - ClipPadding.Bottom))));
 			}
 		}
     }
