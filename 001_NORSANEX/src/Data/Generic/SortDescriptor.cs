@@ -102,8 +102,11 @@ namespace NORSANEX.Data.Generic
 
         public int Compare(T obj1, T obj2)
         {
-            // Unlike the object overload there is no null guard here, so a null Comparer throws
-            // when List.Sort calls it.
+            // Unlike the object overload there is no null guard on the arguments here; a missing
+            // Comparer compares as equal.
+            if (Comparer == null)
+                return 0;
+
             return Comparer(obj1, obj2, this);
         }
 
@@ -201,18 +204,18 @@ namespace NORSANEX.Data.Generic
 
             return (obj1, obj2, descriptor) =>
             {
-                // == on object is reference equality; boxed value types, or equal strings that are
-                // not the same instance, never match valueMatchingFirst.
-                if (valueGetter(obj1) == valueMatchingFirst)
+                // Values are compared with object.Equals, so boxed value types and equal strings
+                // match valueMatchingFirst.
+                if (object.Equals(valueGetter(obj1), valueMatchingFirst))
                 {
-                    if (valueGetter(obj2) == valueMatchingFirst)
+                    if (object.Equals(valueGetter(obj2), valueMatchingFirst))
                         return 0;
 
                     // The matching item sorts first whatever the Direction, since this check runs
                     // before the direction-aware comparer.
                     return -1;
                 }
-                else if (valueGetter(obj2) == valueMatchingFirst)
+                else if (object.Equals(valueGetter(obj2), valueMatchingFirst))
                     return 1;
 
                 return comparer(obj1, obj2, descriptor);
