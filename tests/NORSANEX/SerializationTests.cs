@@ -53,6 +53,13 @@ namespace DiskAid.Tests.NORSANEX
         }
 
         [Fact]
+        public void NullItemOfAListIsLeftOut()
+        {
+            string text = SerializedXDocument.Create(new List<string> { "a", null, "b" }).ToString();
+            Assert.Equal(new[] { "a", "b" }, SerializedXDocument.CreateFromString(text).Deserialize<List<string>>());
+        }
+
+        [Fact]
         public void MalformedDocumentGivesNoObject()
         {
             Assert.Null(SerializedXDocument.CreateFromString("<r><h><a n=").Deserialize<List<Album>>());

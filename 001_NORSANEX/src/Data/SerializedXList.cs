@@ -80,9 +80,13 @@ namespace NORSANEX.Data
             {
                 Type type;
                 SerializedXElement element;
+                if (o == null)
+                {
+                    element = SerializedXData.Null;
+                }
                 // Strings and value types become data elements; the type is captured here so the
                 // later branches can test it.
-                if (o is string || (type = o.GetType()).IsValueType)
+                else if (o is string || (type = o.GetType()).IsValueType)
                 {
                     element = SerializedXData.Create(o, document, false);
                 }
