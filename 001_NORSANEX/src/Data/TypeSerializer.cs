@@ -156,12 +156,11 @@ namespace NORSANEX.Data
 
         private bool _TrySerializeObject(Object input, out String output)
         {
-            // A null input fails the is-T check, and input.GetType() in the message then throws
-            // NullReferenceException.
+            // A null input fails the is-T check and is reported as "null" in the message.
             if (!(input is T))
             {
                 output = String.Empty;
-                Obbevik.Error("input (" + input.GetType().Name + ") is not of type: " + typeof(T) +
+                Obbevik.Error("input (" + (input == null ? "null" : input.GetType().Name) + ") is not of type: " + typeof(T) +
                            "\noutput will default to String.Empty...");
                 return false;
             }

@@ -130,7 +130,12 @@ namespace NORSANEX.Data
         /// <returns>Whether the operation is a success or not.</returns>
         public bool TrySerialize(Object input, out String output)
         {
-            // A null input throws NullReferenceException here, before any try block.
+            // A null input has no type to pick a serializer by: it gives false and String.Empty.
+            if (input == null)
+            {
+                output = String.Empty;
+                return false;
+            }
             return TrySerialize(input.GetType(), input, out output); 
         }
 
