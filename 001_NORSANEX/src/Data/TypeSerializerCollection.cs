@@ -191,7 +191,7 @@ namespace NORSANEX.Data
             bool result = TryDeserialize(retType, input, out tmpRes);
 
             // Query output type safety
-            if (tmpRes is T)
+            if (tmpRes is T || (tmpRes == null && default(T) == null))
             {
                 output = (T)tmpRes;
                 return result;
