@@ -16,9 +16,9 @@ namespace NORSANEX.Debugging
 
       foreach(PropertyInfo p in t.GetProperties())
       {
-        // A property with no public getter gives null here and throws on the flag checks that
-        // follow.
+        // A property with no public getter gives null here and is skipped, as are indexers.
         var g = p.GetGetMethod();
+        if(g == null || p.GetIndexParameters().Length > 0) { continue; }
         if(g.IsFinal) { Console.Write("sealed "); }
         if(g.IsVirtual) { Console.Write("virtual "); }
         else if(g.IsAbstract) { Console.Write("abstract "); }
@@ -47,6 +47,7 @@ namespace NORSANEX.Debugging
       foreach (PropertyInfo p in t.GetProperties())
       {
         var g = p.GetGetMethod();
+        if (g == null || p.GetIndexParameters().Length > 0) { continue; }
         if (g.IsFinal) { print += "sealed "; }
         if (g.IsVirtual) { print += "virtual "; }
         else if (g.IsAbstract) { print += "abstract "; }
