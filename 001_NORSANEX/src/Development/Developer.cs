@@ -57,8 +57,8 @@ namespace NORSANEX.Development
     /// <param name="user">developer flag(s) to compare with</param>
     public static bool DeveloperIsOneOf(DeveloperID user)
     {
-      // HasFlag(None) is always true, so an unknown user counts as one of any set.
-      return user.HasFlag(Current);
+      // HasFlag(None) is always true, so an unknown user is excluded first.
+      return Current != DeveloperID.None && user.HasFlag(Current);
     }
 
     /// <summary>
@@ -67,8 +67,8 @@ namespace NORSANEX.Development
     /// <param name="user">developer flag(s) to compare with</param>
     public static bool DeveloperIsAllBut(DeveloperID user)
     {
-      // With Current None this is always false, even for user None.
-      return user.HasFlag(Current) == false;
+      // With Current None this is always true, since no listed developer is calling.
+      return Current == DeveloperID.None || user.HasFlag(Current) == false;
     }
   }
 }
