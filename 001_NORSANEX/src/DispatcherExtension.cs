@@ -13,7 +13,7 @@ namespace NORSANEX
 										TimeSpan delay,
 										Action action)
 		{
-			DispatcherTimer delayTimer = new DispatcherTimer();
+			DispatcherTimer delayTimer = new DispatcherTimer(DispatcherPriority.Background, source);
 
 			delayTimer.Interval = delay;
 			delayTimer.Tick += (sender, e) =>
