@@ -82,9 +82,13 @@ namespace NORSANEX.FS
 			// File.Exists is false for directories, so directory paths return here and the
 			// directory branch below is not reached.
 			if(!File.Exists(path)) return;
-			// Paths are matched exactly as given. Events are later looked up by e.FullPath, so a
+			path = Path.GetFullPath(path);
+			// Paths are stored in full form. Events are later looked up by e.FullPath, so a
 			// path spelled differently never matches.
-			if(_Watchpoints.ContainsKey(path)) return;
+			lock(_Watchpoints)
+			{
+				if(_Watchpoints.ContainsKey(path)) return;
+			}
 
 			FileAttributes	attr	= File.GetAttributes(path);
 			string			pathDir;
@@ -110,14 +114,28 @@ namespace NORSANEX.FS
 			fswatch.Error			+= new ErrorEventHandler(_OnWatcherError);
 			fswatch.EnableRaisingEvents = true;
 
-			_Watchpoints.Add(path, new KeyValuePair<FileSystemWatcher, object>(fswatch, context));
+			lock(_Watchpoints)
+			{
+				if(_Watchpoints.ContainsKey(path))
+				{
+					fswatch.Dispose();
+					return;
+				}
+				_Watchpoints.Add(path, new KeyValuePair<FileSystemWatcher, object>(fswatch, context));
+			}
 		}
 
 		public void RemoveWatchPoint(string path)
 		{
-			// The watcher is only dropped from the table, not disposed. Its events still arrive
-			// but fail the lookup in _OnFileChanged.
-			_Watchpoints.Remove(path);
+			// The watcher is dropped from the table and disposed, so its events stop.
+			KeyValuePair<FileSystemWatcher, object> watchpoint;
+			path = Path.GetFullPath(path);
+			lock(_Watchpoints)
+			{
+				if(!_Watchpoints.TryGetValue(path, out watchpoint)) return;
+				_Watchpoints.Remove(path);
+				watchpoint.Key.Dispose();
+			}
 		}
 
 		private void _OnWatcherError(object sender, ErrorEventArgs e)
@@ -146,22 +164,28 @@ namespace NORSANEX.FS
 			{
 				if(OnFileChanged == null) return;
 				
-				if(!_Watchpoints.ContainsKey(e.FullPath)) return;
+				KeyValuePair<FileSystemWatcher, object> pair;
+				lock(_Watchpoints)
+				{
+					if(!_Watchpoints.TryGetValue(e.FullPath, out pair)) return;
 
-				KeyValuePair<FileSystemWatcher, object> pair = _Watchpoints[e.FullPath];
-				// Events are paused while the handler runs, so writes made inside the handler do
-				// not re-trigger it. The finally block turns them back on.
-				pair.Key.EnableRaisingEvents = false;
+					// Events are paused while the handler runs, so writes made inside the handler do
+					// not re-trigger it. The finally block turns them back on.
+					pair.Key.EnableRaisingEvents = false;
+				}
 
-				OnFileChanged(this, new MonitorEventArgs(e.FullPath, e, _Watchpoints[e.FullPath].Value));
+				OnFileChanged(this, new MonitorEventArgs(e.FullPath, e, pair.Value));
 			}
 			finally
 			{
 				KeyValuePair<FileSystemWatcher, object> watchpoint;
 
 				// A watch point removed during the handler is not re-enabled.
-				if(_Watchpoints.TryGetValue(e.FullPath, out watchpoint))
-					watchpoint.Key.EnableRaisingEvents = true;
+				lock(_Watchpoints)
+				{
+					if(_Watchpoints.TryGetValue(e.FullPath, out watchpoint))
+						watchpoint.Key.EnableRaisingEvents = true;
+				}
 			}
 		}
 	}
