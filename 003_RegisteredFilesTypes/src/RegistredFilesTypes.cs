@@ -88,6 +88,7 @@ namespace RegisteredFilesTypes
                     Win32.SHGetImageList(iImageListSize, ref iidImageList, out hIL);
 
                     hIcon = Win32.ImageList_GetIcon(hIL, shfi.iIcon.ToInt32(), 0);
+                    Win32.DestroyIcon(shfi.hIcon);
                 }
 
                 // The returned Icon wraps the shell handle and is kept in the cache, so callers

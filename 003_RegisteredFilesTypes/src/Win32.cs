@@ -28,6 +28,9 @@ namespace RegisteredFilesTypes
 
         [DllImport("comctl32.dll")]
         public static extern IntPtr ImageList_GetIcon(IntPtr himl, int i, int flags);
+
+        [DllImport("user32.dll")]
+        public static extern bool DestroyIcon(IntPtr hIcon);
     }
 
     /// <summary>

@@ -154,6 +154,7 @@ namespace NORSANEX.Helpers
 
                     //Load the icon from the ImageList...
                     hIcon    = COMCTL32.ImageList_GetIcon(imgListHandle, shinfo.iIcon.ToInt32(), 0);
+                    User32.DestroyIcon(shinfo.hIcon);
                 }
 
                 Icon ret = Icon.FromHandle(hIcon);
