@@ -387,7 +387,7 @@ namespace NORSANEX.Helpers {
 			} else if(state == TypeSelectListenerState.KeyRepetition) {
 				// Only the repeated key is searched, starting after the current item, to step
 				// among entries with that initial.
-				findString = SelectionCurrentKey.ConvertToString();
+				findString = KeyToStringConverter != null ? KeyToStringConverter(SelectionCurrentKey) : SelectionCurrentKey.ConvertToString();
 				if(++startIndex >= Element.Items.Count) startIndex	= 0;
 			}
 
