@@ -65,9 +65,8 @@ namespace NORSANEX.IPC {
 		}
 		public void AsyncRequest(IPCRequest request,
 		  System.Action<IPCRequestState> stateChangehandler) {
-			// Passes this explicitly, so the ClientEventHandler property is not consulted by this
-			// overload.
-			AsyncRequest(request, this, stateChangehandler);
+			// Passes the ClientEventHandler property, which falls back to this when not set.
+			AsyncRequest(request, ClientEventHandler, stateChangehandler);
 		}
 		public void AsyncRequest(IPCRequest request,
 		  IIPCClientEventHandler clientEventHandler,
