@@ -55,16 +55,24 @@ namespace NORSANEX.IPC {
         /// </summary>
         public void Request(IPCRequest request, IIPCClientEventHandler clientEventHandler, IPCRequestState requestState) {
             IPCError err = null;
+            IIPCClientEventHandler previousHandler = this._ClientEventHandler;
+            IPCRequestState previousState = this._RequestState;
             
-            // The handler and state are stored before the null request check so that
-            // _TryOnIPCClientError can report through them.
-            if((this._ClientEventHandler = clientEventHandler) == null) { throw new ArgumentException("clientEventHandler cannot be null..."); }
-            if((this._RequestState = requestState) == null) { throw new ArgumentException("requestState cannot be null..."); }
+            // The handler and state are stored after their own null checks so that
+            // _TryOnIPCClientError can report through them; the previous ones are restored on refusal.
+            if(clientEventHandler == null) { throw new ArgumentException("clientEventHandler cannot be null..."); }
+            if(requestState == null) { throw new ArgumentException("requestState cannot be null..."); }
+            this._ClientEventHandler = clientEventHandler;
+            this._RequestState = requestState;
             if(request == null) {
                 this._TryOnIPCClientError(request,new IPCError(IPCErrorCode.IPCClientConnectionErrorNullRequest,"Request is null"));
+                this._ClientEventHandler = previousHandler;
+                this._RequestState = previousState;
                 return;
             } else if(this._RequestInProgress != null) {
                 this._TryOnIPCClientError(request,new IPCError(IPCErrorCode.IPCClientConnectionErrorRequestInProgress,"Cannot send request : " + request + "\nRequest in progress : " + this._RequestInProgress));
+                this._ClientEventHandler = previousHandler;
+                this._RequestState = previousState;
                 return;
             }
             // Set before connecting so that a reentrant call made from a handler callback is
@@ -169,8 +177,8 @@ namespace NORSANEX.IPC {
         }
         private bool _TryUploadDataStream(IPCRequest request,IPCStreamNextChunkGetterDelegate nextChunkGetter,
             IPCStreamProgressDelegate chunkUploadDelegate,ref IPCError error) {
-            // A chunk getter that returns null does not end the loop; only the stream's IsAtEnd
-            // does.
+            // A chunk getter that returns null ends the upload with a failure; otherwise the
+            // stream's IsAtEnd ends the loop.
             while(!request.DataStream.IsAtEnd) {
                 IPCStreamChunk streamChunk = null;
                 // We get the next chunk...
@@ -197,7 +205,7 @@ namespace NORSANEX.IPC {
                             "] while sending the data for the request: " + request + "\nMessage: " + ex.Message);
                         return false;
                     }
-                }
+                } else { return false; }
             }
             return true;
         }
