@@ -30,6 +30,7 @@ namespace NORSANEX.IPC {
 				if (value == null) {
 					_PipeSecurity = new PipeSecurity();
 					_PipeSecurity.AddAccessRule(new PipeAccessRule(new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null), PipeAccessRights.ReadWrite, AccessControlType.Allow));
+					_PipeSecurity.AddAccessRule(new PipeAccessRule(WindowsIdentity.GetCurrent().Owner, PipeAccessRights.FullControl, AccessControlType.Allow));
 				} else {
 					_PipeSecurity = value;
 				}
