@@ -184,7 +184,14 @@ public class IPCSocket {
 		{
 			int length	= _BinaryReader.ReadInt32();
 			chunk		= new IPCStreamChunk(length);
-			_BinaryReader.Read(chunk.Data, 0, length);
+			int offset	= 0;
+			while (offset < length)
+			{
+				int read = _BinaryReader.Read(chunk.Data, offset, length - offset);
+				if (read == 0)
+					throw new EndOfStreamException();
+				offset += read;
+			}
 		}
 		catch (Exception e)
 		{
