@@ -28,6 +28,7 @@ namespace NORSANEX
         {
             // Returning this means the vector holds a single shared cursor, so two loops over the
             // same vector at once interfere with each other.
+            Reset();
             return this;
         }
 
@@ -78,9 +79,9 @@ namespace NORSANEX
         {
             System.Collections.Generic.List<T> l = new System.Collections.Generic.List<T>();
             
-            // Uses the shared cursor and leaves it at the end without resetting it, so a second
-            // call or a later foreach on the same object sees nothing unless Reset is called
-            // first.
+            // Uses the shared cursor, which is reset each time an enumerator is requested, so a
+            // second call or a later foreach on the same object starts again from the first
+            // element.
             foreach (T o in this)
             {
                 l.Add(o);
