@@ -91,6 +91,10 @@ namespace PortableDeviceApiLib
     {
         private readonly Dictionary<_tagpropertykey, string> _Strings = new Dictionary<_tagpropertykey, string>();
 
+        void IPortableDeviceValues._VtblGap1_3() { }
+
+        void IPortableDeviceValues._VtblGap2_19() { }
+
         public void GetValue(ref _tagpropertykey key, out tag_inner_PROPVARIANT pValue)
         {
             throw new COMException("No value for the key " + key.fmtid + "/" + key.pid);

@@ -23,9 +23,11 @@ namespace PortableDeviceApiLib
         /// <summary>
         /// Vtable slot order matters, so keep these declarations in their current sequence.
         /// </summary>
+        void _VtblGap1_3();
         void GetValue([In] ref _tagpropertykey key, out tag_inner_PROPVARIANT pValue);
         void SetStringValue([In] ref _tagpropertykey key, [In, MarshalAs(UnmanagedType.LPWStr)] string Value);
         void GetStringValue([In] ref _tagpropertykey key, [MarshalAs(UnmanagedType.LPWStr)] out string pValue);
+        void _VtblGap2_19();
         void GetGuidValue([In] ref _tagpropertykey key, out Guid pValue);
     }
 
