@@ -56,6 +56,8 @@ namespace NORSANEX {
 
 			// CreateShortcut loads an existing file at this path or starts an empty shortcut in
 			// memory; nothing is written until Save.
+			if ( _Shell == null )
+				_Shell = Activator.CreateInstance(_WSHShellObject);
 			if ( (_ShellLink = _Shell.CreateShortcut(path)) == null )
 				Obbevik.Error("_Shell could not create a shortcut...\nPath:"+path);
 
@@ -71,6 +73,7 @@ namespace NORSANEX {
 		~ShellShortcut() {
 			if ( (--_InstancesCount) < 1 ) {
 				Marshal.FinalReleaseComObject(_Shell);
+				_Shell = null;
 			}
 		}
 
@@ -130,7 +133,7 @@ namespace NORSANEX {
 					rtn = _ShellLink.TargetPath;
 					break;
 				case ShortcutField.WindowStyle:
-					rtn = _ShellLink.WindowStyle;
+					rtn = _ShellLink.WindowStyle.ToString();
 					break;
 				case ShortcutField.WorkingDirectory:
 					rtn = _ShellLink.WorkingDirectory;
