@@ -92,9 +92,9 @@ public class Shortcut : BasicObject {
       if (!HasSwigHandle())
         return new Uri(string.Empty);
 		  
-     // Builds the Uri from the icon path and not from the URL; a null or relative path makes the
+     // Builds the Uri from the URL; a null or relative URL makes the
      // constructor throw.
-     var retval = new Uri(iconPath());
+     var retval = new Uri(url());
      return retval ?? new Uri(string.Empty);
     }
   }

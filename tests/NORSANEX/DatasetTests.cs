@@ -108,6 +108,7 @@ namespace DiskAid.Tests.NORSANEX
             var shortcuts = new ShortcutManager().getShortcutsSync().ToDictionary();
             Assert.Equal(new[] { "DCIM", "Test iPhone" }, shortcuts.Values.Select(s => s.Name).OrderBy(n => n));
             Assert.Equal("SidebarPhotosIcon", shortcuts[dcim].IconPath);
+            Assert.Equal(new Uri(dcim), shortcuts[dcim].Uri);
             manager.removeShortcut(dcim);
             Assert.Equal("Test iPhone", new ShortcutManager().getShortcutsSync().ToDictionary().Values.Single().Name);
         }
