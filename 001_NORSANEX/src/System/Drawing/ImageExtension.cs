@@ -19,6 +19,7 @@ namespace System.Drawing
 				// The stream stays open because BitmapFrame.Create may read from it lazily.
 				MemoryStream stream = new MemoryStream();
 				image.Save(stream, ImageFormat.Bmp);
+				stream.Position = 0;
 				frame = BitmapFrame.Create(stream);
 				return frame;
 

@@ -44,6 +44,7 @@ namespace System.Windows.Media.Imaging
 				BitmapEncoder encoder = new BmpBitmapEncoder();
 				encoder.Frames.Add(BitmapFrame.Create(bitmapImage));
 				encoder.Save(stream);
+				stream.Position = 0;
 
 				// GDI+ bitmaps keep reading their source stream; the copy below detaches from the
 				// stream before it is closed.
