@@ -45,7 +45,9 @@ namespace ThirdParty
 			Obbevik.Log("pv.length: " + pv.Length + ", cb: " + cb);
 			// The byte count actually read is written to pcbRead; a short count marks the end of
 			// the file.
-			Marshal.WriteIntPtr(pcbRead, new IntPtr(_FileStream.Read(pv, 0, cb)));
+			int read = _FileStream.Read(pv, 0, cb);
+			if(pcbRead != System.IntPtr.Zero)
+				Marshal.WriteInt32(pcbRead, read);
 		}
 
 		public void Revert()
@@ -73,8 +75,9 @@ namespace ThirdParty
 				throw new ArgumentException("Bad STREAM_SEEK value for dwOrigin.\nFound: " + dwOrigin);
 			}
 
-			// Zero is written here as the new position.
-			Marshal.WriteIntPtr(plibNewPosition, System.IntPtr.Zero);
+			// The new position is written here when a pointer is supplied.
+			if(plibNewPosition != System.IntPtr.Zero)
+				Marshal.WriteInt64(plibNewPosition, _FileStream.Position);
 		}
 
 		public void SetSize(long libNewSize)
