@@ -340,6 +340,9 @@ namespace NORSANEX.Traits
                     return;
                 }
 
+                // A new press cancels any slow-click edit still pending from an earlier press.
+                this._EditingDelayer.Reset();
+
                 // The previous item must be saved before _MouseDownItem is overwritten, so the
                 // double-click test can compare the two presses.
                 _LastMouseDownItem = _MouseDownItem;
