@@ -11,6 +11,7 @@ namespace NORSANEX.WPD {
 
         public void Refresh() {
             _deviceManager.RefreshDeviceList();
+            Clear();
 
             // The first call only learns the device count. The array is then sized to that count
             // and the ids are fetched in a second call.
@@ -18,7 +19,7 @@ namespace NORSANEX.WPD {
             uint count = 1;
             _deviceManager.GetDevices(ref devices[0], ref count);
 
-            // With no devices, the collection is left unchanged.
+            // With no devices, the collection is left empty.
             if (count == 0) {
                 return;
             }
