@@ -385,7 +385,7 @@ namespace NORSANEX.Workspace {
                 info.lpFile = (path != null) ? path : String.Empty;
                 info.fMask = DNA32.SEE_MASK.CLASSNAME | DNA32.SEE_MASK.INVOKEIDLIST;
 
-                info.lpClass = "Notepad.exe";
+                info.lpClass = RegistryPath;
 
                 DNA32.ShellExecuteEx(ref info);
             } else {
