@@ -394,7 +394,7 @@ public abstract partial class CustomWindowContainer : Window
             // A content window that sizes to its content fixes the container's size. Resizing is
             // turned off and the container follows every later change in content size.
             Width = _WindowController.ActualWidth + (ActualWidth - _ContentArea.ActualWidth);
-            Height = _WindowController.Height + (ActualHeight - _ContentArea.ActualHeight);
+            Height = _WindowController.ActualHeight + (ActualHeight - _ContentArea.ActualHeight);
             AllowResize = false;
             _WindowController.SizeChanged += _WindowController_OnSizeChanged;
         }
