@@ -339,7 +339,8 @@ namespace DiskAid
             this.dataset.datasetVoicemailLoaded = false;
             this.dataset.datasetVoiceMemosLoaded = false;
             this.dataset.datasetIPodLoaded = false;
-            this.iPod.driveLetter = null;
+            if (this.iPod != null)
+                this.iPod.driveLetter = null;
             // Cleared before the window is told, so anything the window does in response sees the
             // device as gone.
             this.isDeviceConnected = false;
@@ -503,6 +504,8 @@ namespace DiskAid
                 else
                 {
                     this.daWin.setControls(0, null, false);
+                    this.dontDisconnectDevice = false;
+                    this.daWin.setStatus("Connected");
                     this.daWin.showMsgDialog(Module1.bto(Module1.bou(this.iOS.mdW)), "Remove Tracking Data", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
@@ -634,7 +637,8 @@ namespace DiskAid
         {
             try
             {
-                this.iPod.disconnectFromIPodService();
+                if (this.iPod != null)
+                    this.iPod.disconnectFromIPodService();
 
                 if (this.daThread != null)
                 {

@@ -98,7 +98,7 @@ namespace DiskAid
             unloadiPodDBParser();
 
             sbyte* ipodDriveLetter = null;
-            if (dg.iPod.driveLetter != null)
+            if (dg.iPod != null && dg.iPod.driveLetter != null)
             {
                 // A drive letter such as "E" becomes the root path "E:\". Without a drive letter,
                 // the parser gets a null pointer.
