@@ -21,7 +21,7 @@ namespace DiskAid{
 			
 			formattedValue2 = "";
 
-			if (!(Convert.IsDBNull(value))) {
+			if (value != null && !(Convert.IsDBNull(value)) && Convert.ToString(value).Length > 0) {
 				formattedValue2 = Convert.ToString(value);
 				xmlDoc = new XmlDocument();
 				// No resolver, so the document cannot pull in external entities while loading.
