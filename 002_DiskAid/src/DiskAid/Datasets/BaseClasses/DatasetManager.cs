@@ -141,6 +141,7 @@ namespace DiskAid.Datasets.BaseClasses
             if (error.failure())
             {
                 this.CurrentUpdateStatus = _LastUpdateStatus;
+                UpdateDidFailWithError(error);
                 if (this.DatasetManagerDelegate != null)
                 {
                     app.Dispatcher.Invoke(new Action(() =>

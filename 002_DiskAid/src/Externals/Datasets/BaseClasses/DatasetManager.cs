@@ -161,6 +161,7 @@ namespace Externals.Datasets.BaseClasses
             if (error.failure())
             {
                 CurrentUpdateStatus = _LastUpdateStatus;
+                UpdateDidFailWithError(error);
                 if (DatasetManagerDelegate != null)
                 {
                     application.Dispatcher.Invoke(new System.Action(delegate() { DatasetManagerDelegate.DatasetManagerUpdateDidFailWithError(this, error, notification); }));
