@@ -182,7 +182,8 @@ namespace DiskAid.Datasets.BaseClasses.ToolbarView
             typeof(ToolbarViewMenuButton),
             new PropertyMetadata
             (
-                null
+                null,
+                new PropertyChangedCallback(_MenuItemsChanged)
             )
         );
     }
