@@ -62,6 +62,7 @@ namespace DiskAid.Datasets.Contacts.ContactSyncWindow
 		protected ObservableCollection<ContactItem> _Contacts;
 		protected MultiSortDescriptor<ContactItem> _ContactsListViewSorter;
 		protected ListViewBehavior _ContactsListViewBehavior;
+		protected Timer _CopyDelayTimer;
 		
 		#endregion
 
@@ -574,7 +575,7 @@ namespace DiskAid.Datasets.Contacts.ContactSyncWindow
 			CancelButtonEnabled = false;
 
 			//delay so that we have the time to show a few things to the user, so that he understands what's happening.
-			new Timer(o =>
+			_CopyDelayTimer = new Timer(o =>
 			          	{
 							Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 							{
