@@ -416,8 +416,10 @@ namespace DiskAid.Datasets.Contacts
 
                 // The overwrite dialog appears only when the target file already exists and no
                 // earlier answer was marked apply-to-all. Its answer is stored in fields rather
-                // than returned. The checks below read the stored answer whether or not the dialog
-                // was shown for this contact.
+                // than returned. Without apply-to-all, the previous answer is cleared first, so only
+                // an apply-to-all answer carries over to this contact.
+                if (!_ImportInContactDesktopAppDialogApplyToAll)
+                    _ImportInContactDesktopAppDialogResult = null;
                 if (!_ImportInContactDesktopAppDialogApplyToAll && System.IO.File.Exists(filePath))
                 {
                     List<DialogBox.DialogButton> customButtons = new List<DialogBox.DialogButton>();
@@ -455,7 +457,7 @@ namespace DiskAid.Datasets.Contacts
                 }
 
                 // Skip leaves the existing file untouched.
-                if (_ImportInContactDesktopAppDialogResult == 2)
+                if (_ImportInContactDesktopAppDialogResult == 2 && System.IO.File.Exists(filePath))
                     return;
 
                 // Reached either with no answer, because the file did not exist, or with Replace;
@@ -836,6 +838,8 @@ namespace DiskAid.Datasets.Contacts
             if (desintationPath == "")
             {
                 ShowCopyOpenPanel((filePath) => { desintationPath = filePath; }, ContactAPI.getInstance().GetContactsFolderAsString());
+                if (desintationPath == "")
+                    return;
             }
 
             // Fresh dialog state and destination for this copy. The notification handler builds
@@ -935,7 +939,26 @@ namespace DiskAid.Datasets.Contacts
 
         public override void ContextMenuExportAsVCard(ExecutedRoutedEventArgs sender)
         {
-            ContextMenuCopyToComputer(sender);
+            if (!ToolKitConfig.Instance.AppRegistered)
+            {
+                _DisplayRegistrationAlert();
+                return;
+            }
+
+            List<Contact> itemToBecopied;
+            if (_ContactsListView.SelectedItems.Count == 0)
+            {
+                if (ShowCopyConfirmationAlertSheetAllOrNothing() != DeviceViewController.CopyToComputerConfirmation.AllItems)
+                    return;
+
+                itemToBecopied = _ContactsListView.Items.ToList<Contact>();
+            }
+            else
+            {
+                itemToBecopied = _ContactsListView.SelectedItems.ToList<Contact>();
+            }
+
+            ShowCopyOpenPanel((filePath) => { _ContactManager.CopyItemsAsVCardASyncToPath(itemToBecopied, filePath); });
         }
 
         public override void ContextMenuCopyToContactDesktopApp(ExecutedRoutedEventArgs sender)
