@@ -744,7 +744,10 @@ namespace DiskAid.Datasets.DeviceInfo
     {
       // Zero free space or zero total space is treated as an empty bar.
       if ((Device.availableDiskSpace() == 0) || (Device.totalDiskSpace() == 0))
+      {
         DiskLevel = 0;
+        return;
+      }
 
       // Used fraction is 1 minus free over total. The bar is the indicator width minus 2, so its
       // border is not covered. Example: width 300, 25 GB free of 100 GB gives 0.75 × 298 = 223.5,
