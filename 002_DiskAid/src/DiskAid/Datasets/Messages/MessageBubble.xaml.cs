@@ -24,7 +24,7 @@ namespace DiskAid.Datasets.Messages {
 			//Bug fix to insure good bubble sizing
 			System.ComponentModel.DependencyPropertyDescriptor _DependencyPropertyDescriptor = System.ComponentModel.DependencyPropertyDescriptor.FromProperty(FrameworkElement.ActualWidthProperty, typeof(FrameworkElement));
 			// Runs again on every ActualWidth change of _MainGrid.
-			_DependencyPropertyDescriptor.AddValueChanged(this._MainGrid, (object o, EventArgs e) => {
+			EventHandler _ActualWidthChanged = (object o, EventArgs e) => {
 				// Example: a grid 500 wide gives a 400 limit. Text measuring 300 needs 334 and
 				// gets Auto, so the bubble hugs the text. Text measuring 380 needs 414 and gets
 				// Star.
@@ -39,7 +39,14 @@ namespace DiskAid.Datasets.Messages {
 						this._BubbleCenterColumnDefinition.Width = new GridLength(1, GridUnitType.Star);
 					}
 				}
-			});
+			};
+			this.Loaded += (object s, RoutedEventArgs e) => {
+				_DependencyPropertyDescriptor.AddValueChanged(this._MainGrid, _ActualWidthChanged);
+				_ActualWidthChanged(this._MainGrid, EventArgs.Empty);
+			};
+			this.Unloaded += (object s, RoutedEventArgs e) => {
+				_DependencyPropertyDescriptor.RemoveValueChanged(this._MainGrid, _ActualWidthChanged);
+			};
 		}
 		
 		/// <summary>
@@ -53,8 +60,7 @@ namespace DiskAid.Datasets.Messages {
 		}
 
 		/// <summary>
-		/// Received has no change callback, so setting it alone does not re-pick the images. Set it
-		/// before MessageKind. If MessageKind stays at its default, no callback fires at all.
+		/// Any Received change re-picks all nine slice images.
 		/// </summary>
 		public Boolean Received {
 			get { return (Boolean)GetValue(ReceivedProperty); }
@@ -62,7 +68,7 @@ namespace DiskAid.Datasets.Messages {
 		}
 
 		public static readonly DependencyProperty ReceivedProperty =
-			DependencyProperty.Register("Received", typeof(Boolean), typeof(MessageBubble), new PropertyMetadata(false));
+			DependencyProperty.Register("Received", typeof(Boolean), typeof(MessageBubble), new PropertyMetadata(false, new PropertyChangedCallback(_MessageKindChanged)));
 
 		public NORSANEX.Message.Kind MessageKind {
 			get { return (NORSANEX.Message.Kind)GetValue(MessageKindProperty); }
