@@ -48,7 +48,7 @@ namespace DiskAid.Datasets.Messages {
                             this._CustomImage = Externals.Helpers.Image.BitmapImageNamed(this.ImageNamed);
                         }
                     }
-                    return this._CustomImage.Width;
+                    return this._CustomImage != null ? this._CustomImage.Width : 64;
                 } else {
                     return 64;
                 }
@@ -61,7 +61,7 @@ namespace DiskAid.Datasets.Messages {
                     if (this._CustomImage == null) {
                         this._CustomImage = Externals.Helpers.Image.BitmapImageNamed(this.ImageNamed);
                     }
-                    return this._CustomImage.Height;
+                    return this._CustomImage != null ? this._CustomImage.Height : 64;
                 } else {
                     return 64;
                 }
