@@ -137,6 +137,9 @@ namespace DiskAid.Tests.Storage
         public void RefreshKeepsTheItemsStillThereAndDropsTheGoneOnes()
         {
             var books = Item("Books");
+            // A folder left before its first load ends loads when it is shown again.
+            books.AbortUpdateRequest();
+            Assert.True(books.NeedsUpdate);
             var a = Children(books).Single();
             _Folder.Write("Books/b.txt", "b");
 

@@ -47,7 +47,7 @@ namespace DiskAid.Datasets.Storage
             }
         }
         private UpdateStatus _UpdateStatus;
-        private UpdateStatus _LastUpdateStatus;
+        private UpdateStatus _LastUpdateStatus = UpdateStatus.StatusNeedsUpdate;
         #endregion
 
         #region Methods
@@ -238,7 +238,7 @@ namespace DiskAid.Datasets.Storage
             {
                 _StorageItemUpdater.AbortUpdateRequest();
                 // Restores the status saved at the last completed update; before any completion
-                // that is the default value, StatusUninitialized.
+                // that is the initial value, StatusNeedsUpdate.
                 _UpdateStatus = _LastUpdateStatus;
             }
         }

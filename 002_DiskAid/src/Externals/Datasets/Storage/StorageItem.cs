@@ -92,7 +92,7 @@ namespace Externals.Datasets.Storage
         }
         
         private UpdateStatus __UpdateStatus;
-        private UpdateStatus __LastUpdateStatus;
+        private UpdateStatus __LastUpdateStatus = UpdateStatus.StatusNeedsUpdate;
         private bool? _IsDirectory;
         
         public IStorageItemDelegate StorageItemDelegate { get; set; }
@@ -277,8 +277,8 @@ namespace Externals.Datasets.Storage
             lock (this)
             {
                 _StorageItemUpdater.AbortUpdateRequest();
-                // Goes back to the state of the last finished load, DataAvailable or
-                // Uninitialized, dropping NeedsUpdate.
+                // Goes back to the state of the last finished load, DataAvailable, or
+                // NeedsUpdate before any.
                 _UpdateStatus = _LastUpdateStatus;
             }
         }
