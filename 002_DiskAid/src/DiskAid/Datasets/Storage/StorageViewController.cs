@@ -851,7 +851,7 @@ namespace DiskAid.Datasets.Storage
                 if (selectedNode != null)
                     ActiveSelectionPath = selectedNode.ItemPath;
                 RootItemNode.RefreshSubdirectories();
-                StorageViewHistory.AllowsAddingEntry = false;
+                StorageViewHistory.AllowsAddingEntry = true;
             }
 
         }
