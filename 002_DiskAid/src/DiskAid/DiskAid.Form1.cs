@@ -272,6 +272,7 @@ namespace DiskAid
 					num1 = 0;
 					inPath = (sbyte **) DiskAidWrapper.malloc((uint) (this.selectedItems.Length * 4));
 					num2 = 0;
+					int num3 = 0;
 					while (num2 < this.selectedItems.Length)
 					{
 						// ID 0 is the root; any root in the selection cancels the entire delete
@@ -295,15 +296,16 @@ namespace DiskAid
 								num1 = Convert.ToInt32(row1["parentid"]);
 								text1 = row1["path"].ToString();
 								sbyte *path=DiskAidWrapper.getSbyteFromString(text1);
-								inPath[num2] = (sbyte*) DiskAidWrapper.malloc(DiskAidWrapper.strlen(path) + 1);
-								DiskAidWrapper.strcpy(inPath[num2], path);
+								inPath[num3] = (sbyte*) DiskAidWrapper.malloc(DiskAidWrapper.strlen(path) + 1);
+								DiskAidWrapper.strcpy(inPath[num3], path);
+								num3 += 1;
 							}
 						}
 						num2 += 1;
 					}
-					// The count passed is the full selection length, so each slot is expected to
-					// have been filled by the lookup above.
-					if (DiskAidWrapper.AMDremoveItemsFromDevice(this.mdW, inPath, this.selectedItems.Length))
+					// The count passed is the number of slots filled by the lookup above, packed
+					// from index 0.
+					if (DiskAidWrapper.AMDremoveItemsFromDevice(this.mdW, inPath, num3))
 					{
 						this.selectedItems = null;
 						this.selectedItems = new double[1];
@@ -459,7 +461,8 @@ namespace DiskAid
 						ptr1 = (sbyte **) DiskAidWrapper.malloc((uint) (this.selectedItems.Length * 4));
 						// Records each destination path so the move can be undone; entries for
 						// skipped items stay null.
-						this.movedItemsPaths = new string[(this.selectedItems.Length - 1 + 1)];
+						this.movedItemsPaths = null;
+						string[] movedPaths = new string[(this.selectedItems.Length - 1 + 1)];
 						this.dialogDoNotShowAgain = false;
 						text3 = null;
 						text5 = null;
@@ -528,7 +531,7 @@ namespace DiskAid
 									}
 									if (!bool2)
 									{
-										this.movedItemsPaths[num3]=text7;
+										movedPaths[num3]=text7;
 										ptr3=DiskAidWrapper.getSbyteFromString(text1);
 										ptr2[num3] = (sbyte*) DiskAidWrapper.malloc(DiskAidWrapper.strlen(ptr3) + 1);
 										DiskAidWrapper.strcpy(ptr2[num3], ptr3);
@@ -546,6 +549,7 @@ namespace DiskAid
 						// destination the second; order matters to the native call.
 						if (DiskAidWrapper.AMDmoveOnDevice(this.mdW, ptr2, ptr1, num3 ))
 						{
+							this.movedItemsPaths = movedPaths;
 							// num4 holds the parent of the last item read; its path becomes the
 							// place undo moves items back to.
 							double timestamp3 = num4;
