@@ -306,11 +306,16 @@ namespace DiskAid {
 			setLabelSizeValueCallBack callback = null;
 
 			array = null;
+			if (IsDisposed) return;
 			if (labelSizeValue.InvokeRequired) {
 				callback = setLabelSizeValueValue;
 				array = new object[1];
 				array[0] = value;
-				Invoke(callback, array);
+				try {
+					Invoke(callback, array);
+				} catch (InvalidOperationException) {
+					// The window was closed before the size was ready; nothing left to update.
+				}
 			}else{ 
 				setLabelSizeValueValue(value);
 			}
