@@ -912,8 +912,10 @@ namespace DiskAid
                             bool createFile = true;
 							
 							// Check if file with same title already exists in destination folder. If yes, ask for replacing confirmation
-							if (copyToPCDestinationFolder != null && File.Exists(exportedFilename) && !dialogDoNotShowAgain)
+							if (copyToPCDestinationFolder != null && File.Exists(exportedFilename))
 							{
+							  if (!dialogDoNotShowAgain)
+							  {
 							    // Display modal for Yes/No confirmation
 							    string [] splittedParentFolder = exportedFilename.Split( new char[] {'\\'}, StringSplitOptions.RemoveEmptyEntries );
 							    string voicemailFilename = splittedParentFolder[splittedParentFolder.Length-1]; // Get Filename only
@@ -929,7 +931,8 @@ namespace DiskAid
 							         dataGridViewMouseDoubleClicked = false;
 							         return;
 								}
-							   	else if ( dialogResponse == 2 )
+							  }
+							   	if ( dialogResponse == 2 )
 								{
 							         // Do not overwrite
 							         createFile = false;
@@ -940,11 +943,10 @@ namespace DiskAid
 							{
 							    try // Missing file error
 							    {
-							        // File.Copy without an overwrite flag throws if the target
-							        // exists. Inside this try the exception is swallowed, so after
-							        // a Yes to replace the existing file remains and the source is
-							        // not deleted.
-							        File.Copy(voicemailFileNameAsString, exportedFilename);
+							        // File.Copy replaces an existing target, which was confirmed
+							        // above. Inside this try any exception is swallowed, and the
+							        // source is then not deleted.
+							        File.Copy(voicemailFileNameAsString, exportedFilename, true);
 							        File.Delete(voicemailFileNameAsString);
 							    }
 							    catch (Exception)
