@@ -167,8 +167,8 @@ namespace DiskAid
 								if (copyToPCDestinationFolder != null && File.Exists(destPath))
 								{
 									// Once dialogDoNotShowAgain is set by the dialog, later
-									// existing files are copied without asking, and doCopy stays
-									// true.
+									// existing files get the answer given with it without
+									// asking.
 									if (!dialogDoNotShowAgain)
 									{
 										splitter = new string[1] {"\\"};
@@ -186,9 +186,9 @@ namespace DiskAid
 											dataGridViewMouseDoubleClicked = false;
 											return;
 										}
-										if (dialogResponse == 2)	// No button
-											doCopy = false;
 									}
+									if (dialogResponse == 2)	// No button
+										doCopy = false;
 								}
 								if(doCopy)
 								{
@@ -196,14 +196,17 @@ namespace DiskAid
 									{
 										// The source file is deleted only after File.Copy
 										// succeeds, because a throwing Copy skips the Delete.
-										// File.Copy without overwrite throws when destPath exists,
-										// so a "Yes" answer to the replace prompt still leaves the
-										// old file. Any copy failure is swallowed, and the loop
-										// moves on to the next memo.
-										File.Copy(sourceFile, destPath);
+										// File.Copy overwrites an existing destPath, so a "Yes"
+										// answer to the replace prompt replaces the old file. A
+										// copy failure is reported, and the loop moves on to the
+										// next memo.
+										File.Copy(sourceFile, destPath, true);
 										File.Delete(sourceFile);
 									} catch (Exception ex0)
 									{
+										showMsgBox("DiskAid cannot copy the voice memo:\r\n" + ex0.Message, "Copy Voice Memo", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+										free(raw_values_0);
+										continue;
 									}
 
 									// raw_values_0 is freed only on the copy path. When doCopy is
