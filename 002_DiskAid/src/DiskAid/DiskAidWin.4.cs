@@ -165,8 +165,11 @@ namespace DiskAid
               selectedNodeDrop = treeFolders.GetNodeAt(TargetPoint);
 
               // GetNodeAt returns null when the drop lands on empty space below the last node.
-              // That null is dereferenced here.
-              CopyToDeviceDestinationFolderID = Convert.ToInt32(selectedNodeDrop.Name);
+              // Such a drop goes into the open folder.
+              if (selectedNodeDrop != null)
+                    CopyToDeviceDestinationFolderID = Convert.ToInt32(selectedNodeDrop.Name);
+              else
+                    CopyToDeviceDestinationFolderID = selectedFolderID;
 
               // The destination id must be set before the drag-in thread starts, because the
               // thread reads CopyToDeviceDestinationFolderID rather than taking it as an argument.
@@ -490,10 +493,21 @@ namespace DiskAid
               placeName = null;
 
               selectedNode = treePlaces.SelectedNode;
-              // SelectedNode can be null when no place is selected, and it is dereferenced here
-              // without a check. The Name is pasted into the Select filter, so a non-numeric place
-              // id makes Select throw.
+              // SelectedNode can be null when no place is selected. The Name is pasted into the
+              // Select filter, so only numeric place ids (shortcut rows) are renamed here.
+              if (selectedNode == null)
+              {
+                    return;
+              }
+
               placeId = selectedNode.Name;
+              double parsedPlaceId;
+
+              if (!double.TryParse(placeId, out parsedPlaceId))
+              {
+                    return;
+              }
+
               foundRows = daShortcuts.Tables["DeviceShortcuts"].Select("id = " + placeId);
 
               if (foundRows.Length > 0)
