@@ -330,7 +330,10 @@ namespace DiskAid
 						// get copy of currently selected rows
 						DataObject clipObject1 = dataGridView.GetClipboardContent();
 						// set built clipboard content
-						Clipboard.SetDataObject(clipObject1);
+						if (clipObject1 != null)
+						{
+							Clipboard.SetDataObject(clipObject1);
+						}
 					}
 					
 					// we manage the event

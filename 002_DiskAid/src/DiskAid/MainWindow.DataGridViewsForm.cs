@@ -519,7 +519,8 @@ namespace DiskAid
                 if (dg.productChecker.checkTrialMode())
                 {
                     clipData = dataGridView.GetClipboardContent();
-                    Clipboard.SetDataObject(clipData);
+                    if (clipData != null)
+                        Clipboard.SetDataObject(clipData);
                 }
                 e.Handled = true;
             }
