@@ -16,7 +16,7 @@ namespace DiskAid.Helpers
     /// </summary>
     public class CrashReporter : Singleton<CrashReporter>
     {
-        private const string ReportURL = "http://reports.example/apps-scripts/logs_reports.php";
+        private const string ReportURL = "https://reports.example/apps-scripts/logs_reports.php";
 
         public string ApplicationContext { get; set; }
 
