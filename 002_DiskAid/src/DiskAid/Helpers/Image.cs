@@ -42,7 +42,7 @@ namespace DiskAid.Helpers
                 // DelayCreation defers decoding until frames are read; Frames holds one entry per
                 // size stored in an .ico file.
                 var decoder = BitmapDecoder.Create(new Uri(fullPath, UriKind.Absolute), BitmapCreateOptions.DelayCreation, BitmapCacheOption.Default);
-                FullPath = fullPath; Extension = Path.GetExtension(fullPath); Name = Path.GetFileNameWithoutExtension(fullPath).ToLower(); Frames = decoder.Frames;
+                FullPath = fullPath; Extension = Path.GetExtension(fullPath).TrimStart('.'); Name = Path.GetFileNameWithoutExtension(fullPath).ToLower(); Frames = decoder.Frames;
             }
             public ImageInfo(string name, List<BitmapFrame> frames) { Name = name.ToLower(); Extension = "n/a"; Frames = new ReadOnlyCollection<BitmapFrame>(frames); }
             string _FullPath;
@@ -196,14 +196,15 @@ namespace DiskAid.Helpers
                     return false;
                 }
 
+                bool loaded = false;
                 foreach (string path in pathsForImages)
                 {
-                    // A file that cannot be decoded is skipped; true is still returned when at
-                    // least one path was found.
-                    try { _ImagesList.Add(new ImageInfo(path)); }
+                    // A file that cannot be decoded is skipped; true is returned only when at
+                    // least one image was added.
+                    try { _ImagesList.Add(new ImageInfo(path)); loaded = true; }
                     catch { }
                 }
-                return true;
+                return loaded;
             }
             else { Obbevik.Error("Missing informations to load the image..."); return false; }
         }
@@ -230,8 +231,8 @@ namespace DiskAid.Helpers
                 {
                     if (Extension != null) // extension auto if null, else we must test
                     {
-                        // Extension from the file path keeps its leading dot, such as ".png", so
-                        // an explicit extension here seldom matches a loaded file's Extension.
+                        // Extension from the file path is stored without its leading dot, such as
+                        // "png", so it matches an explicit extension given here.
                         if (!_AllowedExtensions.Contains(Extension)) 
                             { Obbevik.Error("The extension of an image can only be '" + _AllowedExtensions.Join("', '") + "' or null (auto selection)...\nFor the image named '" + ImageName); return _GetFallBackImageInfo(); }
                         
@@ -407,9 +408,9 @@ namespace DiskAid.Helpers
             {
                 if ((serviceTarget.TargetProperty as DependencyProperty).PropertyType == typeof(Uri))
                 {
-                    // Uri targets receive a file path rather than a frame, so name lookup is used
-                    // here and a bound or path expression falls to the default.
-                    var fullPath = Image.FullPathForImageNamed(ImageName);
+                    // Uri targets receive a file path rather than a frame; a path is used as is,
+                    // a name is looked up.
+                    var fullPath = ImageFullPath ?? Image.FullPathForImageNamed(ImageName);
                     if (fullPath.Length > 0) { return new Uri(fullPath); }
                     else { return new Uri(_GetFallBackImageInfo().FullPath); }
                 }
