@@ -98,7 +98,7 @@ namespace DiskAid.Helpers
         {
             if (item == null) return false;
             bool isPhotoAsset = false;
-            bool shouldBakeAsThumb = true;
+            bool shouldBakeAsThumb = false;
 
             if (item.AppBundleID != null &&
                 (item.AppBundleID == "com.apple.mobile.dcim" ||

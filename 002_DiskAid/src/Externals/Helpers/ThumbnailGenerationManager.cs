@@ -116,7 +116,7 @@ namespace Externals.Helpers
 		public bool GenerateThumbnailForStorageItem(Externals.Datasets.Storage.StorageItem item, Action<string> completion, uint delayInMSecs = 0)
 		{
 			bool isPhotoAsset = false;
-			bool allowed = true;
+			bool allowed = false;
 			if (item == null)
 				return false;
 
