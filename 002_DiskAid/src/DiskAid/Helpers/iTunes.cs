@@ -74,7 +74,7 @@ namespace DiskAid.Helpers
                             Thread.Sleep(1000);
                             _iTApp = new iTunesApp();
                         }
-                        catch { break; }
+                        catch { }
                     }
                     
                 }
@@ -427,6 +427,7 @@ namespace DiskAid.Helpers
             XmlDocument prefsTree = new XmlDocument();
             prefsTree.XmlResolver = null;
             bool loadedPrefs = false;
+            int loadAttempt = 0;
             while (!loadedPrefs)
             {
                 try
@@ -437,6 +438,8 @@ namespace DiskAid.Helpers
                 catch
                 {
                     loadedPrefs = false;
+                    if (++loadAttempt >= 10)
+                        return "";
                     Thread.Sleep(1000);
                 }
             }
