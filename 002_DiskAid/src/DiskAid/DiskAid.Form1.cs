@@ -970,6 +970,7 @@ namespace DiskAid
 					exception1 = exception2;
 					text1 = exception1.Message;
 					text4 = exception1.StackTrace;
+					this.listViewItems.EndUpdate();
 					this.errorOccured("iPod Library Corrupted", "It seems that your iPod's database is corrupted.", "Get photos from Photo DB", text1 + ", StackTrace : " + text4, true, true);
 				}
 			}

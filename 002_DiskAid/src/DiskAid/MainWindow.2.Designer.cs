@@ -570,6 +570,9 @@ namespace DiskAid
 					errorNumTitle = "Error building the folder item list.";
 					errorDescription = errMsg.Message;
 
+					//End Update
+					listViewItems.EndUpdate();
+
 					dg.errorOccured(errorNumTitle, "", "buildFolderItemsList", errorDescription + ", StackTrace : " + errMsg.StackTrace, true, true);
 				}
 			}
