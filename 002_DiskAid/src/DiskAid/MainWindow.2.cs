@@ -470,7 +470,18 @@ namespace DiskAid
             string text3 = null;
             TreeNode treeNode = null;
             treeNode = this.treePlaces.SelectedNode;
+            if (treeNode == null)
+            {
+                return;
+            }
             text3 = treeNode.Name;
+            double shortcutId;
+            // Only numeric node names stand for stored shortcuts. Other place nodes, which
+            // have text keys, are never renamed here.
+            if (!double.TryParse(text3, out shortcutId))
+            {
+                return;
+            }
             array = this.dg.daShortcuts.Tables["DeviceShortcuts"].Select("id = " + text3, "");
             bool flag = array.Length > 0;
             if (flag)
