@@ -412,6 +412,7 @@ namespace DiskAid {
             System.Exception exc = null;
             string[] drives = null;
             System.IO.DriveInfo dsk = null;
+            int slot = 0;
             if ((this.dg.logicalDrives == null)) {
                 this.dg.logicalDrives = new string[100];
             }
@@ -424,11 +425,12 @@ namespace DiskAid {
             for (i = 0; (i < drives.Length); i = (i + 1)) {
                 ld = drives[i];
                 dsk = new System.IO.DriveInfo(ld);
+                slot = (char.ToUpperInvariant(ld[0]) - 'A');
                 if (!ld.Equals("A:\\") && !ld.Equals("B:\\")
                     && ((dsk.DriveType == System.IO.DriveType.Fixed) || (dsk.DriveType == System.IO.DriveType.Removable))
                     && System.IO.Directory.Exists(ld)) {
                     if ((System.Array.IndexOf<string>(this.dg.logicalDrives, ld) == -1)) {
-                        this.dg.logicalDrives[i] = ld;
+                        this.dg.logicalDrives[slot] = ld;
                         try {
                             watcher = new System.IO.FileSystemWatcher(ld, "diskaid-drop");
                             watcher.NotifyFilter = System.IO.NotifyFilters.FileName;
@@ -437,21 +439,31 @@ namespace DiskAid {
                             watcher.Created += new System.IO.FileSystemEventHandler(this.fileSystemWatcher_Changed);
                             watcher.Changed += new System.IO.FileSystemEventHandler(this.fileSystemWatcher_Changed);
                             watcher.EnableRaisingEvents = true;
-                            this.fileSystemWatchers[i] = watcher;
+                            this.fileSystemWatchers[slot] = watcher;
                         }
                         catch (System.Exception __exception) {
                             exc = __exception;
-                            this.dg.logicalDrives[i] = null;
+                            this.dg.logicalDrives[slot] = null;
                             this.dg.errorOccured("Create File System Watchers failed.", "", "getLogicalDrivesThreaded", ((exc.Message + ", StackTrace : ") 
                                             + exc.StackTrace), true, false);
                         }
                     }
                 }
                 else {
-                    if ((this.dg.logicalDrives[i] != null)) {
-                        this.dg.logicalDrives[i] = null;
+                    if ((this.dg.logicalDrives[slot] != null)) {
+                        this.dg.logicalDrives[slot] = null;
                     }
                     
+                    if ((this.fileSystemWatchers[slot] != null)) {
+                        this.fileSystemWatchers[slot].Dispose();
+                        this.fileSystemWatchers[slot] = null;
+                    }
+                }
+            }
+            
+            for (i = 0; (i < this.dg.logicalDrives.Length); i = (i + 1)) {
+                if ((this.dg.logicalDrives[i] != null) && (System.Array.IndexOf<string>(drives, this.dg.logicalDrives[i]) == -1)) {
+                    this.dg.logicalDrives[i] = null;
                     if ((this.fileSystemWatchers[i] != null)) {
                         this.fileSystemWatchers[i].Dispose();
                         this.fileSystemWatchers[i] = null;
