@@ -166,7 +166,7 @@ namespace DiskAid
                     loadIPodItems(false, false, false, false, "rating", dataGridViewIPodItemsSortDirection, sortParam);
                 else if (sortParam.Equals("ipoditemDateAddedTextCol"))
                     loadIPodItems(false, false, false, false, "dateAdded", dataGridViewIPodItemsSortDirection, sortParam);
-                else if (sortParam.Equals("ipoditemDateSkippedTextCol"))
+                else if (sortParam.Equals("ipoditemSkippedDateColText"))
                     loadIPodItems(false, false, false, false, "dateSkipped", dataGridViewIPodItemsSortDirection, sortParam);
                 else if (sortParam.Equals("ipoditemDateLastPlayedColText"))
                     loadIPodItems(false, false, false, false, "dateLastPlayed", dataGridViewIPodItemsSortDirection, sortParam);
@@ -215,9 +215,9 @@ namespace DiskAid
                 {
                     DataGridViewImageCell currentCellImage = (DataGridViewImageCell)dataGridView.Rows[intloopIndex].Cells["callStatusImageCol"];
 
-                    // Convert.ToInt16 turns a null or DBNull status into 0. That value hits the
+                    // A null or DBNull status becomes 0. That value hits the
                     // default case and leaves the cell's previous image in place.
-                    int strstrStatusIDcritera = Convert.ToInt16(dataGridView.Rows[intloopIndex].Cells["callStatusCol"].Value);
+                    int strstrStatusIDcritera = Convert.IsDBNull(dataGridView.Rows[intloopIndex].Cells["callStatusCol"].Value) ? 0 : Convert.ToInt16(dataGridView.Rows[intloopIndex].Cells["callStatusCol"].Value);
 
                     // 1 and 2 are incoming calls (answered, missed) and 3 and 4 are outgoing
                     // calls. Any other value leaves the image unchanged.
