@@ -189,6 +189,8 @@ namespace DiskAid
 						iconGraphic.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 						iconGraphic.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 						iconGraphic.DrawImage (imgApp, 0, 0, icoApp.Width, icoApp.Height);
+						iconGraphic.Dispose ();
+						imgApp.Dispose ();
 						itemsIcons.Images.Add (appId, icoApp);
 						appsNode.Nodes.Add (appId, appName, appId, appId);
 					} else {
