@@ -352,7 +352,7 @@ namespace DiskAid.Operations
     {
       // Opening is allowed only for a finished, successful item. Destinations are tried in order
       // until one launches, and a failing one is skipped, so at most one file or folder is opened.
-      if (IsSuccessfull == false || IsActive == true) return;
+      if (IsSuccessfull == false || IsActive == true || Operation.DestinationFilenames == null) return;
 
       foreach (string filename in Operation.DestinationFilenames)
       {
@@ -592,19 +592,19 @@ namespace DiskAid.Operations
       // 
       if (name == NORSANEX.Operation.NotificationOperationStarted)
       {
-        lock (_Lock)
+        // The collection is changed through Dispatcher.Invoke so it is touched on the UI thread.
+        // Inserting at index 0 keeps the newest operation on top.
+        Dispatcher.Invoke(new Action(delegate
         {
-          // The collection is changed through Dispatcher.Invoke so it is touched on the UI thread.
-          // Inserting at index 0 keeps the newest operation on top.
-          Dispatcher.Invoke(new Action(delegate
+          lock (_Lock)
           {
             _DataSource.Insert(0, new OperationListViewItem(operation));
             Application.Current.Dispatcher.Invoke(new Action(delegate { NumberOfActiveOperations++; }), new object[0]);
 
             // Update the UI
             HasOperations = true;
-          }), new object[0]);
-        }
+          }
+        }), new object[0]);
 
         // Jump to the operations tab for all but copy and move operations
         if (operation.OperationType != NORSANEX.Operation.Type.MOVE_OPERATION && operation.OperationType != NORSANEX.Operation.Type.COPY_OPERATION)
