@@ -848,8 +848,8 @@ namespace DiskAid
                 if (File.Exists(prefFile))
                 {
                     var success = false;
-                    // Retries the load for as long as it throws IOException, with no delay and no
-                    // retry limit. Any other exception leaves the loop and reaches the outer
+                    // Retries the load while it throws IOException and the user chooses to retry.
+                    // Any other exception leaves the loop and reaches the outer
                     // catch.
                     while (!success)
                     {
@@ -861,6 +861,13 @@ namespace DiskAid
                         catch (IOException)
                         {
                             // wait until the file is not anymore used
+                            if (MessageBox.Show(
+                                this,
+                                "The iTunes preferences file is in use by another program. Close it and try again.",
+                                "iTunes Preferences",
+                                MessageBoxButtons.RetryCancel,
+                                MessageBoxIcon.Warning) != System.Windows.Forms.DialogResult.Retry)
+                                return false;
                             success = false;
                         }
                     }
