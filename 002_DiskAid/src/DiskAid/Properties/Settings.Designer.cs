@@ -338,10 +338,10 @@ namespace DiskAid.Properties {
                 return _MediaViewVisibleFilters;
             }
             set {
-                int count = _MediaViewVisibleFilters.Count;
+                int count = value.Count;
                 int i = 0;
                 mediaVisibleFiltersSerialized = "";
-                foreach (System.Collections.Generic.KeyValuePair<string, bool> filter in _MediaViewVisibleFilters) {
+                foreach (System.Collections.Generic.KeyValuePair<string, bool> filter in value) {
                     mediaVisibleFiltersSerialized = mediaVisibleFiltersSerialized + filter.Key + "=" + filter.Value + ((i = i + 1) < count ? "," : "");
                 }
                 _MediaViewVisibleFilters = null;
