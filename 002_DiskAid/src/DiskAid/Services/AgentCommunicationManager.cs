@@ -193,18 +193,22 @@ namespace DiskAid.Services
                         return false;
 
                     AgentCommunicationManagerAction actionToPeek;
+                    bool canPeek;
 
-                    var canPeek = _TryPeekOperationsToBeSentAction(out actionToPeek);
-                    if (canPeek == false)
-                        Obbevik.Warning("Failed to 'Peek' (after 2 tries) the first action in the list of operations to be sent.\nWill retry the next time 'CanExecute' is called...");
-                    else
+                    lock (_Lock)
                     {
-                        // An ended action still at the head is dequeued here, a second chance for
-                        // a dequeue that failed after its request ended.
-                        if (actionToPeek.State == AgentCommunicationManagerActionState.Ended)
+                        canPeek = _TryPeekOperationsToBeSentAction(out actionToPeek);
+                        if (canPeek == false)
+                            Obbevik.Warning("Failed to 'Peek' (after 2 tries) the first action in the list of operations to be sent.\nWill retry the next time 'CanExecute' is called...");
+                        else
                         {
-                            _TryDequeueOperationsToBeSentAction();
-                            return false;
+                            // An ended action still at the head is dequeued here, a second chance for
+                            // a dequeue that failed after its request ended.
+                            if (actionToPeek.State == AgentCommunicationManagerActionState.Ended)
+                            {
+                                _TryDequeueOperationsToBeSentAction();
+                                return false;
+                            }
                         }
                     }
 
@@ -227,9 +231,13 @@ namespace DiskAid.Services
                                 action.State = AgentCommunicationManagerActionState.Pending;
                             else
                             {
-                                action.State = AgentCommunicationManagerActionState.Ended;
+                                bool hasBeenDequeued;
+                                lock (_Lock)
+                                {
+                                    action.State = AgentCommunicationManagerActionState.Ended;
 
-                                var hasBeenDequeued = _TryDequeueOperationsToBeSentAction();
+                                    hasBeenDequeued = _TryDequeueOperationsToBeSentAction();
+                                }
                                 if (!hasBeenDequeued)
                                     Obbevik.Warning("Failed to 'Dequeue' (after 2 tries) the first action in the list of operations to be sent.\nWill try to dequeue it the next time 'CanExecute' is called for another action...");
                             }
