@@ -32,7 +32,20 @@ namespace DiskAid.Services
         private void _StartActionLoop()
         {
             _ActionLoopThread = new Thread(_ActionLoop);
+            IsRunning = true;
             _ActionLoopThread.Start();
+        }
+
+        private bool _HasActionsToBePerformed()
+        {
+            lock (_Lock)
+            {
+                if (_ActionsToBePerform.Count > 0)
+                    return true;
+
+                _IsRunning = false;
+                return false;
+            }
         }
 
         private void _ActionLoop()
@@ -42,8 +55,8 @@ namespace DiskAid.Services
             try
             {
                 // The loop ends as soon as the dictionary is empty; an action added after that
-                // check starts a new thread because IsRunning is cleared in finally.
-                while (_ActionsToBePerform.Count > 0)
+                // check starts a new thread because IsRunning is cleared under the same lock as the check.
+                while (_HasActionsToBePerformed())
                 {
                     List<int> hashCodesToBeRemoved = null;
 
@@ -79,9 +92,6 @@ namespace DiskAid.Services
             catch (Exception exception)
             {
                 Obbevik.Error("[" + exception.GetType().Name + "] Message: " + exception.Message);
-            }
-            finally
-            {
                 IsRunning = false;
             }
         }
