@@ -14,6 +14,7 @@ namespace DiskAid
         private ProgressBar progressBar;
         private Label labelStatus;
         private Button btnCancel;
+        private bool deviceReleased;
         private System.ComponentModel.Container components;
 
         public StatusDialog(string title, string status, bool cancelButtonVisible)
@@ -52,8 +53,8 @@ namespace DiskAid
             if (disposing)
             {
                 // dg.iOS.idevice must point to valid native memory whenever this runs with
-                // disposing true.
-                if (*((byte*)dg.iOS.idevice + 8) != 0)
+                // disposing true, unless the Cancel button has already released it.
+                if (!deviceReleased && *((byte*)dg.iOS.idevice + 8) != 0)
                 {
                     detect_filesystem.idevice_free(dg.iOS.idevice);
                 }
@@ -188,6 +189,7 @@ namespace DiskAid
             // The device is released before cancelOperation is raised. Closing also ends the
             // dialog with DialogResult.Cancel from the button.
             detect_filesystem.idevice_free(dg.iOS.idevice);
+            deviceReleased = true;
 
             dg.media.cancelOperation = true;
 
