@@ -489,8 +489,7 @@ namespace DiskAid.UserInteraction
 			if(_DelegateObject == null) return;
 			
 			//
-			if(_StatusBarDataHidden.ContainsKey(deviceID) == false) return;
-			var a = _StatusBarDataHidden[deviceID];
+			var a = _StatusBarDataHidden.ContainsKey(deviceID) == true ? _StatusBarDataHidden[deviceID] : new Dictionary<string, List<StatusBarData>>();
 
 			// 
 			// First we go for hidden
@@ -498,7 +497,7 @@ namespace DiskAid.UserInteraction
 			if(a.ContainsKey(scheme) == true) listHidden = a[scheme];
 
 			//
-			if(a == null || a.Count == 0) {
+			if(listHidden == null || listHidden.Count == 0) {
 				if(_SchemeIsFromMediaGroup(scheme) == true && a.ContainsKey(LocationScheme.MediaGroup) == true) {
 					listHidden  = a[LocationScheme.MediaGroup];
 				}
@@ -520,7 +519,7 @@ namespace DiskAid.UserInteraction
 			if(a.ContainsKey(scheme) == true) listShown = a[scheme];
 
 			//
-			if(a == null || a.Count == 0) {
+			if(listShown == null || listShown.Count == 0) {
 				if(_SchemeIsFromMediaGroup(scheme) == true && a.ContainsKey(LocationScheme.MediaGroup) == true) {
 					listShown  = a[LocationScheme.MediaGroup];
 				}
