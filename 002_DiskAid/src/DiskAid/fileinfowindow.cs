@@ -367,6 +367,10 @@ namespace DiskAid
             object[] args = null;
             setLabelSizeValueCallBack op = null;
 
+            // The window may already be closed when the device answers; the result is then dropped.
+            if (this.IsDisposed || this.Disposing)
+                return;
+
             // Invoke blocks this worker until the UI thread has set the text.
             if (this.labelSizeValue.InvokeRequired)
             {
@@ -375,7 +379,16 @@ namespace DiskAid
                 args = new object[1];
                 args[0] = value;
 
-                this.Invoke(op, args);
+                try
+                {
+                    this.Invoke(op, args);
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
             else
             {
