@@ -609,6 +609,7 @@ namespace DiskAid
                 if (selectedItems != null && selectedItems.Length > 0)
                 {
                     itemParentID = 0;
+                    int count = 0;
                     srcItems = (sbyte**)Module1.malloc((uint)(selectedItems.Length * 4));
                     for (i = 0; i < selectedItems.Length; i++)
                     {
@@ -633,12 +634,13 @@ namespace DiskAid
                             strItemPath = dr["path"].ToString();
                             sbyte* itemPathSByte = Module1.btq(strItemPath);
 
-                            srcItems[i] = (sbyte*)Module1.malloc((uint)(Module1.strlen(itemPathSByte) + 1));
-                            Module1.strcpy(srcItems[i], itemPathSByte);
+                            srcItems[count] = (sbyte*)Module1.malloc((uint)(Module1.strlen(itemPathSByte) + 1));
+                            Module1.strcpy(srcItems[count], itemPathSByte);
+                            count++;
                         }
                     }
                     // Every false return is reported as a permission error, whatever its cause.
-                    if (Module1.boc(dg.iOS.mdW, srcItems, selectedItems.Length))
+                    if (Module1.boc(dg.iOS.mdW, srcItems, count))
                     {
                         selectedItems = null;
                         selectedItems = new double[1];
@@ -822,8 +824,9 @@ namespace DiskAid
                         srcItems = (sbyte**)Module1.malloc((uint)(selectedItems.Length * 4));
 
                         // Slots are filled in queue order; entries past the number of queued items
-                        // stay null.
-                        movedItemsPaths = new string[selectedItems.Length];
+                        // stay null. They become the undo record only once the move succeeds.
+                        movedItemsPaths = null;
+                        string[] movedPaths = new string[selectedItems.Length];
 
                         dg.daWin.dialogDoNotShowAgain = false;
 
@@ -907,7 +910,7 @@ namespace DiskAid
                                     }
                                     if (!skip)
                                     {
-                                        movedItemsPaths[i] = strConvertPathToC;
+                                        movedPaths[i] = strConvertPathToC;
 
                                         sbyte* itemSourcePathSByte = Module1.btq(strSourcePath);
                                         srcItems[i] = (sbyte*)Module1.malloc((uint)(Module1.strlen(itemSourcePathSByte) + 1));
@@ -929,6 +932,7 @@ namespace DiskAid
                         // undo sends every item back to that one folder.
                         if (Module1.boe(dg.iOS.mdW, srcItems, destItems, i))
                         {
+                            movedItemsPaths = movedPaths;
                             string strParentPath = "";
 
                             double destItemID = destinationParentPathID;
@@ -1101,8 +1105,7 @@ namespace DiskAid
                         }
                         else
                         {
-                            dg.daWin.setStatus("Connected");
-                            return;
+                            break;
                         }
                     }
                     dg.daWin.startProgressBar();
@@ -1230,12 +1233,15 @@ namespace DiskAid
                             tmpFilePath = dg.tmpFolder + "\\opened\\" + strName2;
                             if (!isPathInsideFolder(tmpFilePath, dg.tmpFolder + "\\opened"))
                                 throw new IOException("Invalid file name: " + strName2);
-                            // An existing local copy is started directly; the device is contacted
-                            // only when no copy exists yet. Process.Start on a document path
-                            // launches its associated program.
+                            // An existing local copy is removed and the file is fetched again from
+                            // the device; a copy still open in its program can't be removed and is
+                            // shown again. Process.Start on a document path launches its associated
+                            // program.
                             if (File.Exists(tmpFilePath))
-                                Process.Start(tmpFilePath);
-                            else
+                            {
+                                try { File.Delete(tmpFilePath); }
+                                catch (IOException) { Process.Start(tmpFilePath); dg.daWin.setStatus("Connected"); return; }
+                            }
                             {
                                 dg.daWin.startProgressBar();
 
