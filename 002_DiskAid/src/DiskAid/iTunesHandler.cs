@@ -771,11 +771,13 @@ namespace DiskAid
 			if (currentiTunesMedia != null)
 			{
 				Boolean runLoop = true;
+				int deleteAttempts = 0;
 
 				// The probe track is removed from the library, retrying every 200 ms until Delete
-				// succeeds.
-				while (runLoop)
+				// succeeds, for up to 10 attempts.
+				while (runLoop && deleteAttempts < 10)
 				{
+					deleteAttempts++;
 					try
 					{
 						currentiTunesMedia.Delete();
@@ -840,8 +842,9 @@ namespace DiskAid
 				xdoc.XmlResolver = null;
 				docIsLoaded = false;
 
-				// An IOException while loading is retried every second with no limit; any other
+				// An IOException while loading is retried every second, up to 10 times; any other
 				// exception goes to the outer catch.
+				int loadAttempts = 0;
 				while (!docIsLoaded)
 				{
 					try
@@ -852,6 +855,11 @@ namespace DiskAid
 					catch (System.IO.IOException)
 					{
 						docIsLoaded = false;
+						if (++loadAttempts >= 10)
+						{
+							errorReadingiTunesPreferences = true;
+							return null;
+						}
 						Thread.Sleep(1000);
 					}
 				}
