@@ -66,8 +66,8 @@ namespace Externals.Helpers
 
 		public Uri ResourceDirectoryUri {
 			get { return new Uri(ResourceDirectoryPath, UriKind.Absolute); }
-			// AbsolutePath is percent-encoded, so paths with spaces may not resolve.
-			set { ResourceDirectoryPath = value.AbsolutePath; }
+			// LocalPath gives the unescaped local file system path.
+			set { ResourceDirectoryPath = value.LocalPath; }
 		}
 
 		public string ImageDirectoryPath {
@@ -88,7 +88,7 @@ namespace Externals.Helpers
 
 		public Uri ImageDirectoryUri {
 			get { return new Uri(ImageDirectoryPath, UriKind.Absolute); }
-			set { ImageDirectoryPath = value.AbsolutePath; }
+			set { ImageDirectoryPath = value.LocalPath; }
 		}
 
 		public string[] ImageFileExtensions {
@@ -289,6 +289,7 @@ namespace Externals.Helpers
 			extension = (extension == null) ? "" : extension;
 			if (extension.Length == 0 && Path.GetExtension(name) != String.Empty) {
 				extension = Path.GetExtension(name);
+				name = name.Substring(0, name.Length - extension.Length);
 			}
 			if (extension.Length == 0) {
 				string[] foundPaths = PathForImages(name, directory);
