@@ -344,11 +344,13 @@ namespace Externals.Helpers {
 						// Every matching file is registered, one entry per extension, so that
 						// _GetImageInfo can later choose between them. An unreadable file is
 						// skipped without stopping the others.
+						bool anyLoaded = false;
 						foreach (var filePath in filePathArray)
 							try {
 								_ImagesList.Add(new ImageInfo(filePath));
+								anyLoaded = true;
 							} catch { }
-						return true;
+						return anyLoaded;
 					}
 				} else {
 					Obbevik.Error("Missing informations to load the image...");
@@ -529,7 +531,7 @@ namespace Externals.Helpers {
 				return _GetBestRepresentation(Math.Max((uint)controlImage.Width, (uint)controlImage.Height));
 			} else if (provider.TargetProperty is DependencyProperty && (provider.TargetProperty as DependencyProperty).PropertyType == typeof(Uri)) {
 				// First, the required image
-				string filepath = Image.FullPathForImageNamed(ImageName);
+				string filepath = ImageFullPath ?? Image.FullPathForImageNamed(ImageName);
 				if (filepath.Length > 0) {
 					return new Uri(filepath);
 				}
