@@ -49,7 +49,6 @@ namespace Externals.Helpers
                         }
                         catch
                         {
-                            break;
                         }
                     }
                 }
@@ -111,7 +110,7 @@ namespace Externals.Helpers
             System.Version vitunes = iTunesVersion();
             System.Version vdiskaid = new System.Version(MiniTunesVersion);
 
-            if (vitunes.CompareTo(vdiskaid) < 0)
+            if (vitunes == null || vitunes.CompareTo(vdiskaid) < 0)
                 return false;
             else
                 return true;
@@ -400,6 +399,7 @@ namespace Externals.Helpers
             doc.XmlResolver = null;
 
             bool loaded = false;
+            int loadAttempt = 0;
             while (!loaded)
             {
                 try
@@ -407,9 +407,19 @@ namespace Externals.Helpers
                     doc.Load(prefPath);
                     loaded = true;
                 }
+                catch (System.Xml.XmlException)
+                {
+                    return "";
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    return "";
+                }
                 catch
                 {
                     loaded = false;
+                    if (++loadAttempt >= 10)
+                        return "";
                     System.Threading.Thread.Sleep(1000);
                 }
             }
