@@ -13,6 +13,9 @@ namespace IconExtractorExample
 		private const uint SHGFI_LARGEICON = 0x0;
 		private const uint SHGFI_SMALLICON = 0x1;
 
+		[DllImport("user32.dll", SetLastError = true)]
+		private static extern bool DestroyIcon(IntPtr hIcon);
+
 		/// <summary>
 		/// Constructor
 		/// </summary>
@@ -51,8 +54,13 @@ namespace IconExtractorExample
 				return null;
 			}
 
-			// The returned Icon wraps the shell's handle directly.
-			return Icon.FromHandle(shinfo.hIcon);
+			// The returned Icon is a copy that owns its handle; the shell's handle is destroyed.
+			Icon icon;
+			using (Icon shellIcon = Icon.FromHandle(shinfo.hIcon)) {
+				icon = (Icon)shellIcon.Clone();
+			}
+			DestroyIcon(shinfo.hIcon);
+			return icon;
 		}
 
 		/// <summary>
