@@ -81,7 +81,7 @@ namespace NORSANEX
             {
                 if (File.Exists(errorsFilePath) == true)
                 {
-                    xmlData = "xmlData=";
+                    xmlData = "";
                     xmlData += "<?xml version=\"1.0\" encoding=\"UTF-8\"?>";
                     xmlData += "<PrivaZa>";
                     // product
@@ -100,7 +100,7 @@ namespace NORSANEX
 
                     if (internetConnexionExists() == true)
                     {
-                        httpPost("http://www.privaza.example/privaza/apps-scripts/logs_reports.php", xmlData);
+                        httpPost("https://www.privaza.example/privaza/apps-scripts/logs_reports.php", "xmlData=" + WebUtility.UrlEncode(xmlData));
                     }
 
                 }
