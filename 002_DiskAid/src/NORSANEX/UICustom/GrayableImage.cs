@@ -86,6 +86,16 @@ namespace NORSANEX.UICustom
             this._OriginalRepresentation = this.Source;
         }
 
+        /// <summary>
+        /// Any new picture assigned from outside resets the gray cache, not only binding updates.
+        /// </summary>
+        protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(e);
+            if (e.Property == SourceProperty && e.NewValue != this._GrayRepresentation && e.NewValue != this._OriginalRepresentation)
+                this._OnSourceChanged(this, EventArgs.Empty);
+        }
+
         #endregion
 
     }
