@@ -126,6 +126,8 @@ namespace NORSANEX
         public void setDefaultSetting(string key, object value)
         {
             DataRow row = null;
+            if (!defaultSettings.Columns.Contains(key))
+                defaultSettings.Columns.Add(key, (value == null || value is DBNull) ? typeof(object) : value.GetType());
             if (defaultSettings.Rows.Count == 0)
             {
                 row = defaultSettings.NewRow();

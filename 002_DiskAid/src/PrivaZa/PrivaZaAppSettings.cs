@@ -166,6 +166,9 @@ namespace PrivaZa
 		{
 			DataRow row = null;
 
+			if (!defaultSettings.Columns.Contains(key))
+				defaultSettings.Columns.Add(key, (value == null || value is DBNull) ? typeof(object) : value.GetType());
+
 			if (defaultSettings.Rows.Count == 0)
 			{
 				row = defaultSettings.NewRow();
