@@ -96,12 +96,12 @@ namespace PrivaZa
             {
                 if (File.Exists(errorsFilePath))
                 {
-                    param = "xmlData=";
+                    param = "";
 
                     param = param + "<?xml version=\"1.0\" encoding=\"UTF-8\"?>";
                     param = param + "<PrivaZa>";
-                    // Product, version and email are inserted unescaped, and the body is not URL
-                    // encoded.
+                    // Product, version and email are inserted unescaped, and the body is URL
+                    // encoded when it is sent.
                     param = param + "<product>" + productName + "</product>";
                     param = param + "<version>" + productVersion + "</version>";
                     param = param + "<sys>win</sys>";
@@ -125,7 +125,7 @@ namespace PrivaZa
                     // failure, including a missing root, is swallowed.
                     if (this.internetConnexionExists())
                     {
-                        this.httpPost("http://www.vendor-site.example/apps-scripts/logs_reports.php", param);
+                        this.httpPost("https://www.vendor-site.example/apps-scripts/logs_reports.php", "xmlData=" + WebUtility.UrlEncode(param));
                     }
                 }
             }
@@ -156,7 +156,7 @@ namespace PrivaZa
             req.Method = "POST";
 
             //We need to count how many bytes we're sending. Post'ed Faked Forms should be name=value&
-            byte[] bytes = Encoding.Convert(Encoding.Default, Encoding.UTF8, Encoding.ASCII.GetBytes(parameters));
+            byte[] bytes = Encoding.UTF8.GetBytes(parameters);
 
             Stream os = null;
 
