@@ -3,7 +3,7 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Collections.Generic;
 
-using IMXAML = System.Windows.Markup;
+using Markup = System.Windows.Markup;
 
 
 using NORSANEX.CSharp.Windows.Input;
@@ -15,7 +15,7 @@ namespace NORSANEX.Markups
     /// XAML markup extension that resolves a command by name from a registered dispatcher.
     /// </summary>
     public class ActionCommand
-        : IMXAML.MarkupExtension
+        : Markup.MarkupExtension
     {
         public static void RegisterDispatcher(string name, ActionCommandDispatcher dispatcher)
         {

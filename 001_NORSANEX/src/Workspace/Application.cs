@@ -10,9 +10,9 @@ using Microsoft.Win32;
 
 using Image = System.Windows.Controls.Image;
 
-using DNAAPI = NORSANEX.Interop.SHLWAPI;
-using DNA32 = NORSANEX.Interop.Shell32;
-using DNAUSER = NORSANEX.Interop.User32;
+using SHLWAPI = NORSANEX.Interop.SHLWAPI;
+using Shell32 = NORSANEX.Interop.Shell32;
+using User32 = NORSANEX.Interop.User32;
 
 namespace NORSANEX.Workspace {
     /// <summary>
@@ -160,15 +160,15 @@ namespace NORSANEX.Workspace {
         /// reports by returning S_FALSE (1). The second call fills a buffer of that many
         /// characters, terminator included, and must return S_OK (0).
         /// </summary>
-        protected string _GetInfo(DNAAPI.ASSOCSTR info) {
+        protected string _GetInfo(SHLWAPI.ASSOCSTR info) {
             uint pcchOut = 0;
 
-            if(DNAAPI.AssocQueryString(DNAAPI.ASSOCF.VERIFY, info, Name, null, null, ref pcchOut) != 1)
+            if(SHLWAPI.AssocQueryString(SHLWAPI.ASSOCF.VERIFY, info, Name, null, null, ref pcchOut) != 1)
                 return null;
 
             StringBuilder pOut = new StringBuilder((int)pcchOut);
 
-            if(DNAAPI.AssocQueryString(DNAAPI.ASSOCF.VERIFY, info, Name, null, pOut, ref pcchOut) != 0)
+            if(SHLWAPI.AssocQueryString(SHLWAPI.ASSOCF.VERIFY, info, Name, null, pOut, ref pcchOut) != 0)
                 return null;
 
             return pOut.ToString();
@@ -213,7 +213,7 @@ namespace NORSANEX.Workspace {
 
             // Count is the number of icons extracted. Zero means the file holds no icon at that
             // index.
-            count = DNA32.ExtractIconEx(executable, index, largeIcons, smallIcons, 1);
+            count = Shell32.ExtractIconEx(executable, index, largeIcons, smallIcons, 1);
             
             if(count > 0) {
                 var icon = (size == _IconSize.Small) ? Icon.FromHandle(smallIcons[0]) : Icon.FromHandle(largeIcons[0]);
@@ -225,11 +225,11 @@ namespace NORSANEX.Workspace {
                 // Both handles are released whichever size was kept, since ExtractIconEx allocated
                 // both.
                 if(smallIcons.Length > 0) {
-                    DNAUSER.DestroyIcon(smallIcons[0]);
+                    User32.DestroyIcon(smallIcons[0]);
                 }
 
                 if(largeIcons.Length > 0) {
-                    DNAUSER.DestroyIcon(largeIcons[0]);
+                    User32.DestroyIcon(largeIcons[0]);
                 }
 
                 return icon;
@@ -376,18 +376,18 @@ namespace NORSANEX.Workspace {
             if(RegistryPath != null && RegistryPath.Length > 0) {
                 // Microsoft implementation
                 // Best for software that associates behaviors with data (?), such as https, ftp, steam, eclipse RCP products, etc.
-                var info = new DNA32.SHELLEXECUTEINFO();
+                var info = new Shell32.SHELLEXECUTEINFO();
 
                 // ShellExecuteEx requires cbSize to equal the structure size.
                 info.cbSize = Marshal.SizeOf(info);
                 info.lpVerb = (RegistryVerb != null && RegistryVerb.Length > 0) ? RegistryVerb : "open";
                 // With no file given, an empty string is passed rather than null.
                 info.lpFile = (path != null) ? path : String.Empty;
-                info.fMask = DNA32.SEE_MASK.CLASSNAME | DNA32.SEE_MASK.INVOKEIDLIST;
+                info.fMask = Shell32.SEE_MASK.CLASSNAME | Shell32.SEE_MASK.INVOKEIDLIST;
 
                 info.lpClass = RegistryPath;
 
-                DNA32.ShellExecuteEx(ref info);
+                Shell32.ShellExecuteEx(ref info);
             } else {
                 // Replacement implementation
                 // Best for program switchers that handle filetypes on the command-line, i.e. chrome, jedit, notepad++, aptana, etc.

@@ -1,9 +1,9 @@
 using System;
 using System.IO;
 
-using DNAAPI = NORSANEX.Interop.SHLWAPI;
-using DNA32 = NORSANEX.Interop.Shell32;
-using DNAUSER = NORSANEX.Interop.User32;
+using SHLWAPI = NORSANEX.Interop.SHLWAPI;
+using Shell32 = NORSANEX.Interop.Shell32;
+using User32 = NORSANEX.Interop.User32;
 
 namespace NORSANEX.Workspace {
     /// <summary>
@@ -28,9 +28,9 @@ namespace NORSANEX.Workspace {
             Path = name;
             DisplayName = System.IO.Path.GetFileNameWithoutExtension(name);
 
-            path = _GetInfo(DNAAPI.ASSOCSTR.EXECUTABLE);
-            display = _GetInfo(DNAAPI.ASSOCSTR.FRIENDLYAPPNAME);
-            icon = _GetInfo(DNAAPI.ASSOCSTR.DEFAULTICON);
+            path = _GetInfo(SHLWAPI.ASSOCSTR.EXECUTABLE);
+            display = _GetInfo(SHLWAPI.ASSOCSTR.FRIENDLYAPPNAME);
+            icon = _GetInfo(SHLWAPI.ASSOCSTR.DEFAULTICON);
 
             using(var key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"Applications\" + Name + @"\shell\open\command")) {
                 if(key != null) {

@@ -1,7 +1,7 @@
 using System.Windows.Controls;
 using DiskAid.Datasets.BaseClasses;
 using NORSANEX;
-using CDDNA = NORSANEX.CSharp.Windows;
+using CSharpWindows = NORSANEX.CSharp.Windows;
 
 namespace DiskAid.Datasets.Contacts {
     public partial class ContactMenuController {
@@ -9,7 +9,7 @@ namespace DiskAid.Datasets.Contacts {
 			InitializeComponent();
 
 		    // On Windows XP, copying to Windows Contacts is hidden; Hidden keeps its menu space.
-		    if (CDDNA.Application.IsWinXP()) {
+		    if (CSharpWindows.Application.IsWinXP()) {
 		        _MenuCopyToWindowsContacts.Visibility = System.Windows.Visibility.Hidden;
 		    }   // if winxp
 		}   // Constructor
