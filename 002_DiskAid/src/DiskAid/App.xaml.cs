@@ -101,7 +101,7 @@ namespace DiskAid {
 		static void	_InitialiazeStorageItemNodeConfigurations() {
 			// Both delegates are evaluated per node, so a change to showHiddenFiles applies
 			// without a restart.
-			Externals.Datasets.Storage.StorageItemNode.ShouldShowHiddenFiles = () => { return DiskAid.Properties.Settings.Default.showHiddenFiles == false; };
+			Externals.Datasets.Storage.StorageItemNode.ShouldHideHiddenFiles = () => { return DiskAid.Properties.Settings.Default.showHiddenFiles == false; };
 			
 			Externals.Datasets.Storage.StorageItemNode.ShouldUseAutomaticThumbnailGeneration = (Externals.Datasets.Storage.StorageItemNode item) => { return true; };
 			

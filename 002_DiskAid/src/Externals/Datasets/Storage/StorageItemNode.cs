@@ -54,7 +54,7 @@ namespace Externals.Datasets.Storage
 
 		#endregion
 
-		public static Func<bool> ShouldShowHiddenFiles { get; set; } = null;
+		public static Func<bool> ShouldHideHiddenFiles { get; set; } = null;
 
 		public static Func<StorageItemNode, bool> ShouldUseAutomaticThumbnailGeneration { get; set; } = null;
 
@@ -551,14 +551,14 @@ namespace Externals.Datasets.Storage
 		{
 			get
 			{
-				// Only names starting with a dot are affected by ShouldShowHiddenFiles. All other
+				// Only names starting with a dot are affected by ShouldHideHiddenFiles. All other
 				// names are never hidden.
 				if(LocalizedName.StartsWith("."))
 				{
-					if(ShouldShowHiddenFiles != null)
-						return ShouldShowHiddenFiles();
+					if(ShouldHideHiddenFiles != null)
+						return ShouldHideHiddenFiles();
 					else
-						Obbevik.Warning("ShouldShowHiddenFiles (Func<bool>) has not been set. Hidden files will never be shown...");
+						Obbevik.Warning("ShouldHideHiddenFiles (Func<bool>) has not been set. Hidden files will never be shown...");
 				}
 				
 				return false;
