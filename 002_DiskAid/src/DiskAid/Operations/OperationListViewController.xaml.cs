@@ -95,23 +95,23 @@ namespace DiskAid.Operations
             // Fallback to simple icon extraction from the name with some special case handling for directories
             else
             {
-              System.IO.FileAttributes tender;
+              System.IO.FileAttributes attrib;
               try
               {
                 // Normal is assumed when the path is not an existing file or its attributes can't
                 // be read.
-                tender = System.IO.FileAttributes.Normal;
+                attrib = System.IO.FileAttributes.Normal;
                 if (System.IO.File.Exists(filename))
                 {
-                  tender = System.IO.File.GetAttributes(filename);
+                  attrib = System.IO.File.GetAttributes(filename);
                 }
               }
               catch
               {
-                tender = System.IO.FileAttributes.Normal;
+                attrib = System.IO.FileAttributes.Normal;
               }
 
-              if ((tender & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory)
+              if ((attrib & System.IO.FileAttributes.Directory) == System.IO.FileAttributes.Directory)
               {
                 systemIcon = NORSANEX.Helpers.FileSystemUtils.IconForPath(filename, NORSANEX.Helpers.FileSystemUtils.ShellIconSize.BIG_ICON, 16);
               }

@@ -663,12 +663,12 @@ namespace DiskAid.Datasets.DeviceInfo
             // and 1 in the XAML) move to just after the first remaining button. With [Pro,
             // FileApp, Apps, CameraRoll, …], the two removals give [Apps, CameraRoll, …] and the
             // inserts give [Apps, Pro, FileApp, CameraRoll, …].
-            var tmp = _ButtonsPanel.Children[0];
-            var tmp2 = _ButtonsPanel.Children[1];
+            var fileAppProButton = _ButtonsPanel.Children[0];
+            var fileAppButton = _ButtonsPanel.Children[1];
             _ButtonsPanel.Children.RemoveAt(0);
             _ButtonsPanel.Children.RemoveAt(0);
-            _ButtonsPanel.Children.Insert(1, tmp);
-            _ButtonsPanel.Children.Insert(2, tmp2);
+            _ButtonsPanel.Children.Insert(1, fileAppProButton);
+            _ButtonsPanel.Children.Insert(2, fileAppButton);
           }
         }
       }

@@ -212,10 +212,10 @@ namespace DiskAid.Datasets.Media.MediaCopyWindow
 
             // import dummy file in itunes
             IITTrack dummyTrack;
-            var res2 = new MediaTrack();
-            res2.FileType = "DummyTrack";
-            res2.ITunesImportPath = NORSANEX.Config.getInstance().resourcesFolder() + @"\Sounds\Beep.mp3";
-            dummyTrack = _ImportTrackIniTunes(res2);
+            var dummyMediaTrack = new MediaTrack();
+            dummyMediaTrack.FileType = "DummyTrack";
+            dummyMediaTrack.ITunesImportPath = NORSANEX.Config.getInstance().resourcesFolder() + @"\Sounds\Beep.mp3";
+            dummyTrack = _ImportTrackIniTunes(dummyMediaTrack);
 
             // if itunes did not copy the dummy track into its media folder, the operation copies the files there itself
             if (File.Exists(dummyItemPath) == true)
