@@ -90,7 +90,7 @@ if (NORSANEXToolKitPINVOKE.SWIGPendingException.Pending) throw NORSANEXToolKitPI
 		System.DateTime ret = new System.DateTime (1970, 1, 1);
 		try
 		{
-			ret = ret.AddSeconds ((double)unixTimestamp);
+			ret = ret.AddSeconds (unixTimestamp);
 		}
 		catch { }
 		return ret;

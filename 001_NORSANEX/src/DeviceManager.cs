@@ -24,8 +24,7 @@ namespace NORSANEX
       foreach (KeyValuePair<string, Device> _item in _map.ToDictionary()) {
         _result.Add(_item.Value);
       }
-      Device[] _filtered_result = _result.OrderByDescending(o => o.timeLastConnection()).ToArray();
-      return _filtered_result;
+      return _result.OrderByDescending(o => o.timeLastConnection()).ToArray();
       }
     }
 

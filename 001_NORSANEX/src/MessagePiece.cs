@@ -41,7 +41,7 @@ private uint? _PartID;
     get 
     {
       if (_PartID == null)
-        _PartID = HasSwigHandle() ? (uint) partID () : 0;
+        _PartID = HasSwigHandle() ? partID () : 0;
       return (uint) _PartID;
     }
     set { _PartID = value; }

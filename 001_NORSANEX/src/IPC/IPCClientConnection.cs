@@ -275,8 +275,7 @@ namespace NORSANEX.IPC {
          */
         protected virtual NamedPipeClientStream _CreateClientPipe() {
             // "." is the local machine, so the client only reaches servers on the same host.
-            var clientPipe = new NamedPipeClientStream(".",this.PipeName,PipeDirection.InOut);
-            return clientPipe;
+            return new NamedPipeClientStream(".",this.PipeName,PipeDirection.InOut);
         }
         private bool _TryCreateClientPipe(ref IPCError error) {
             this._ClientPipe = this._CreateClientPipe();

@@ -101,8 +101,7 @@ namespace Externals.Helpers
                 return null;
             }
 
-            System.Version v = new System.Version(info.FileVersion);
-            return v;
+            return new System.Version(info.FileVersion);
         }
 
         public bool IsVersionSupported()

@@ -752,7 +752,7 @@ namespace DiskAid.Datasets.DeviceInfo
       // Used fraction is 1 minus free over total. The bar is the indicator width minus 2, so its
       // border is not covered. Example: width 300, 25 GB free of 100 GB gives 0.75 × 298 = 223.5,
       // which Math.Round's default to-even rounding makes 224.
-      var level = (double) (1.0f - ((double) Device.availableDiskSpace()/(double) Device.totalDiskSpace()));
+      var level = 1.0f - ((double) Device.availableDiskSpace()/(double) Device.totalDiskSpace());
       var diskLevel = Math.Round((_BatteryIndicator.Width - 2)*level, 0);
       DiskLevel = (int) diskLevel;
       // Used space is derived as total minus free and is not read from the device.

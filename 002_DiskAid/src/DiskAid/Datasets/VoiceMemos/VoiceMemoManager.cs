@@ -111,16 +111,12 @@ namespace DiskAid.Datasets.VoiceMemos
                 uidVector.Add(voiceMemo.Uid);
             }
 
-            var operation = _NORSANEXVoiceMemoManager.copyToComputer(uidVector, path, runType).Operation;
-
-            return operation;
+            return _NORSANEXVoiceMemoManager.copyToComputer(uidVector, path, runType).Operation;
         }
 
         private Operation _Open(VoiceMemo voiceMemo, Operation.RunType runType)
         {
-            var operation = _NORSANEXVoiceMemoManager.open(voiceMemo.Uid, runType).Operation;
-
-            return operation;
+            return _NORSANEXVoiceMemoManager.open(voiceMemo.Uid, runType).Operation;
         }
 
         private Operation _OpenMultiple(List<VoiceMemo> voiceMemos, Operation.RunType runType)
@@ -139,9 +135,7 @@ namespace DiskAid.Datasets.VoiceMemos
                 uidVector.Add(voiceMemo.Uid);
             }
 
-            var operation = _NORSANEXVoiceMemoManager.open(uidVector, runType).Operation;
-
-            return operation;
+            return _NORSANEXVoiceMemoManager.open(uidVector, runType).Operation;
         }
 
         #endregion

@@ -20,8 +20,7 @@ namespace System.Windows.Media.Imaging
 		{
 			if(source == null) return null;
 
-			Icon icon = new Icon(source.UriSource.LocalPath);
-			return icon;
+			return new Icon(source.UriSource.LocalPath);
 		}
 	}
 }

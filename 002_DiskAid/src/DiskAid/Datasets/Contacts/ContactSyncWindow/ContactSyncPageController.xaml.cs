@@ -257,8 +257,8 @@ namespace DiskAid.Datasets.Contacts.ContactSyncWindow
 		{
 			ProgressBarIsIndeterminate = operation.OperationProgressBarKind == Operation.ProgressBarKind.ProgressBarKindIndeterminate;
 			ProgressBarMinValue = 0;
-			ProgressBarValue = (double)operation.ProgressBarCurrentValue;
-			ProgressBarMaxValue = (double)operation.ProgressBarMaxValue;
+			ProgressBarValue = operation.ProgressBarCurrentValue;
+			ProgressBarMaxValue = operation.ProgressBarMaxValue;
 
 			// An empty title or message keeps the previous text, so the localized init title from
 			// _StartCopy stays until the operation supplies its own.
