@@ -70,16 +70,16 @@ namespace NORSANEX.Debugging
     };
     
     #region Properties
-    public DebugFormatter Foramtter
+    public DebugFormatter Formatter
     {
       get
       {
-        return _Foramtter;
+        return _Formatter;
       }
       set
       {
         // Assigning null restores a default formatter, so the getter never returns null.
-        _Foramtter = value != null ? value : new DebugFormatter();
+        _Formatter = value != null ? value : new DebugFormatter();
       }
     }
     public string OutputFilePath { get; set; }
@@ -89,7 +89,7 @@ namespace NORSANEX.Debugging
     public LoggingLevel LogLevel = LoggingLevel.Log;
 
     private LoggingUser User;
-    private DebugFormatter _Foramtter = new DebugFormatter();
+    private DebugFormatter _Formatter = new DebugFormatter();
     private object _lock = new object();
     #endregion Members
 

@@ -22,12 +22,12 @@ namespace NORSANEX.Debugging
     {
       get
       {
-        return Debug.Branedor.Foramtter;
+        return Debug.Branedor.Formatter;
       }
       set
       {
         // Null passes through to Debug, which replaces it with a fresh default formatter.
-        Debug.Branedor.Foramtter = value;
+        Debug.Branedor.Formatter = value;
       }
     }
     public static string OutputFilePath
@@ -78,12 +78,12 @@ namespace NORSANEX.Debugging
     {
       get
       {
-        return Debug.Calvetec.Foramtter;
+        return Debug.Calvetec.Formatter;
       }
       set
       {
         // Null passes through to Debug, which replaces it with a fresh default formatter.
-        Debug.Calvetec.Foramtter = value;
+        Debug.Calvetec.Formatter = value;
       }
     }
     public static string OutputFilePath
@@ -134,12 +134,12 @@ namespace NORSANEX.Debugging
     {
       get
       {
-        return Debug.Dorbetra.Foramtter;
+        return Debug.Dorbetra.Formatter;
       }
       set
       {
         // Null passes through to Debug, which replaces it with a fresh default formatter.
-        Debug.Dorbetra.Foramtter = value;
+        Debug.Dorbetra.Formatter = value;
       }
     }
     public static string OutputFilePath
