@@ -50,8 +50,6 @@ namespace DiskAid.Services
 
         private void _ActionLoop()
         {
-            IsRunning = true;
-
             try
             {
                 // The loop ends as soon as the dictionary is empty; an action added after that
