@@ -64,6 +64,20 @@ namespace DiskAid.Tests
         }
 
         /// <summary>
+        /// A message whose data is of a type other than the IPC packets carry is not read.
+        /// </summary>
+        [Fact]
+        public void RequestCarryingAnotherTypeIsNotRead()
+        {
+            var running = new Listener("DiskAidService");
+            IPCError error = null;
+            try { new DiskAidServiceClient().Request(IPCRequest.CreatePostRequest("DiskAidProcessStart", new System.Version(1, 0), ref error)); }
+            finally { running.Stop(); }
+
+            Assert.Null(running.Received);
+        }
+
+        /// <summary>
         /// AgentCommunicationManager retries a report whose request ends other than accepted.
         /// </summary>
         [Fact]

@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.IO.Pipes;
@@ -11,6 +14,20 @@ public class IPCSocket {
 	private BinaryFormatter _BinaryFormatter;
 
 	private _NonClosingBinaryReader _BinaryReader;
+
+	/// <summary>
+	/// Lets a read message hold only the IPC packet types, their header's dictionary and
+	/// primitive or string data, so the other end of the pipe can't have any other type made here.
+	/// </summary>
+	private class _IPCPacketBinder : SerializationBinder {
+		public override Type BindToType (string assemblyName, string typeName) {
+			Type type = Type.GetType(typeName + ", " + assemblyName);
+			if (type != null && (type.Namespace == typeof(IPCPacket).Namespace && type.Assembly == typeof(IPCPacket).Assembly
+				|| type.IsPrimitive || type == typeof(string) || type == typeof(StringDictionary) || type == typeof(Hashtable)))
+				return type;
+			throw new SerializationException("Type not allowed in an IPC message: " + typeName);
+		}
+	}
 
 	private _NonClosingBinaryWriter _BinaryWriter;
 
@@ -41,7 +58,7 @@ public class IPCSocket {
 	}
 
 	protected IPCSocket(PipeStream pipeStream) {
-		_BinaryFormatter	= new BinaryFormatter();
+		_BinaryFormatter	= new BinaryFormatter { Binder = new _IPCPacketBinder() };
 		_BinaryReader		= new _NonClosingBinaryReader (pipeStream);
 		_BinaryWriter		= new _NonClosingBinaryWriter(pipeStream);
 		PipeStream			= pipeStream;
