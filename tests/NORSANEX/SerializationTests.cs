@@ -59,6 +59,24 @@ namespace DiskAid.Tests.NORSANEX
             Assert.Equal(new[] { "a", "b" }, SerializedXDocument.CreateFromString(text).Deserialize<List<string>>());
         }
 
+        /// <summary>
+        /// A document's alias table: an alias the header chose, a type listed twice, and a type
+        /// that only its assembly-qualified name finds.
+        /// </summary>
+        [Fact]
+        public void AliasTableKeepsAChosenAliasAndTheNamesThatFindATypeAgain()
+        {
+            var types = new AliasedTypeCollection();
+            types.AddType("System.Int32", "b");
+            Assert.Equal("c", types[typeof(string)].Prefix);
+            Assert.Same(types[typeof(string)], types["c"]);
+
+            Assert.Null(types.AddType("System.Int32"));
+            Assert.Same(types[typeof(int)], types["b"]);
+
+            Assert.False(types.AddType(typeof(System.Xml.Linq.XElement).AssemblyQualifiedName).UsesFullNameOnly);
+        }
+
         [Fact]
         public void MalformedDocumentGivesNoObject()
         {

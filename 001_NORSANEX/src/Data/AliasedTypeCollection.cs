@@ -44,8 +44,8 @@ namespace NORSANEX.Data
             // The core library, the entry assembly and this assembly are always searched.
             _AssemblyListToLoadTypes.Add(typeof(string).Assembly);
             // GetEntryAssembly can return null, for example when the code is hosted from unmanaged
-            // code.
-            _AssemblyListToLoadTypes.Add(Assembly.GetEntryAssembly());
+            // code; it is then left out.
+            AddAssemblyToLoadType(Assembly.GetEntryAssembly());
             _AssemblyListToLoadTypes.Add(Assembly.GetExecutingAssembly());
         }
 
@@ -147,10 +147,16 @@ namespace NORSANEX.Data
                 return null;
             }
 
+            if (_AliasedTypeByTypes.ContainsKey(type))
+            {
+                Debugging.Obbevik.Error("Type '" + typeQualifier + "' already has the alias '" + _AliasedTypeByTypes[type].Prefix + "'...");
+                return null;
+            }
+
             AliasedType prefixedType = new AliasedType(
                 type, 
                 aliasName ?? _GetNextAvailableAliasName(), 
-                type != null
+                _LoadTypeFromFullNameOrAssemblyQualifiedName(type.FullName) != null
             );
             _AliasedTypeByTypes.Add(prefixedType.Type, prefixedType);
             _AliasedTypeByNames.Add(prefixedType.Prefix, prefixedType);
@@ -208,19 +214,26 @@ namespace NORSANEX.Data
         private string _GetNextAvailableAliasName()
         {
             // The alias is derived from the number of registered types. For example, 0 gives "a",
-            // 61 gives "Z", 62 gives "aa" and 63 gives "ab".
-            int count = _AliasedTypeByTypes.Count;
+            // 61 gives "Z", 62 gives "aa" and 63 gives "ab". A number whose alias a caller already
+            // chose is passed over.
+            int index = _AliasedTypeByTypes.Count;
 
-            string name = "";
+            string name;
             do
             {
-                name = _Alphabet[count % _AlphabetLength] + name;
-                count -= count % _AlphabetLength;
-                // The subtraction of one makes the numbering bijective, so "a" and "aa" are both
-                // reachable and there is no zero digit.
-                count = count / _AlphabetLength - 1;
+                int count = index++;
+                name = "";
+                do
+                {
+                    name = _Alphabet[count % _AlphabetLength] + name;
+                    count -= count % _AlphabetLength;
+                    // The subtraction of one makes the numbering bijective, so "a" and "aa" are both
+                    // reachable and there is no zero digit.
+                    count = count / _AlphabetLength - 1;
+                }
+                while (count > -1);
             }
-            while (count > -1);
+            while (_AliasedTypeByNames.ContainsKey(name));
 
             return name;
         }
