@@ -45,7 +45,8 @@ namespace NORSANEX.Traits
     }
     /// <summary>
     /// Keeps both sides linked. The early return on the same parent stops AddChildNode and
-    /// SetNodeParent from calling each other forever.
+    /// SetNodeParent from calling each other forever, and clearing Parent before the old parent's
+    /// RemoveChildNode does the same for that pair.
     /// </summary>
     private static void _SetNodeParent<T>(this TraitProxy<T> source, T parent) where T : class, ITraitNode
     {
@@ -55,6 +56,7 @@ namespace NORSANEX.Traits
       {
         if(oldParent == parent) { return; }
         // The target is detached from the old parent first, so it never sits in two child lists.
+        bag.Parent = null;
         oldParent.RemoveChildNode(source.TraitTarget);
       }
       bag.Parent = parent;
@@ -100,7 +102,7 @@ namespace NORSANEX.Traits
       if(bag.Children != null && bag.Children.Contains(child))
       {
         // The parent is cleared first; its RemoveChildNode call back here finds the child still in
-        // the list and clears it again before removal.
+        // the list and no parent left to clear, and removes it.
         child.SetNodeParent(default(T));
         bag.Children.Remove(child);
       }
