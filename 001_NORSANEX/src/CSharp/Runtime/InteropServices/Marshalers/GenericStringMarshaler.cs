@@ -78,9 +78,9 @@ namespace NORSANEX.CSharp.Runtime.InteropServices.Marshalers
             info.StringLength = stringLength;
             info.DataLength = dataLength;
             info.Data = stringData;
-            // A block built here is marked as not converted, so reading it back decodes the bytes
-            // as UTF-8 whatever the subclass encoding is.
-            info.Converted = false;
+            // A block built here holds bytes in the subclass encoding, so it is marked as converted
+            // and read back in that encoding.
+            info.Converted = true;
  
             // allocate the memory for the NativeInfo
             IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(info));

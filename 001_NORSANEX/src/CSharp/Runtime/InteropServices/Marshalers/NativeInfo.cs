@@ -5,8 +5,8 @@ namespace NORSANEX.CSharp.Runtime.InteropServices.Marshalers
 {
     /// <summary>
     /// The block GenericStringMarshaler hands to native code for a string: its length in
-    /// characters, its length in bytes, the encoded bytes and whether the native side converted
-    /// them.
+    /// characters, its length in bytes, the encoded bytes and whether they are in the marshaler's
+    /// encoding (else UTF-8).
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     public struct NativeInfo
