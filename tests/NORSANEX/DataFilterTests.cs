@@ -52,6 +52,25 @@ namespace DiskAid.Tests.NORSANEX
         }
 
         [Fact]
+        public void EmptiedSelectionMatchesNothingWhenEmptyDoesNotMatchAll()
+        {
+            var adam = new Call { CallerName = "Adam" };
+            var selection = new DataFilterCriteriaMatchSelection<Call>(o => o.CallerName) { EmptySelectionAlwaysMatches = false };
+            var filter = new DataFilter<Call>();
+            filter.AddFilterCriteria(selection);
+            var collection = new DataFilterCollection(new List<Call> { adam, new Call { CallerName = "Eve" } });
+            collection.AddDataFilter(filter);
+
+            selection.AddSelectedObject(adam);
+            collection.UpdateDataFilters();
+            Assert.Same(adam, Assert.Single(filter.FilteredData));
+
+            selection.RemoveSelectedObject(adam);
+            collection.UpdateDataFilters();
+            Assert.Empty(filter.FilteredData);
+        }
+
+        [Fact]
         public void DisabledCriteriaLetEverythingThrough()
         {
             var filter = new DataFilter<Call>();

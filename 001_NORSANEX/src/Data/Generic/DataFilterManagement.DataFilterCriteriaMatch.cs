@@ -218,11 +218,12 @@ namespace NORSANEX.Data.Generic
 		}
 
 		public override void UpdateWillStart() {
-			// An empty selection keeps the previous cache instead of clearing it.
+			// The cache is cleared first, so an emptied selection no longer matches the values of
+			// the previous one.
+			_SelectedObjectValuesCache.Clear();
 			if(_SelectedObjectsToTest.Count == 0 || ValueComparer != null) {
 				return ;
 			}
-			_SelectedObjectValuesCache.Clear();
 
 			foreach(T obj in _SelectedObjectsToTest) {
 				if(ValueGetter != null) {
