@@ -59,7 +59,9 @@ namespace DiskAid.Datasets.Messages {
 			get {
                 if (this.PieceKind == NORSANEX.MessagePiece.Kind.KindImage || this.PieceKind == NORSANEX.MessagePiece.Kind.KindVideo) {
                     if (this._CustomImage == null) {
-                        this._CustomImage = Externals.Helpers.Image.BitmapImageNamed(this.ImageNamed);
+                        if (this.ImageNamed != null && this.ImageNamed.Length > 0) {
+                            this._CustomImage = Externals.Helpers.Image.BitmapImageNamed(this.ImageNamed);
+                        }
                     }
                     return this._CustomImage != null ? this._CustomImage.Height : 64;
                 } else {
