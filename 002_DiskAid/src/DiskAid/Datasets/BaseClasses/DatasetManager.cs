@@ -135,9 +135,8 @@ namespace DiskAid.Datasets.BaseClasses
                 return;
             }
 
-            // On failure the status rolls back to the last completed state. With a delegate, the
-            // failure is reported and processing stops; without one, the status branches below
-            // still run.
+            // On failure the status rolls back to the last completed state, the failure is
+            // reported to the delegate if there is one, and processing stops.
             if (error.failure())
             {
                 this.CurrentUpdateStatus = _LastUpdateStatus;
@@ -146,8 +145,8 @@ namespace DiskAid.Datasets.BaseClasses
                 {
                     app.Dispatcher.Invoke(new Action(() =>
                     {   this.DatasetManagerDelegate.DatasetManagerUpdateDidFailWithError(this, error, notification);    }));
-                    return;
                 }
+                return;
             }
 
             if (status == NORSANEX.DatasetManager.NotificationStatus.StatusUpdateStarted)

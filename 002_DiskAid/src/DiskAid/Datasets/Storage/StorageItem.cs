@@ -341,8 +341,7 @@ namespace DiskAid.Datasets.Storage
                 return;
             }
 
-            // On failure with a delegate, only the failure is reported. Without one, the status
-            // branches below still run.
+            // On failure only the failure is reported, to the delegate if there is one.
             if (error.failure())
             {
                 _UpdateStatus = _LastUpdateStatus;
@@ -350,8 +349,8 @@ namespace DiskAid.Datasets.Storage
                 if (StorageItemDelegate != null)
                 {
                     current_app.Dispatcher.Invoke(new Action(() => { StorageItemDelegate.StorageItemUpdateDidFailWithError(this, error, notification); }));
-                    return;
                 }
+                return;
             }
 
             if (status == NORSANEX.DatasetManager.NotificationStatus.StatusUpdateStarted)

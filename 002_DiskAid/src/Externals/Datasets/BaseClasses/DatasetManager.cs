@@ -156,8 +156,7 @@ namespace Externals.Datasets.BaseClasses
                 // Notifications without infos are dropped, and the status does not change.
                 return;
             }
-            // With a delegate set, a failure ends handling here; without one, the status branches
-            // below still run.
+            // A failure ends handling here, whether or not a delegate is set.
             if (error.failure())
             {
                 CurrentUpdateStatus = _LastUpdateStatus;
@@ -165,8 +164,8 @@ namespace Externals.Datasets.BaseClasses
                 if (DatasetManagerDelegate != null)
                 {
                     application.Dispatcher.Invoke(new System.Action(delegate() { DatasetManagerDelegate.DatasetManagerUpdateDidFailWithError(this, error, notification); }));
-                    return;
                 }
+                return;
             }
 
             if (notificationStatus == NORSANEX.DatasetManager.NotificationStatus.NotificationStatusDataUpdateStarted)

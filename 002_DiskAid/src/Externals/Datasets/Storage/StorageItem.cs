@@ -341,8 +341,8 @@ namespace Externals.Datasets.Storage
                     Debugging.Obbevik.Warning("notification.infos() is null !\nuserInfo should always contain at least 1 key (NORSANEX.ErrorObject.NotificationInfoKeyError)");
                     return;
                 }
-                // A failure goes back to the last finished state and, when a delegate is set, ends
-                // handling here; without a delegate the status is still looked at below.
+                // A failure goes back to the last finished state and ends handling here, whether
+                // or not a delegate is set.
                 if (error.failure())
                 {
                     _UpdateStatus = _LastUpdateStatus;
@@ -356,8 +356,8 @@ namespace Externals.Datasets.Storage
                         {
                             StorageItemDelegate.StorageItemUpdateDidFailWithError(this, error, notification);
                         }));
-                        return;
                     }
+                    return;
                 }
 
                 if (status == DatasetManager.NotificationStatus.NotificationStatusDataUpdateStarted)
