@@ -15,20 +15,6 @@ public class IPCSocket {
 
 	private _NonClosingBinaryReader _BinaryReader;
 
-	/// <summary>
-	/// Lets a read message hold only the IPC packet types, their header's dictionary and
-	/// primitive or string data, so the other end of the pipe can't have any other type made here.
-	/// </summary>
-	private class _IPCPacketBinder : SerializationBinder {
-		public override Type BindToType (string assemblyName, string typeName) {
-			Type type = Type.GetType(typeName + ", " + assemblyName);
-			if (type != null && (type.Namespace == typeof(IPCPacket).Namespace && type.Assembly == typeof(IPCPacket).Assembly
-				|| type.IsPrimitive || type == typeof(string) || type == typeof(StringDictionary) || type == typeof(Hashtable)))
-				return type;
-			throw new SerializationException("Type not allowed in an IPC message: " + typeName);
-		}
-	}
-
 	private _NonClosingBinaryWriter _BinaryWriter;
 
 	private class _NonClosingBinaryReader : BinaryReader {
@@ -54,6 +40,20 @@ public class IPCSocket {
 		public override void Close ()
 		{
 			// don't close the inputstream on close
+		}
+	}
+
+	/// <summary>
+	/// Lets a read message hold only the IPC packet types, their header's dictionary and
+	/// primitive or string data, so the other end of the pipe can't have any other type made here.
+	/// </summary>
+	private class _IPCPacketBinder : SerializationBinder {
+		public override Type BindToType (string assemblyName, string typeName) {
+			Type type = Type.GetType(typeName + ", " + assemblyName);
+			if (type != null && (type.Namespace == typeof(IPCPacket).Namespace && type.Assembly == typeof(IPCPacket).Assembly
+				|| type.IsPrimitive || type == typeof(string) || type == typeof(StringDictionary) || type == typeof(Hashtable)))
+				return type;
+			throw new SerializationException("Type not allowed in an IPC message: " + typeName);
 		}
 	}
 
